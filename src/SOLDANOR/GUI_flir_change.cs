@@ -1,0 +1,75 @@
+using System.Collections;
+using UnityEngine;
+
+namespace SOLDANOR;
+
+/// <summary>
+/// On-screen button for switching the gun camera; raises the static click flag briefly when tapped.
+/// </summary>
+public class GUI_flir_change : MonoBehaviour
+{
+	public static bool click;
+
+	public Texture2D tex;
+
+	public void Start()
+	{
+		// Button size depends on screen width: 160x160 pixels above 2000 wide, otherwise 80x80.
+		if (Screen.width > 2000)
+		{
+			Rect pixelInset = base.GetComponent<GUITexture>().pixelInset;
+			pixelInset.width = 160f;
+			base.GetComponent<GUITexture>().pixelInset = pixelInset;
+			Rect pixelInset2 = base.GetComponent<GUITexture>().pixelInset;
+			pixelInset2.height = 160f;
+			base.GetComponent<GUITexture>().pixelInset = pixelInset2;
+		}
+		else if (Screen.width == 1024)
+		{
+			Rect pixelInset3 = base.GetComponent<GUITexture>().pixelInset;
+			pixelInset3.width = 80f;
+			base.GetComponent<GUITexture>().pixelInset = pixelInset3;
+			Rect pixelInset4 = base.GetComponent<GUITexture>().pixelInset;
+			pixelInset4.height = 80f;
+			base.GetComponent<GUITexture>().pixelInset = pixelInset4;
+		}
+		else
+		{
+			Rect pixelInset5 = base.GetComponent<GUITexture>().pixelInset;
+			pixelInset5.width = 80f;
+			base.GetComponent<GUITexture>().pixelInset = pixelInset5;
+			Rect pixelInset6 = base.GetComponent<GUITexture>().pixelInset;
+			pixelInset6.height = 80f;
+			base.GetComponent<GUITexture>().pixelInset = pixelInset6;
+		}
+		base.GetComponent<GUITexture>().texture = tex;
+	}
+
+	public void Update()
+	{
+		// The button is shown and tappable only in FLIR view, with gear on and the helicopter not
+		// crashed.
+		if (Flir_script.inFlir && gate.gearIsOn && !helicopter_script.crashedHelicopter)
+		{
+			((Behaviour)base.GetComponent<GUITexture>()).enabled = true;
+			// HitTest limits the press to the button's screen rectangle.
+			if (Input.GetMouseButtonDown(0) && ((GUIElement)base.GetComponent<GUITexture>()).HitTest(Input.mousePosition))
+			{
+				click = true;
+				((MonoBehaviour)this).StartCoroutine(Delay());
+			}
+		}
+		else
+		{
+			((Behaviour)base.GetComponent<GUITexture>()).enabled = false;
+		}
+	}
+
+	public IEnumerator Delay()
+	{
+		// Clears click after 0.05 s so listeners see a short pulse rather than a held state.
+		yield return (object)new WaitForSeconds(0.05f);
+		click = false;
+		yield return null;
+	}
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+namespace SOLDANOR
+{
+	public class HUD_fpm : MonoBehaviour
+	{
+		public void Update()
+		{
+			// The marker is shown only in the cockpit while not crashed.
+			if (Flir_script.inCockpit)
+			{
+				if (!helicopter_script.crashedHelicopter)
+				{
+					base.GetComponent<GUITexture>().enabled = true;
+				}
+				else
+				{
+					base.GetComponent<GUITexture>().enabled = false;
+				}
+			}
+			else
+			{
+				base.GetComponent<GUITexture>().enabled = false;
+			}
+		}
+	}
+}

@@ -1,0 +1,174 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+namespace SOLDANOR
+{
+	/// <summary>
+	/// Steers toward the shared static target every frame; since the target is static, every
+	/// missile in the scene homes on the same transform.
+	/// </summary>
+	public class Homing_artillery : MonoBehaviour
+	{
+		public void Start()
+		{
+			this.player = GameObject.Find("player_Helicopter");
+		}
+
+		/// <summary>
+		/// Turns at most a Turn * deltaTime fraction of the way per call, so it does nothing when
+		/// no target is set.
+		/// </summary>
+		public void HellfireAttack()
+		{
+			if (Homing_artillery.target != null)
+			{
+				base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Quaternion.LookRotation(Homing_artillery.target.position - base.transform.position), this.Turn * Time.deltaTime);
+			}
+		}
+
+		/// <summary>
+		/// Applies a single extra turn one second after being started; Update starts a new one
+		/// every frame while the distance branches match.
+		/// </summary>
+		public IEnumerator LaunchForward()
+		{
+			yield return new WaitForSeconds(1f);
+			this.HellfireAttack();
+			yield break;
+		}
+
+		/// <summary>
+		/// Reads target.position without a null check; Update only starts it after assigning a
+		/// non-null target.
+		/// </summary>
+		public IEnumerator LaunchUp()
+		{
+			float hellfirePos = Vector3.Distance(base.transform.position, Homing_artillery.target.position);
+			float myPos = Vector3.Distance(this.player.transform.position, Homing_artillery.target.position);
+			// The 400 limit is measured from the player, not from the missile, and it decides the
+			// closeOk flag used by Update.
+			if (myPos > 400f)
+			{
+				this.closeOk = true;
+				base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Quaternion.LookRotation(Homing_artillery.target.position - base.transform.position), this.Turn * Time.deltaTime);
+				yield return new WaitForSeconds(0.5f);
+				// Runs half a second later with that frame's deltaTime, adding an upward component
+				// so the path arcs, e.g. forward plus half of up.
+				base.transform.position += (base.transform.forward + base.transform.up / 2f) * this.Speed * Time.deltaTime;
+			}
+			else
+			{
+				this.closeOk = false;
+				base.transform.position += base.transform.forward * this.Speed * Time.deltaTime;
+				base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Quaternion.LookRotation(Homing_artillery.target.position - base.transform.position), this.Turn * Time.deltaTime);
+			}
+			yield break;
+		}
+
+		public void Update()
+		{
+			// Nothing moves until at least one target exists and targetPos is set.
+			if (target_helfires.mytargets.Length > 0)
+			{
+				if (target_helfires.targetPos != null)
+				{
+					Homing_artillery.target = target_helfires.targetPos.transform;
+					base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Quaternion.LookRotation(Homing_artillery.target.position - base.transform.position), this.Turn * Time.deltaTime);
+					base.transform.position += base.transform.forward * this.Speed * Time.deltaTime;
+					// A new LaunchUp coroutine is started on every frame the missile has a target.
+					base.StartCoroutine(this.LaunchUp());
+					float hellfirePos = Vector3.Distance(base.transform.position, Homing_artillery.target.position);
+					float myPos = Vector3.Distance(this.player.transform.position, Homing_artillery.target.position);
+					// Distances between 400 and 500 match no branch, and exactly 1000 falls
+					// through to no branch as well. The 200 branch is never reached because any
+					// value under 200 is already under 400.
+					if (hellfirePos > 1000f)
+					{
+						// Adds a half-speed forward step on top of the full step above, so far
+						// away the missile covers 1.5x Speed per second.
+						base.transform.position += base.transform.forward * this.Speed / 2f * Time.deltaTime;
+						base.StartCoroutine(this.LaunchForward());
+					}
+					else if (hellfirePos > 500f && hellfirePos < 1000f)
+					{
+						base.transform.position += base.transform.forward * this.Speed / 3f * Time.deltaTime;
+						base.StartCoroutine(this.LaunchForward());
+					}
+					else if (hellfirePos < 400f)
+					{
+						if (this.closeOk)
+						{
+							base.StartCoroutine(this.LaunchForward());
+							base.transform.position += base.transform.forward * this.Speed / 4f * Time.deltaTime;
+							base.transform.LookAt(Homing_artillery.target.position);
+						}
+					}
+					else if (hellfirePos < 200f && this.closeOk)
+					{
+						base.StartCoroutine(this.LaunchForward());
+						base.transform.position += base.transform.forward * this.Speed / 5f * Time.deltaTime;
+						base.transform.LookAt(Homing_artillery.target.position);
+					}
+				}
+				if (target_helfires.targetPos != null)
+				{
+					Homing_artillery.vzdalenost = Vector3.Distance(base.transform.position, target_helfires.targetPos.transform.position);
+					this.Timer += Time.deltaTime;
+					// cas is the time to the target at constant Speed, e.g. 600 units at Speed 200
+					// gives 3 seconds. Speed of zero gives infinity.
+					Homing_artillery.cas = Homing_artillery.vzdalenost / this.Speed;
+				}
+				if (Create_missile_artillery.justFired)
+				{
+					// Collisions are turned on a short delay after firing, which lets the missile
+					// clear the launcher's collider first.
+					base.StartCoroutine(this.HelfireFly());
+				}
+			}
+		}
+
+		/// <summary>
+		/// Coroutine form is allowed by Unity; justFired is reset here, so other missiles stop
+		/// starting HelfireFly.
+		/// </summary>
+		public IEnumerator OnCollisionEnter(Collision collision)
+		{
+			UnityEngine.Object.Instantiate<GameObject>(this.explosionPrefab, base.transform.position, base.transform.rotation);
+			Create_missile_artillery.justFired = false;
+			// The short wait lets the explosion spawn before the missile object is removed.
+			yield return new WaitForSeconds(0.11f);
+			UnityEngine.Object.Destroy(base.gameObject);
+			yield return null;
+			yield break;
+		}
+
+		public IEnumerator HelfireFly()
+		{
+			yield return new WaitForSeconds(0.15f);
+			base.GetComponent<Collider>().isTrigger = false;
+			yield return null;
+			yield break;
+		}
+
+		public float Speed;
+
+		public float Turn;
+
+		public GameObject explosionPrefab;
+
+		public static Transform target;
+
+		public GameObject player;
+
+		private bool closeOk;
+
+		public static float vzdalenost;
+
+		public static float rychlost;
+
+		public static float cas;
+
+		public float Timer;
+	}
+}

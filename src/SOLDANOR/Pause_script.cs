@@ -1,0 +1,65 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace SOLDANOR;
+
+public class Pause_script : MonoBehaviour
+{
+	public Sprite guiResume;
+
+	public static bool pauseValue;
+
+	public void Start()
+	{
+		// Both Awake and Start clear the flag, so every scene load begins unpaused.
+		pauseValue = false;
+	}
+
+	public void Awake()
+	{
+		pauseValue = false;
+		((Behaviour)(Image)((Component)this).GetComponent("Image")).enabled = false;
+	}
+
+	public void Pause_BTN()
+	{
+		pauseValue = false;
+	}
+
+	public void Update()
+	{
+		if (pauseValue)
+		{
+			// Zero timeScale stops WaitForSeconds coroutines and scaled timers until resume.
+			Time.timeScale = 0f;
+			AudioListener.pause = true;
+			((Behaviour)(Image)((Component)this).GetComponent("Image")).enabled = true;
+			((Component)this).GetComponent<Image>().sprite = guiResume;
+		}
+		else
+		{
+			Time.timeScale = 1f;
+			AudioListener.pause = false;
+			((Behaviour)(Image)((Component)this).GetComponent("Image")).enabled = false;
+		}
+	}
+
+	public IEnumerator Delay()
+	{
+		// Restores time first, because WaitForSeconds would never end at timeScale 0.
+		Time.timeScale = 1f;
+		yield return (object)new WaitForSeconds(0.5f);
+		pauseValue = false;
+		yield return null;
+	}
+
+	/// <summary>
+	/// Unity calls this whenever the app loses or gains focus. The parameter is ignored, so
+	/// returning to the app also pauses the game.
+	/// </summary>
+	public void OnApplicationPause()
+	{
+		pauseValue = true;
+	}
+}

@@ -1,0 +1,37 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace SOLDANOR
+{
+	/// <summary>
+	/// Screen readout of fuel that hides while paused.
+	/// </summary>
+	public class Text_fuel : MonoBehaviour
+	{
+		public void Update()
+		{
+			if (!Pause_script.pauseValue)
+			{
+				if (this.fuelText.gameObject != null)
+				{
+					this.fuelText.gameObject.active = true;
+					// The gauge value is rounded to a whole percent, e.g. 47.6 shows as "FUEL:
+					// 48%".
+					Text_fuel.fuel = Mathf.Round(Dashboard_Gauges_Script.fYz);
+					this.fuelText.text = "FUEL: " + Text_fuel.fuel + "%";
+					return;
+				}
+			}
+			else if (this.fuelText.gameObject != null)
+			{
+				this.fuelText.gameObject.active = false;
+			}
+		}
+
+		
+		public static float fuel;
+
+		
+		public Text fuelText;
+	}
+}

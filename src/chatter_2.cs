@@ -1,0 +1,14 @@
+using System.Collections;
+using UnityEngine;
+
+public class chatter_2 : MonoBehaviour
+{
+	public AudioSource audio1;
+
+	public IEnumerator Start()
+	{
+		// Starts this source only after audio1's clip length has elapsed.
+		yield return (object)new WaitForSeconds(audio1.clip.length);
+		((Component)this).GetComponent<AudioSource>().Play();
+	}
+}

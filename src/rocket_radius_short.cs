@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class rocket_radius_short : MonoBehaviour {
+
+	public GameObject player;
+	public GameObject wingman;
+	public static bool inRadius=false;
+
+
+	// Use this for initialization
+	public void Awake () {
+		inRadius=false;
+	}
+	
+	public void OnTriggerEnter (Collider other) {
+			
+		if(other.gameObject == player)
+		{
+			inRadius = true;
+		}
+	}
+	
+	/// <summary>
+	/// Takes no collider, so any object leaving the trigger clears the flag, not just the player.
+	/// </summary>
+	public void OnTriggerExit()
+	{
+		inRadius = false;
+	}
+}
