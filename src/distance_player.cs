@@ -1,5 +1,6 @@
 using UnityEngine;
  using System.Collections.Generic; // necessary for Lists
+namespace SOLDANOR;
 /// <summary>
 /// Runs in edit mode too. With several instances, the static field holds whichever one ran Update
 /// last.

@@ -49,7 +49,7 @@ public class GUI_flir_change : MonoBehaviour
 	{
 		// The button is shown and tappable only in FLIR view, with gear on and the helicopter not
 		// crashed.
-		if (Flir_script.inFlir && gate.gearIsOn && !helicopter_script.crashedHelicopter)
+		if (Flir_script.inFlir && GearHatch.gearIsOn && !helicopter_script.crashedHelicopter)
 		{
 			((Behaviour)base.GetComponent<GUITexture>()).enabled = true;
 			// HitTest limits the press to the button's screen rectangle.

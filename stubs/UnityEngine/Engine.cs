@@ -1,0 +1,265 @@
+// Plain stand-in for the Unity engine (not Unity's code). Engine is the one class here that is not Unity's API:
+// it does what Unity's player loop and a player's input devices do, so a host (the example, a test) can step frames.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public static class Engine
+    {
+        internal static readonly List<GameObject> objects = new List<GameObject>();
+        static readonly List<Coroutine> coroutines = new List<Coroutine>();
+        static readonly List<Invocation> invokes = new List<Invocation>();
+        static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
+        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+        internal static string Drawing;
+        static string pendingLevel;
+        static AsyncOperation pendingAsync;
+        static int pendingFrame;
+
+        /// <summary>Raised when a level load takes effect; the host builds that level's objects in its handler.</summary>
+        public static Action<string> LevelLoaded;
+        /// <summary>What the screen holds this frame: a line per draw or visible GUI element (kind, object, text or texture).</summary>
+        public static readonly List<string> Shown = new List<string>();
+        public static readonly List<string> OpenedUrls = new List<string>();
+
+        class Invocation { public MonoBehaviour owner; public string method; public float due, repeat; }
+
+        public static void Run(int frames, float deltaTime = 0.02f) { for (int i = 0; i < frames; i++) Step(deltaTime); }
+
+        public static void Step(float deltaTime = 0.02f)
+        {
+            Time.Advance(deltaTime);
+            Input.BeginFrame();
+            Shown.Clear();
+            ForEachBehaviour(mb => { if (!mb.started) { mb.started = true; Message(mb, "Start"); } });
+            if (Time.timeScale > 0f)
+            {
+                ForEachBehaviour(mb => Message(mb, "FixedUpdate"));
+                Physics.Simulate(Time.deltaTime);
+            }
+            ForEachBehaviour(mb => Message(mb, "Update"));
+            RunInvokes();
+            RunCoroutines();
+            ForEachBehaviour(mb => Message(mb, "LateUpdate"));
+            GUI.BeginFrame();
+            ForEachBehaviour(mb => { Drawing = mb.name; Message(mb, "OnGUI"); });
+            foreach (var go in objects.ToList())
+                if (go.activeInHierarchy)
+                    foreach (var c in go.components)
+                        if (c is IShown s && s.Visible) Shown.Add(s.ShownLine);
+            DestroyDue(false);
+            if (pendingLevel != null && (pendingAsync == null || Time.frameCount > pendingFrame)) LoadNow();
+        }
+
+        /// <summary>Destroys every object and clears time, input and PlayerPrefs.</summary>
+        public static void Reset()
+        {
+            foreach (var go in objects.ToList()) DestroyNow(go);
+            objects.Clear(); coroutines.Clear(); invokes.Clear(); doomed.Clear(); Shown.Clear(); OpenedUrls.Clear();
+            pendingLevel = null; pendingAsync = null;
+            LevelLoaded = null;
+            Time.Reset(); Input.Reset(); PlayerPrefs.DeleteAll(); Physics.Reset(); GUI.Reset();
+            Screen.width = 1024; Screen.height = 768;
+            Application.loadedLevelName = "";
+            AudioListener.pause = false; AudioListener.volume = 1f;
+        }
+
+        // Input as a person gives it.
+        public static void Press(Vector2 screenPoint) { Input.mousePosition = screenPoint; Input.pendingDown = true; }
+        public static void Release() { Input.pendingUp = true; }
+        public static void SetTouches(params Touch[] touches) { Input.touches = touches ?? new Touch[0]; }
+        public static void Pause(bool paused) { Broadcast("OnApplicationPause", paused); }
+        public static void Quit() { Broadcast("OnApplicationQuit", null); }
+
+        static void Broadcast(string message, object arg)
+        {
+            ForEachBehaviour(mb => Message(mb, message, arg));
+        }
+
+        static void ForEachBehaviour(Action<MonoBehaviour> action)
+        {
+            foreach (var go in objects.ToList())
+                foreach (var c in go.components.ToList())
+                    if (c is MonoBehaviour mb && !mb.destroyed && mb.enabled && go.activeInHierarchy && mb.awoken)
+                        action(mb);
+        }
+
+        internal static void RequestLoad(string level, AsyncOperation op)
+        {
+            pendingLevel = level; pendingAsync = op; pendingFrame = Time.frameCount;
+        }
+
+        static void LoadNow()
+        {
+            string level = pendingLevel;
+            AsyncOperation op = pendingAsync;
+            pendingLevel = null; pendingAsync = null;
+            foreach (var go in objects.ToList())
+                if (go.transform.parent == null && !go.keepOnLoad) DestroyNow(go);
+            Application.loadedLevelName = level;
+            Time.timeSinceLevelLoad = 0f;
+            if (op != null) { op.progress = 1f; op.isDone = true; }
+            LevelLoaded?.Invoke(level);
+        }
+
+        // Messages: found by name at any access level, with or without their parameter; an IEnumerator form runs as a coroutine.
+        static MethodInfo Find(Type type, string name)
+        {
+            if (methods.TryGetValue((type, name), out var m)) return m;
+            for (Type t = type; t != null && t != typeof(MonoBehaviour) && m == null; t = t.BaseType)
+                m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    .Where(x => x.Name == name && x.GetParameters().Length <= 1).OrderByDescending(x => x.GetParameters().Length).FirstOrDefault();
+            methods[(type, name)] = m;
+            return m;
+        }
+
+        internal static object Call(MonoBehaviour target, string name, object arg, out bool found)
+        {
+            MethodInfo m = Find(target.GetType(), name);
+            found = m != null;
+            if (m == null) return null;
+            var ps = m.GetParameters();
+            object[] args = ps.Length == 0 ? null : new[] { arg ?? (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) };
+            try { return m.Invoke(m.IsStatic ? null : target, args); }
+            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
+        }
+
+        internal static void Message(Behaviour target, string name, object arg = null)
+        {
+            if (!(target is MonoBehaviour mb) || mb.destroyed) return;
+            object result = Call(mb, name, arg, out _);
+            if (result is IEnumerator routine) StartCoroutine(mb, routine);
+        }
+
+        // Coroutines.
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
+        {
+            var co = new Coroutine { owner = owner, root = routine };
+            co.stack.Push(routine);
+            coroutines.Add(co);
+            Advance(co);
+            return co;
+        }
+
+        internal static void StopCoroutines(MonoBehaviour owner, object which)
+        {
+            foreach (var co in coroutines.Where(c => c.owner == (object)owner && (which == null || c == which || c.root == which)).ToList())
+            {
+                co.done = true;
+                coroutines.Remove(co);
+            }
+        }
+
+        static void Advance(Coroutine co)
+        {
+            co.waitingFor = null;
+            co.waitUntil = 0f;
+            co.frame = Time.frameCount;
+            while (co.stack.Count > 0)
+            {
+                IEnumerator top = co.stack.Peek();
+                if (!top.MoveNext())
+                {
+                    co.stack.Pop();
+                    continue;
+                }
+                object y = top.Current;
+                if (y is IEnumerator nested) { co.stack.Push(nested); continue; }
+                if (y is WaitForSeconds w) co.waitUntil = Time.time + w.seconds;
+                else if (y is Coroutine || y is AsyncOperation) co.waitingFor = y;
+                return;
+            }
+            co.done = true;
+            coroutines.Remove(co);
+        }
+
+        static void RunCoroutines()
+        {
+            foreach (var co in coroutines.ToList())
+            {
+                if (co.done || co.frame >= Time.frameCount) continue;
+                if (co.owner.destroyed || !co.owner.gameObject.activeInHierarchy) { co.done = true; coroutines.Remove(co); continue; }
+                if (Time.time < co.waitUntil) continue;
+                if (co.waitingFor is Coroutine other && !other.done) continue;
+                if (co.waitingFor is AsyncOperation op && !op.isDone) continue;
+                Advance(co);
+            }
+        }
+
+        // Invoke.
+        internal static void AddInvoke(MonoBehaviour owner, string method, float time, float repeat)
+        {
+            invokes.Add(new Invocation { owner = owner, method = method, due = Time.time + time, repeat = repeat });
+        }
+        internal static void CancelInvoke(MonoBehaviour owner, string method)
+        {
+            invokes.RemoveAll(i => i.owner == (object)owner && (method == null || i.method == method));
+        }
+        internal static bool IsInvoking(MonoBehaviour owner, string method)
+        {
+            return invokes.Any(i => i.owner == (object)owner && i.method == method);
+        }
+        static void RunInvokes()
+        {
+            foreach (var inv in invokes.ToList())
+            {
+                if (inv.owner.destroyed) { invokes.Remove(inv); continue; }
+                if (Time.time < inv.due || !invokes.Contains(inv)) continue;
+                if (inv.repeat >= 0f) inv.due += Mathf.Max(inv.repeat, 0.0001f); else invokes.Remove(inv);
+                if (inv.owner.gameObject.activeInHierarchy) Message(inv.owner, inv.method);
+            }
+        }
+
+        // Destroy.
+        internal static void ScheduleDestroy(Object obj, float when) { doomed.Add(new KeyValuePair<Object, float>(obj, when)); }
+
+        static void DestroyDue(bool all)
+        {
+            foreach (var pair in doomed.ToList())
+                if (all || pair.Value <= Time.time)
+                {
+                    doomed.Remove(pair);
+                    DestroyNow(pair.Key);
+                }
+        }
+
+        static void DestroyNow(Object obj)
+        {
+            if (obj.destroyed) return;
+            if (obj is GameObject go)
+            {
+                foreach (Transform child in go.transform.children.ToList()) DestroyNow(child.gameObject);
+                foreach (var c in go.components.ToList()) if (!(c is Transform)) DestroyNow(c);
+                go.destroyed = true;
+                go.transform.destroyed = true;
+                go.transform.parent?.children.Remove(go.transform);
+                objects.Remove(go);
+            }
+            else if (obj is Transform t) DestroyNow(t.gameObject);
+            else if (obj is Component c)
+            {
+                if (c is MonoBehaviour mb)
+                {
+                    if (mb.awoken && mb.enabled && c.gameObject.activeInHierarchy) Message(mb, "OnDisable");
+                    if (mb.awoken) Message(mb, "OnDestroy");
+                    StopCoroutines(mb, null);
+                    CancelInvoke(mb, null);
+                }
+                c.destroyed = true;
+                c.gameObject?.components.Remove(c);
+            }
+            else obj.destroyed = true;
+        }
+    }
+
+    /// <summary>A component that adds a line to Engine.Shown while it is visible.</summary>
+    internal interface IShown
+    {
+        bool Visible { get; }
+        string ShownLine { get; }
+    }
+}

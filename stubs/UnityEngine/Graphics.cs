@@ -1,0 +1,260 @@
+// Plain stand-in for the Unity engine (not Unity's code): rendering, audio, animation and immediate-mode GUI types.
+// They hold their values only: nothing is drawn or heard. What would be on screen is listed in Engine.Shown.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Texture : Object { }
+    public enum TextureFormat { RGB24 = 3, RGBA32 = 4 }
+    public class Texture2D : Texture
+    {
+        public int width, height;
+        Color[] pixels;
+        public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, false) { }
+        public Texture2D(int width, int height, TextureFormat format, bool mipChain)
+        {
+            this.width = width; this.height = height; pixels = new Color[width * height];
+        }
+        public void SetPixel(int x, int y, Color color) { if (x >= 0 && y >= 0 && x < width && y < height) pixels[y * width + x] = color; }
+        public Color GetPixel(int x, int y) { return pixels[y * width + x]; }
+        public void SetPixels(Color[] colors, int miplevel) { Array.Copy(colors, pixels, Math.Min(colors.Length, pixels.Length)); }
+        public void Apply() { }
+    }
+    public class Sprite : Object { }
+    public class Mesh : Object { }
+    public class Shader : Object { }
+    public class Material : Object
+    {
+        public Color color = Color.white;
+        public Texture mainTexture;
+        readonly Dictionary<string, object> properties = new Dictionary<string, object>();
+        public Material(Material source) { name = source.name; color = source.color; mainTexture = source.mainTexture; }
+        public Material() { }
+        public void SetColor(string property, Color value) { properties[property] = value; }
+        public Color GetColor(string property) { return properties.TryGetValue(property, out var v) ? (Color)v : Color.white; }
+        public void SetTextureScale(string property, Vector2 scale) { properties[property + "_ST_scale"] = scale; }
+        public void SetTextureOffset(string property, Vector2 offset) { properties[property + "_ST_offset"] = offset; }
+    }
+    public class AudioClip : Object { public float length; }
+
+    public class Renderer : Component
+    {
+        public bool enabled = true;
+        public Material material;
+    }
+    public class ParticleRenderer : Renderer { }
+    public class ParticleEmitter : Component
+    {
+        public bool emit = true;
+        public bool enabled = true;
+    }
+    public class MeshFilter : Component { public Mesh mesh; }
+
+    public class Camera : Behaviour
+    {
+        public float fieldOfView = 60f;
+        public float orthographicSize = 5f;
+        public bool orthographic;
+        public float nearClipPlane = 0.3f, farClipPlane = 1000f;
+        public float depth;
+        public float[] layerCullDistances = new float[32];
+
+        /// <summary>The first enabled camera tagged "MainCamera".</summary>
+        public static Camera main
+        {
+            get
+            {
+                foreach (var go in Engine.objects)
+                    if (go.activeInHierarchy && go.tag == "MainCamera")
+                        foreach (var c in go.components)
+                            if (c is Camera cam && cam.enabled && !cam.destroyed) return cam;
+                return null;
+            }
+        }
+
+        float Focal { get { return Screen.height * 0.5f / Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad); } }
+
+        public Vector3 WorldToScreenPoint(Vector3 position)
+        {
+            Vector3 p = Quaternion.Inverse(transform.rotation) * (position - transform.position);
+            if (orthographic)
+            {
+                float s = Screen.height * 0.5f / orthographicSize;
+                return new Vector3(Screen.width * 0.5f + p.x * s, Screen.height * 0.5f + p.y * s, p.z);
+            }
+            float z = Math.Abs(p.z) < 1e-6f ? 1e-6f : p.z;
+            return new Vector3(Screen.width * 0.5f + p.x / z * Focal, Screen.height * 0.5f + p.y / z * Focal, p.z);
+        }
+
+        public Ray ScreenPointToRay(Vector3 position)
+        {
+            Vector3 local = new Vector3(position.x - Screen.width * 0.5f, position.y - Screen.height * 0.5f, Focal);
+            return new Ray(transform.position, transform.rotation * local);
+        }
+    }
+
+    public struct Ray
+    {
+        public Vector3 origin, direction;
+        public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
+    }
+
+    public class Light : Behaviour { public float intensity = 1f; }
+
+    public class TextMesh : Component
+    {
+        public string text = "";
+        public float characterSize = 1f;
+        public Color color = Color.white;
+    }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public float volume = 1f, pitch = 1f, time;
+        public bool loop, playOnAwake = true, mute;
+        public bool isPlaying { get; private set; }
+        public void Play() { isPlaying = true; }
+        public void Stop() { isPlaying = false; }
+        public void Pause() { isPlaying = false; }
+        public void PlayOneShot(AudioClip clip) { isPlaying = true; }
+    }
+
+    public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+
+    public class Animation : Behaviour
+    {
+        public WrapMode wrapMode;
+        public bool isPlaying { get; private set; }
+        public string playing;
+        public bool Play() { isPlaying = true; return true; }
+        public bool Play(string animation) { isPlaying = true; playing = animation; return true; }
+        public void Stop() { isPlaying = false; }
+        public void Stop(string animation) { if (playing == animation) isPlaying = false; }
+        readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+        public AnimationState this[string name]
+        {
+            get { if (!states.TryGetValue(name, out var s)) states[name] = s = new AnimationState(); return s; }
+        }
+    }
+
+    public class AnimationState
+    {
+        public WrapMode wrapMode;
+        public int layer;
+        public float speed = 1f;
+    }
+
+    public class Animator : Behaviour
+    {
+        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+        public void SetBool(string name, bool value) { bools[name] = value; }
+        public bool GetBool(string name) { return bools.TryGetValue(name, out var v) && v; }
+    }
+
+    public class GUIElement : Behaviour
+    {
+        public bool HitTest(Vector3 screenPosition) { return HitTest(screenPosition, null); }
+        public bool HitTest(Vector3 screenPosition, Camera camera)
+        {
+            if (!(this is GUITexture t)) return false;
+            Vector3 p = transform.position;
+            Rect r = t.pixelInset;
+            return new Rect(p.x * Screen.width + r.x, p.y * Screen.height + r.y, r.width, r.height).Contains(screenPosition);
+        }
+    }
+
+    public class GUITexture : GUIElement, IShown
+    {
+        public Texture texture;
+        public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
+        public Rect pixelInset;
+        bool IShown.Visible { get { return enabled; } }
+        string IShown.ShownLine { get { return "GUITexture " + name + " " + texture?.name; } }
+    }
+
+    public class GUIText : GUIElement, IShown
+    {
+        public string text = "";
+        public Color color = Color.white;
+        bool IShown.Visible { get { return enabled; } }
+        string IShown.ShownLine { get { return "GUIText " + name + " " + text; } }
+    }
+
+    public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+
+    public class GUIStyle { }
+    public class GUISkin : Object { }
+    public class GUIContent
+    {
+        public string text = "";
+        public static GUIContent none { get { return new GUIContent(); } }
+    }
+
+    /// <summary>Immediate-mode GUI: each draw adds a line to Engine.Shown; Button is pressed in the frame the mouse goes up inside it.</summary>
+    public static class GUI
+    {
+        public static Matrix4x4 matrix = Matrix4x4.identity;
+        public static int depth;
+        public static bool enabled = true;
+        public static Color color = Color.white;
+        public static GUISkin skin;
+        internal static void BeginFrame() { matrix = Matrix4x4.identity; }
+        internal static void Reset() { matrix = Matrix4x4.identity; depth = 0; enabled = true; color = Color.white; skin = null; }
+
+        static void Show(string kind, string what) { Engine.Shown.Add(kind + " " + Engine.Drawing + " " + what); }
+
+        public static void DrawTexture(Rect position, Texture image) { Show("DrawTexture", image?.name); }
+        public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { Show("DrawTexture", image?.name); }
+        public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend) { Show("DrawTexture", image?.name); }
+        public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect) { Show("DrawTexture", image?.name); }
+        public static void Label(Rect position, string text) { Show("Label", text); }
+        public static void Label(Rect position, string text, GUIStyle style) { Show("Label", text); }
+        public static void Label(Rect position, Texture image) { Show("Label", image?.name); }
+        public static void Box(Rect position, string text) { Show("Box", text); }
+        public static void Box(Rect position, Texture image) { Show("Box", image?.name); }
+        public static void Box(Rect position, GUIContent content) { Show("Box", content?.text); }
+        public static bool Button(Rect position, string text) { Show("Button", text); return Clicked(position); }
+        public static bool Button(Rect position, Texture image) { Show("Button", image?.name); return Clicked(position); }
+        public static bool Button(Rect position, string text, GUIStyle style) { Show("Button", text); return Clicked(position); }
+        public static bool Button(Rect position, Texture image, GUIStyle style) { Show("Button", image?.name); return Clicked(position); }
+
+        static bool Clicked(Rect position)
+        {
+            if (!enabled || !Input.GetMouseButtonUp(0)) return false;
+            Vector3 m = Input.mousePosition;
+            Vector3 p = matrix.inverse.MultiplyPoint3x4(new Vector3(m.x, Screen.height - m.y, 0f));
+            return position.Contains(new Vector2(p.x, p.y));
+        }
+    }
+}
+
+namespace UnityEngine.UI
+{
+    public class Graphic : Behaviour
+    {
+        public Color color = Color.white;
+    }
+    public class Image : Graphic, IShown
+    {
+        public Sprite sprite;
+        bool IShown.Visible { get { return enabled; } }
+        string IShown.ShownLine { get { return "Image " + name + " " + sprite?.name; } }
+    }
+    public class Text : Graphic, IShown
+    {
+        public string text = "";
+        bool IShown.Visible { get { return enabled; } }
+        string IShown.ShownLine { get { return "Text " + name + " " + text; } }
+    }
+    public class Slider : Behaviour
+    {
+        public float value;
+    }
+}
+
+namespace UnityEngine.PostProcessing
+{
+    public class PostProcessingProfile : Object { }
+}

@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+// The scripts keep static state, as in Unity: the tests run one at a time, each from a clean engine.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>Does the host's part for a test: a clean engine, and objects built as a level holds them.</summary>
+    public abstract class Host : IDisposable
+    {
+        protected Host() { Engine.Reset(); }
+        public void Dispose() { Engine.Reset(); }
+
+        /// <summary>A new object with the given components, attached and awake as a level's objects are.</summary>
+        protected static GameObject Make(string name, params Type[] components)
+        {
+            var go = new GameObject(name);
+            foreach (var t in components) go.AddComponent(t);
+            return go;
+        }
+
+        /// <summary>Steps frames until the level has loaded, or fails after the given number.</summary>
+        protected static void StepUntilLoaded(string level, int frames = 200)
+        {
+            for (int i = 0; i < frames && Application.loadedLevelName != level; i++) Engine.Step();
+            Assert.Equal(level, Application.loadedLevelName);
+        }
+    }
+}
