@@ -166,8 +166,8 @@ namespace UnityEngine
                     Separate(a, b, ra, rb);
                     if (fresh)
                     {
-                        Send(a, b, "OnCollisionEnter", new Collision { collider = b, relativeVelocity = va - vb });
-                        Send(b, a, "OnCollisionEnter", new Collision { collider = a, relativeVelocity = vb - va });
+                        Send(a, b, "OnCollisionEnter", new Collision { collider = b, relativeVelocity = vb - va });
+                        Send(b, a, "OnCollisionEnter", new Collision { collider = a, relativeVelocity = va - vb });
                     }
                 }
             foreach (var key in touching)
