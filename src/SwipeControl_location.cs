@@ -280,7 +280,7 @@ public class SwipeControl_location : MonoBehaviour {
 							
 						}
 						
-						for (int i=1;i<prevSmoothValue.Length;i++) {
+						for (int i=prevSmoothValue.Length-1;i>0;i--) {
 							prevSmoothValue[i] = prevSmoothValue[i-1];
 						}
 						prevSmoothValue[0] = smoothValue;
@@ -354,7 +354,7 @@ public class SwipeControl_location : MonoBehaviour {
 							}
 						}
 						
-						for (int i=1;i<prevSmoothValue.Length;i++) {
+						for (int i=prevSmoothValue.Length-1;i>0;i--) {
 							prevSmoothValue[i] = prevSmoothValue[i-1];
 						}
 						prevSmoothValue[0] = smoothValue;

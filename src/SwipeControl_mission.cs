@@ -372,8 +372,8 @@ public class SwipeControl_mission : MonoBehaviour {
 					}
 					
 					// array handling:
-					for(int i=1;i<prevSmoothValue.Length;i++){				// let each value in the array climb up
-						prevSmoothValue[i]=prevSmoothValue[i-1];			// e.g. 9.0f to 9, 8.0f to 9, 7.0f to 8...
+					for(int i=prevSmoothValue.Length-1;i>0;i--){				// let each value in the array climb up
+						prevSmoothValue[i]=prevSmoothValue[i-1];			// e.g. 18 to 19, 17 to 18, 16 to 17... (from the top down)
 					}														// repeat until whole array climbs up
 					prevSmoothValue[0]=smoothValue;							// and let there be a new value on the index of zero
 				}
@@ -432,8 +432,8 @@ public class SwipeControl_mission : MonoBehaviour {
 					}
 					
 					// array handling:
-					for(int i=1;i<prevSmoothValue.Length;i++){					// let each value in the array climb up
-						prevSmoothValue[i]=prevSmoothValue[i-1];				// e.g. 9.0f to 9, 8.0f to 9, 7.0f to 8...
+					for(int i=prevSmoothValue.Length-1;i>0;i--){					// let each value in the array climb up
+						prevSmoothValue[i]=prevSmoothValue[i-1];				// e.g. 18 to 19, 17 to 18, 16 to 17... (from the top down)
 					}															// repeat until whole array climbs up
 					prevSmoothValue[0]=smoothValue;								// and let there be a new value on the index of zero
 				}
