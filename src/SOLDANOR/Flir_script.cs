@@ -76,7 +76,7 @@ namespace SOLDANOR
 			// The cockpit model stays hidden until the cockpit view is entered.
 			CockpitCameraModel.active = false;
 
-		if ((Application.loadedLevelName != "Level_11_apache_tutorial") ||(Application.loadedLevelName != "LO_Level_11_apache_tutorial"))
+		if ((Application.loadedLevelName == "Level_11_apache_tutorial") ||(Application.loadedLevelName == "LO_Level_11_apache_tutorial"))
 		{
 			flir_tutorial = true;
 		}else
