@@ -78,7 +78,7 @@ namespace SOLDANOR
 					flirSwitch.active = false;
 					bhot = false; 
 				}
-				if (dtvSwitch.active = true){
+				if (dtvSwitch.active == true){
 					GetComponent<Image>().enabled = true;
 					dtvSwitch.active = false;
 				}
