@@ -114,8 +114,6 @@ namespace SOLDANOR
                 }
                 else if (Laser_only == true && Physics.Raycast(FlirCamera.transform.position, FlirCamera.transform.forward, out hit) == true)
                 {
-                    // Each name check resets cross_active when it fails, so only a hit on target3
-                    // leaves it true at the end.
                     if (hit.collider.gameObject.name == "target1")
                     {
                         target1 = true;
@@ -135,7 +133,6 @@ namespace SOLDANOR
                     else
                     {
                         target2 = false;
-                        cross_active = false;
                     }
 
                     if (hit.collider.gameObject.name == "target3")
@@ -146,7 +143,6 @@ namespace SOLDANOR
                     else
                     {
                         target3 = false;
-                        cross_active = false;
                     }
 
                     // Enemy tag, not name, decides the lock, so any enemy locks even when it is
