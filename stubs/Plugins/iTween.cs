@@ -1,18 +1,11 @@
 // Stand-in for the iTween tweening plug-in: an iTween component is one tween on its object. The
 // scene (here: the host or a test) adds it; the scripts only call the static Pause, Resume and Stop
-// on a GameObject's tweens. A tween here is a plain move: each frame while it runs and is not
-// paused, it moves its object toward `position` at `speed` units a second, and ends when there.
+// on a GameObject's tweens, so a tween here only keeps whether it runs and whether it is paused.
 using System.Collections.Generic;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	/// <summary>World point the tween moves its object to.</summary>
-	public Vector3 position;
-
-	/// <summary>Units a second; 0 leaves the object where it is.</summary>
-	public float speed;
-
 	/// <summary>False once the tween has ended or been stopped.</summary>
 	public bool isRunning = true;
 
@@ -33,19 +26,6 @@ public class iTween : MonoBehaviour
 	private void OnDestroy()
 	{
 		tweens.Remove(this);
-	}
-
-	private void Update()
-	{
-		if (!isRunning || isPaused || speed <= 0f)
-		{
-			return;
-		}
-		transform.position = Vector3.MoveTowards(transform.position, position, speed * Time.deltaTime);
-		if (Vector3.Distance(transform.position, position) <= 0.0001f)
-		{
-			End();
-		}
 	}
 
 	private void End()
