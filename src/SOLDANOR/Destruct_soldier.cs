@@ -253,7 +253,7 @@ public IEnumerator Bullet_impact()
 
         if (health <= 0)
         {
-            yield return new WaitForSeconds(Destruction_terrorist.hitTime);
+            yield return new WaitForSeconds(hitTime);
             if (Sniper_gun.hit.collider != null)
             {
                 if (Sniper_gun.hit.collider == gameObject.GetComponent<Collider>())
