@@ -23,7 +23,7 @@ namespace SOLDANOR {
             {
 
                 // Find returns a single match, so at most one object is removed per exit.
-                Destroy(GameObject.Find("waterEffect"));
+                Destroy(GameObject.Find("waterEffect(Clone)"));
             }
         }
 
