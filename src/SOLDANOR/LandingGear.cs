@@ -85,6 +85,7 @@ public class LandingGear : MonoBehaviour {
 					anim.SetBool("gearUp", true);
 				}
 				gearIsOn = false;
+				goUp = true;
 				if ( sound_GearUp  ) {
 					sound_GearUp.Play();
 				}
@@ -99,6 +100,7 @@ public class LandingGear : MonoBehaviour {
 					anim.SetBool("gearDown", true);
 				}
 				gearIsOn = true;
+				goDown = true;
 				if ( sound_GearDown  ) {
 					sound_GearDown.Play();
 				}
