@@ -45,7 +45,7 @@ namespace SOLDANOR
 
         public void Update()
         {
-            if (refuel == true)
+            if (refuel == true && Refuel_button_script.refuelBtnPressed == true)
             {
                 // rozdil becomes the amount burned so far, and timeLeft is brought back to
                 // gameLength, the full tank.
@@ -112,10 +112,6 @@ namespace SOLDANOR
 
         IEnumerator CheckTime()
         {
-            // rozdil is subtracted again on every call, so after a refuel it keeps draining until
-            // it is reset.
-            timeLeft = timeLeft - rozdil;
-
             if (timeLeft > 0)
             {
                 if (fuelFlows)
