@@ -65,7 +65,7 @@ namespace SOLDANOR
 
                 }
             }
-            GetComponent<Image>().sprite = Off_texture;
+            else GetComponent<Image>().sprite = Off_texture;
         
     }
 
