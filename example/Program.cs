@@ -16,7 +16,7 @@ namespace Example
         {
             Engine.LevelLoaded = Levels.Build;
             Application.LoadLevel("Main_menu");
-            Engine.Step();
+            Engine.Run(2);
             Console.WriteLine("Level: " + Application.loadedLevelName + ". Commands: tap X Y, drag X1 Y1 X2 Y2, tilt X Y Z, press CLASS.METHOD [ARG], wait SECONDS, show, quit");
             string line;
             while ((line = Console.ReadLine()) != null)
