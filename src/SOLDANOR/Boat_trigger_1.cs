@@ -17,6 +17,8 @@ public class Boat_trigger_1 : MonoBehaviour {
 		splneno = false;
 		Sand_Effect.bez_nakladu = true;
 		inTrigger = false;
+		Complete_mission_20.hooked = false;
+		Complete_mission_34.hooked = false;
 	}
 
 	public void OnTriggerEnter(Collider other)
