@@ -133,9 +133,7 @@ namespace SOLDANOR
             if (target_waypoint.missionNr == 13)
             {
 
-                // && binds tighter than ||, so splneno1 alone passes without the crash check. The
-                // crash check only guards splneno2.
-                if (Complete_mission_13.splneno1 == true || Complete_mission_13.splneno2 == true && helicopter_script.crashedHelicopter == false)
+                if ((Complete_mission_13.splneno1 == true || Complete_mission_13.splneno2 == true) && helicopter_script.crashedHelicopter == false)
                 {
                     if (show == false)
                     {
