@@ -162,7 +162,9 @@ namespace Example
             Make("Text_rychlost", typeof(Text_rychlost)).GetComponent<Text_rychlost>().rychlostText = Readout("SPD");
             Make("Text_fuel", typeof(Text_fuel)).GetComponent<Text_fuel>().fuelText = Readout("FUEL");
 
-            Make("main_Camera", typeof(Camera)).tag = "MainCamera";
+            var mainCamera = Make("main_Camera", typeof(Camera));
+            mainCamera.tag = "MainCamera";
+            mainCamera.transform.position = new Vector3(0f, 10f, -30f);
             Make("Cockpit_camera", typeof(Camera));
             Make("Flir_camera", typeof(Camera), typeof(GrayscaleEffect), typeof(Animation));
             Make("Cockpit_camera_model");
@@ -182,6 +184,31 @@ namespace Example
             Make("Pause_icon", typeof(Pause_icon));
             Make("Resume", typeof(Image), typeof(Pause_script)).GetComponent<Pause_script>().guiResume = new Sprite { name = "resume" };
             Make("Quit", typeof(Image), typeof(GUI_guit)).GetComponent<GUI_guit>().guiQuit = new Sprite { name = "quit" };
+
+            string mission = level.StartsWith("LO_") ? level.Substring(3) : level;
+            if (!mission.StartsWith("mission")) return;
+            Make("mission_GO");
+            var waypoints = new Transform[3];
+            Type[] triggers = { typeof(waypoint1), typeof(waypoint2), typeof(waypoint3) };
+            for (int i = 0; i < 3; i++)
+            {
+                var waypoint = Make("waypoint" + (i + 1), typeof(Collider), typeof(AudioSource), triggers[i]);
+                waypoint.GetComponent<Collider>().isTrigger = true;
+                waypoint.transform.position = new Vector3(0f, 30f, 300f * (i + 1));
+                waypoint.transform.localScale = Vector3.one * 40f;
+                waypoints[i] = waypoint.transform;
+            }
+            var guide = Make("target_waypoint", typeof(target_waypoint)).GetComponent<target_waypoint>();
+            guide.target = waypoints[0]; guide.target2 = waypoints[1]; guide.target3 = waypoints[2]; guide.target4 = guide.target5 = pad.transform;
+            guide.aTexture = guide.bTexture = guide.cTexture = new Texture2D(30, 30) { name = "waypoint_marker" };
+            guide.CockpitCamera = mainCamera.GetComponent<Camera>();
+            var complete = Button("Mission_complete", new Vector3(0.5f, 0.5f, 0f), typeof(AudioSource), typeof(Mission_complete));
+            complete.GetComponent<Mission_complete>().guiComplete = new Texture2D(400, 200) { name = "mission_complete" };
+            Type goal = Type.GetType("SOLDANOR.Complete_" + mission + ", Assembly-CSharp");
+            if (goal != null) complete.AddComponent(goal);
+            var failed = Button("Mission_failed", new Vector3(0.5f, 0.5f, 0f), typeof(AudioSource), typeof(Mission_failed));
+            failed.GetComponent<Mission_failed>().GUI_missionFailed = new Texture2D(400, 200) { name = "mission_failed" };
+            failed.GetComponent<Mission_failed>().target = Make("target");
         }
     }
 }
