@@ -11,6 +11,9 @@ namespace Tests
         /// <summary>What a flight level holds for J17: ground, the player helicopter, the game-over image and the pause buttons.</summary>
         static void FlightLevel(float height)
         {
+            // Statics that an earlier test may have left and that no Awake of this level resets.
+            Hover.hoverIsOn = false;
+            Rotor_angle.angle_value = 0f;
             var ground = new GameObject("ground");
             ground.AddComponent<Collider>();
             ground.transform.localScale = new Vector3(1000f, 1f, 1000f);
