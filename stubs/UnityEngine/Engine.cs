@@ -26,7 +26,7 @@ namespace UnityEngine
         public static readonly List<string> Shown = new List<string>();
         public static readonly List<string> OpenedUrls = new List<string>();
 
-        class Invocation { public MonoBehaviour owner; public string method; public float due, repeat; }
+        class Invocation { public MonoBehaviour owner; public string method; public float due; }
 
         public static void Run(int frames, float deltaTime = 0.02f) { for (int i = 0; i < frames; i++) Step(deltaTime); }
 
@@ -117,37 +117,32 @@ namespace UnityEngine
             return m;
         }
 
-        internal static object Call(MonoBehaviour target, string name, object arg, out bool found)
-        {
-            MethodInfo m = Find(target.GetType(), name);
-            found = m != null;
-            if (m == null) return null;
-            var ps = m.GetParameters();
-            object[] args = ps.Length == 0 ? null : new[] { arg ?? (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) };
-            try { return m.Invoke(m.IsStatic ? null : target, args); }
-            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
-        }
-
         internal static void Message(Behaviour target, string name, object arg = null)
         {
             if (!(target is MonoBehaviour mb) || mb.destroyed) return;
-            object result = Call(mb, name, arg, out _);
+            MethodInfo m = Find(mb.GetType(), name);
+            if (m == null) return;
+            var ps = m.GetParameters();
+            object[] args = ps.Length == 0 ? null : new[] { arg ?? (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) };
+            object result;
+            try { result = m.Invoke(mb, args); }
+            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
             if (result is IEnumerator routine) StartCoroutine(mb, routine);
         }
 
         // Coroutines.
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
-            var co = new Coroutine { owner = owner, root = routine };
+            var co = new Coroutine { owner = owner };
             co.stack.Push(routine);
             coroutines.Add(co);
             Advance(co);
             return co;
         }
 
-        internal static void StopCoroutines(MonoBehaviour owner, object which)
+        internal static void StopCoroutines(MonoBehaviour owner)
         {
-            foreach (var co in coroutines.Where(c => c.owner == (object)owner && (which == null || c == which || c.root == which)).ToList())
+            foreach (var co in coroutines.Where(c => c.owner == (object)owner).ToList())
             {
                 co.done = true;
                 coroutines.Remove(co);
@@ -191,25 +186,17 @@ namespace UnityEngine
         }
 
         // Invoke.
-        internal static void AddInvoke(MonoBehaviour owner, string method, float time, float repeat)
+        internal static void AddInvoke(MonoBehaviour owner, string method, float time)
         {
-            invokes.Add(new Invocation { owner = owner, method = method, due = Time.time + time, repeat = repeat });
-        }
-        internal static void CancelInvoke(MonoBehaviour owner, string method)
-        {
-            invokes.RemoveAll(i => i.owner == (object)owner && (method == null || i.method == method));
-        }
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return invokes.Any(i => i.owner == (object)owner && i.method == method);
+            invokes.Add(new Invocation { owner = owner, method = method, due = Time.time + time });
         }
         static void RunInvokes()
         {
             foreach (var inv in invokes.ToList())
             {
                 if (inv.owner.destroyed) { invokes.Remove(inv); continue; }
-                if (Time.time < inv.due || !invokes.Contains(inv)) continue;
-                if (inv.repeat >= 0f) inv.due += Mathf.Max(inv.repeat, 0.0001f); else invokes.Remove(inv);
+                if (Time.time < inv.due) continue;
+                invokes.Remove(inv);
                 if (inv.owner.gameObject.activeInHierarchy) Message(inv.owner, inv.method);
             }
         }
@@ -246,8 +233,8 @@ namespace UnityEngine
                 {
                     if (mb.awoken && mb.enabled && c.gameObject.activeInHierarchy) Message(mb, "OnDisable");
                     if (mb.awoken) Message(mb, "OnDestroy");
-                    StopCoroutines(mb, null);
-                    CancelInvoke(mb, null);
+                    StopCoroutines(mb);
+                    invokes.RemoveAll(i => i.owner == (object)mb);
                 }
                 c.destroyed = true;
                 c.gameObject?.components.Remove(c);

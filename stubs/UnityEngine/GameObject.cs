@@ -71,7 +71,7 @@ namespace UnityEngine
                 if (c is MonoBehaviour mb && mb.awoken)
                 {
                     if (mb.enabled) Engine.Message(mb, "OnDisable");
-                    Engine.StopCoroutines(mb, null);
+                    Engine.StopCoroutines(mb);
                 }
             foreach (Transform child in transform.children.ToList())
                 if (child.gameObject.activeSelf) child.gameObject.Deactivate();
@@ -153,10 +153,6 @@ namespace UnityEngine
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             return Engine.objects.Where(o => o.tag == tag && o.activeInHierarchy).ToArray();
-        }
-        public static GameObject FindWithTag(string tag)
-        {
-            return Engine.objects.FirstOrDefault(o => o.tag == tag && o.activeInHierarchy);
         }
     }
 

@@ -17,13 +17,11 @@ namespace UnityEngine
             this.width = width; this.height = height; pixels = new Color[width * height];
         }
         public void SetPixel(int x, int y, Color color) { if (x >= 0 && y >= 0 && x < width && y < height) pixels[y * width + x] = color; }
-        public Color GetPixel(int x, int y) { return pixels[y * width + x]; }
         public void SetPixels(Color[] colors, int miplevel) { Array.Copy(colors, pixels, Math.Min(colors.Length, pixels.Length)); }
         public void Apply() { }
     }
     public class Sprite : Object { }
     public class Mesh : Object { }
-    public class Shader : Object { }
     public class Material : Object
     {
         public Color color = Color.white;
@@ -56,7 +54,6 @@ namespace UnityEngine
         public float fieldOfView = 60f;
         public float orthographicSize = 5f;
         public bool orthographic;
-        public float nearClipPlane = 0.3f, farClipPlane = 1000f;
         public float depth;
         public float[] layerCullDistances = new float[32];
 
@@ -113,12 +110,10 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1f, pitch = 1f, time;
-        public bool loop, playOnAwake = true, mute;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
         public void Pause() { isPlaying = false; }
-        public void PlayOneShot(AudioClip clip) { isPlaying = true; }
     }
 
     public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
@@ -184,7 +179,6 @@ namespace UnityEngine
 
     public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
 
-    public class GUIStyle { }
     public class GUISkin : Object { }
     public class GUIContent
     {
@@ -199,26 +193,17 @@ namespace UnityEngine
         public static int depth;
         public static bool enabled = true;
         public static Color color = Color.white;
-        public static GUISkin skin;
         internal static void BeginFrame() { matrix = Matrix4x4.identity; }
-        internal static void Reset() { matrix = Matrix4x4.identity; depth = 0; enabled = true; color = Color.white; skin = null; }
+        internal static void Reset() { matrix = Matrix4x4.identity; depth = 0; enabled = true; color = Color.white; }
 
         static void Show(string kind, string what) { Engine.Shown.Add(kind + " " + Engine.Drawing + " " + what); }
 
         public static void DrawTexture(Rect position, Texture image) { Show("DrawTexture", image?.name); }
         public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { Show("DrawTexture", image?.name); }
-        public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend) { Show("DrawTexture", image?.name); }
         public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect) { Show("DrawTexture", image?.name); }
         public static void Label(Rect position, string text) { Show("Label", text); }
-        public static void Label(Rect position, string text, GUIStyle style) { Show("Label", text); }
-        public static void Label(Rect position, Texture image) { Show("Label", image?.name); }
-        public static void Box(Rect position, string text) { Show("Box", text); }
-        public static void Box(Rect position, Texture image) { Show("Box", image?.name); }
         public static void Box(Rect position, GUIContent content) { Show("Box", content?.text); }
         public static bool Button(Rect position, string text) { Show("Button", text); return Clicked(position); }
-        public static bool Button(Rect position, Texture image) { Show("Button", image?.name); return Clicked(position); }
-        public static bool Button(Rect position, string text, GUIStyle style) { Show("Button", text); return Clicked(position); }
-        public static bool Button(Rect position, Texture image, GUIStyle style) { Show("Button", image?.name); return Clicked(position); }
 
         static bool Clicked(Rect position)
         {
