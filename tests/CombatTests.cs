@@ -193,6 +193,23 @@ namespace Tests
             return gun;
         }
 
+        // An enemy bullet costs either rotor 3 health: 2 from the rotor's own trigger, 1 from the bullet's.
+        [Theory]
+        [InlineData("main_Rotor", "MainRotor")]
+        [InlineData("rotor_down", "DownRotor")]
+        public void EnemyBulletDamagesEitherRotor(string rotorObject, string rotorName)
+        {
+            ResetStatics();
+            var rotor = Helicopter(new Vector3(0f, 20f, 0f)).heli.transform.Find("main_Rotor");
+            rotor.gameObject.name = rotorObject;
+            rotor.GetComponent<Rotor_Destruction_Script>().rotor_Name = rotorName;
+            var bullet = Prefab("enemy_machine_gun_bullet", typeof(Collider), typeof(AudioSource), typeof(bullet_shot));
+            bullet.GetComponent<Collider>().isTrigger = true;
+            Object.Instantiate(bullet, rotor.position, Quaternion.identity);
+            Engine.Step();
+            Assert.Equal(47, Rotor_Destruction_Script.health);
+        }
+
         // J16
         [Fact]
         public void EnemyMachineGunInRangeBringsTheHelicopterDown()

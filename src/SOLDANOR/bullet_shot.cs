@@ -23,7 +23,7 @@ namespace SOLDANOR
                 // The impact sound plays from the bullet's own AudioSource.
                 GetComponent<AudioSource>().Play();
             }
-            if (theObject.gameObject.name == "rotor_Down")
+            if (theObject.gameObject.name == "rotor_down")
             {
                 theObject.gameObject.GetComponent<Rotor_Destruction_Script>().TakeDamage(damage);
                 GetComponent<AudioSource>().Play();
