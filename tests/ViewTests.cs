@@ -64,7 +64,7 @@ namespace Tests
 
             Press(views);
             Assert.Equal("main_Camera", CamerasOn(views));
-            Assert.True(Flir_script.inThird);
+            Assert.True(Flir_script.inThird && !Flir_script.inCockpit && !Flir_script.inFlir);
             Press(views);
             Assert.Equal("main_Camera", CamerasOn(views));
         }

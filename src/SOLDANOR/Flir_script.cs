@@ -140,6 +140,8 @@ namespace SOLDANOR
 			if(helicopter_script.crashedHelicopter)
 			{
 				inThird = true;
+				inCockpit = false;
+				inFlir = false;
 				CockpitCamera.active = false;
 				FlirCamera.active = false;
 				ThirdPersonCamera.active = true;
