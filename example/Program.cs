@@ -25,7 +25,7 @@ namespace Example
                 if (a.Length == 0 || a[0].StartsWith("#")) continue;
                 if (a[0] == "quit") break;
                 try { Run(a); }
-                catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException) { Console.WriteLine("Bad arguments: " + line); }
+                catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is InvalidCastException || e is TargetParameterCountException) { Console.WriteLine("Bad arguments: " + line); }
             }
         }
 
