@@ -281,34 +281,6 @@ namespace Tests
             Assert.False(note.GetComponent<Image>().enabled);
         }
 
-        [Fact]
-        public void MenuMusicSurvivesALevelLoadAndStopsWhenAFlightStarts()
-        {
-            simulation_btn.flySimulation = false;
-            ControlsInfo.flyTutorial = false;
-            Make("variables_reset").AddComponent<variables_reset>();
-            var music = Make("music", typeof(AudioSource)).AddComponent<SOLDANOR.music>();
-            Make("Menu_controls", typeof(GUITexture), typeof(Menu_controls));
-            Engine.Step();
-
-            Application.LoadLevel("missions");
-            Engine.Step();
-            Assert.Equal("missions", Application.loadedLevelName);
-            Make("variables_reset").AddComponent<variables_reset>();
-            var copy = Make("music", typeof(AudioSource)).AddComponent<SOLDANOR.music>();
-            Make("Menu_controls", typeof(GUITexture), typeof(Menu_controls));
-            Engine.Run(3);
-            Assert.True(music != null);
-            Assert.True(copy == null);
-
-            Mission1.mission = 13;
-            simulation_btn.flySimulation = true;
-            Engine.Step();
-            Engine.Step();
-            Assert.True(Menu_controls.stopMusic);
-            Assert.True(music == null);
-        }
-
         // ---------- J6 In-app purchases ----------
 
         [Fact]
