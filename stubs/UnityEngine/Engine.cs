@@ -51,7 +51,7 @@ namespace UnityEngine
                 if (go.activeInHierarchy)
                     foreach (var c in go.components)
                         if (c is IShown s && s.Visible) Shown.Add(s.ShownLine);
-            DestroyDue(false);
+            DestroyDue();
             if (pendingLevel != null && (pendingAsync == null || Time.frameCount > pendingFrame)) LoadNow();
         }
 
@@ -204,10 +204,10 @@ namespace UnityEngine
         // Destroy.
         internal static void ScheduleDestroy(Object obj, float when) { doomed.Add(new KeyValuePair<Object, float>(obj, when)); }
 
-        static void DestroyDue(bool all)
+        static void DestroyDue()
         {
             foreach (var pair in doomed.ToList())
-                if (all || pair.Value <= Time.time)
+                if (pair.Value <= Time.time)
                 {
                     doomed.Remove(pair);
                     DestroyNow(pair.Key);

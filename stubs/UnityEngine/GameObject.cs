@@ -14,8 +14,7 @@ namespace UnityEngine
         public int layer;
 
         public GameObject() : this("New Game Object") { }
-        public GameObject(string name) : this(name, true) { }
-        internal GameObject(string name, bool awake)
+        public GameObject(string name)
         {
             this.name = name;
             var t = new Transform();
@@ -48,11 +47,11 @@ namespace UnityEngine
             else
             {
                 activeSelfValue = true;
-                Activate(false);
+                Activate();
             }
         }
 
-        internal void Activate(bool fresh)
+        internal void Activate()
         {
             if (!activeInHierarchy) return;
             foreach (var c in components.ToList())
@@ -62,7 +61,7 @@ namespace UnityEngine
                     if (mb.enabled && !mb.destroyed) Engine.Message(mb, "OnEnable");
                 }
             foreach (Transform child in transform.children.ToList())
-                if (child.gameObject.activeSelf) child.gameObject.Activate(fresh);
+                if (child.gameObject.activeSelf) child.gameObject.Activate();
         }
 
         void Deactivate()

@@ -125,27 +125,21 @@ namespace UnityEngine
     {
         public static Object Clone(Object original, Vector3? position, Quaternion? rotation)
         {
-            if (original is GameObject || original is Component)
-            {
-                GameObject source = original as GameObject ?? ((Component)original).gameObject;
-                var map = new Dictionary<Object, Object>();
-                GameObject copy = CopyTree(source, map);
-                copy.name = source.name + "(Clone)";
-                foreach (var pair in map.ToList())
-                    if (pair.Value is Component c && !(c is Transform)) Repoint(c, map);
-                copy.transform.position = position ?? source.transform.position;
-                copy.transform.rotation = rotation ?? source.transform.rotation;
-                copy.Activate(true);
-                return map[original];
-            }
-            var plain = (Object)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(original, null);
-            plain.name = original.name + "(Clone)";
-            return plain;
+            GameObject source = original as GameObject ?? ((Component)original).gameObject;
+            var map = new Dictionary<Object, Object>();
+            GameObject copy = CopyTree(source, map);
+            copy.name = source.name + "(Clone)";
+            foreach (var pair in map.ToList())
+                if (pair.Value is Component c && !(c is Transform)) Repoint(c, map);
+            copy.transform.position = position ?? source.transform.position;
+            copy.transform.rotation = rotation ?? source.transform.rotation;
+            copy.Activate();
+            return map[original];
         }
 
         static GameObject CopyTree(GameObject source, Dictionary<Object, Object> map)
         {
-            var copy = new GameObject(source.name, false);
+            var copy = new GameObject(source.name);
             map[source] = copy;
             map[source.transform] = copy.transform;
             copy.tag = source.tag;
