@@ -109,7 +109,6 @@ namespace UnityEngine
     }
     public class AsyncOperation : YieldInstruction
     {
-        internal string level;
         public float progress { get; internal set; }
         public bool isDone { get; internal set; }
     }

@@ -85,7 +85,7 @@ namespace UnityEngine
         public static void LoadLevel(string name) { Engine.RequestLoad(name, null); }
         public static AsyncOperation LoadLevelAsync(string name)
         {
-            var op = new AsyncOperation { level = name, progress = 0.9f };
+            var op = new AsyncOperation { progress = 0.9f };
             Engine.RequestLoad(name, op);
             return op;
         }
