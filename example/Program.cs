@@ -17,13 +17,13 @@ namespace Example
             Engine.LevelLoaded = Levels.Build;
             Application.LoadLevel("Main_menu");
             Engine.Run(2);
-            Console.WriteLine("Level: " + Application.loadedLevelName + ". Commands: tap X Y, drag X1 Y1 X2 Y2, tilt X Y Z, press CLASS.METHOD [ARG], wait SECONDS, show, quit");
+            Console.WriteLine("Level: " + Application.loadedLevelName + ". Commands: tap X Y, drag X1 Y1 X2 Y2, tilt X Y Z, press CLASS.METHOD [ARG], wait SECONDS, background, foreground, show, quit");
             string line;
             while ((line = Console.ReadLine()) != null)
             {
                 string[] a = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                 if (a.Length == 0 || a[0].StartsWith("#")) continue;
-                if (a[0] == "quit") break;
+                if (a[0] == "quit") { Engine.Quit(); break; }
                 try { Run(a); }
                 catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is InvalidCastException || e is TargetParameterCountException) { Console.WriteLine("Bad arguments: " + line); }
             }
@@ -31,27 +31,37 @@ namespace Example
 
         static float F(string s) { return float.Parse(s, Inv); }
 
+        /// <summary>One frame in which a finger touches the screen, as a phone gives it beside the mouse events.</summary>
+        static void Finger(TouchPhase phase, Vector2 position, Vector2 delta)
+        {
+            Engine.SetTouches(new Touch { phase = phase, position = position, deltaPosition = delta });
+            Engine.Step();
+        }
+
         static void Run(string[] a)
         {
             switch (a[0])
             {
                 case "tap":
-                    Engine.Press(new Vector2(F(a[1]), F(a[2])));
-                    Engine.Step();
+                    Vector2 at = new Vector2(F(a[1]), F(a[2]));
+                    Engine.Press(at);
+                    Finger(TouchPhase.Began, at, default(Vector2));
                     Engine.Release();
-                    Engine.Step();
+                    Finger(TouchPhase.Ended, at, default(Vector2));
+                    Engine.SetTouches();
                     break;
                 case "drag":
                     Vector2 from = new Vector2(F(a[1]), F(a[2])), to = new Vector2(F(a[3]), F(a[4]));
                     Engine.Press(from);
-                    Engine.Step();
+                    Finger(TouchPhase.Began, from, default(Vector2));
                     for (int i = 1; i <= 10; i++)
                     {
                         Input.mousePosition = Vector2.Lerp(from, to, i / 10f);
-                        Engine.Step();
+                        Finger(TouchPhase.Moved, Input.mousePosition, (Vector3)(to - from) / 10f);
                     }
                     Engine.Release();
-                    Engine.Step();
+                    Finger(TouchPhase.Ended, to, default(Vector2));
+                    Engine.SetTouches();
                     break;
                 case "tilt":
                     Input.acceleration = new Vector3(F(a[1]), F(a[2]), F(a[3]));
@@ -63,6 +73,14 @@ namespace Example
                     break;
                 case "wait":
                     Engine.Run(Mathf.Max(1, Mathf.RoundToInt(F(a[1]) / 0.02f)));
+                    break;
+                case "background":
+                    Engine.Pause(true);
+                    Engine.Step();
+                    break;
+                case "foreground":
+                    Engine.Pause(false);
+                    Engine.Step();
                     break;
                 case "show":
                     Console.WriteLine("Level: " + Application.loadedLevelName);

@@ -21,6 +21,9 @@ namespace Tests
             return go;
         }
 
+        /// <summary>Whether this frame draws that line (kind, object, texture), wherever it is drawn.</summary>
+        protected static bool Drawn(string line) { return Engine.Shown.Exists(s => s.StartsWith(line + " at ")); }
+
         /// <summary>Steps frames until the level has loaded, or fails after the given number.</summary>
         protected static void StepUntilLoaded(string level, int frames = 200)
         {

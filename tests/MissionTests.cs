@@ -18,14 +18,14 @@ namespace Tests
             Engine.Step();
             Assert.Equal(0, target_waypoint.missionNr);
             Assert.Equal(1, target_waypoint.waypoint_nr);
-            Assert.Contains("DrawTexture target_waypoint waypoint_marker", Engine.Shown);
+            Assert.True(Drawn("DrawTexture target_waypoint waypoint_marker"));
             Assert.Equal(OnScreen(level, level.wp[0]), MarkerAt(level));
 
             FlyInto(level, level.wp[0].position, () => target_waypoint.waypoint_nr == 2);
             Engine.Step();
             Assert.True(level.wp[0] == null);
             Assert.Equal(Color.white, level.wp[1].GetComponent<Renderer>().material.color);
-            Assert.Contains("DrawTexture target_waypoint waypoint_marker", Engine.Shown);
+            Assert.True(Drawn("DrawTexture target_waypoint waypoint_marker"));
             Assert.Equal(OnScreen(level, level.wp[1]), MarkerAt(level));
 
             FlyInto(level, level.wp[1].position, () => target_waypoint.waypoint_nr == 3);

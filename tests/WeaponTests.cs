@@ -261,7 +261,7 @@ namespace Tests
             lockButton.TargetLock();
             Engine.Run(2);
             Assert.True(target_helfires.locked);
-            Assert.Contains("DrawTexture target_helfires box_flir", Engine.Shown);
+            Assert.True(Drawn("DrawTexture target_helfires box_flir"));
 
             launcher.HellfireStart();
             Engine.Run(30);
@@ -483,7 +483,7 @@ namespace Tests
 
             Assert.Equal(locks, target_helfires.locked);
             Assert.Equal(locks, lockButton.target_unlock.activeSelf);
-            Assert.Equal(locks, Engine.Shown.Contains("DrawTexture target_helfires " + box));
+            Assert.Equal(locks, Drawn("DrawTexture target_helfires " + box));
             lockButton.TargetLock();
             Engine.Step();
             Assert.False(target_helfires.locked);
@@ -510,14 +510,14 @@ namespace Tests
             });
             Engine.Run(5);
             Assert.True(cross.enabled);
-            Assert.DoesNotContain("DrawTexture laser_mark laser_box", Engine.Shown);
+            Assert.False(Drawn("DrawTexture laser_mark laser_box"));
 
             lockButton.TargetLockLaseerOnly();
             Engine.Step();
 
             Assert.Equal(new[] { name == "target1", name == "target2", name == "target3" },
                 new[] { GUI_target_switch.target1_marked, GUI_target_switch.target2_marked, GUI_target_switch.target3_marked });
-            Assert.Contains("DrawTexture laser_mark laser_box", Engine.Shown);
+            Assert.True(Drawn("DrawTexture laser_mark laser_box"));
         }
 
         [Fact]

@@ -53,8 +53,8 @@ namespace Tests
             radar.radarBlip1Active = true;
             radar.radarBlip1Tag = "Enemy";
             Engine.Step();
-            Assert.Contains("DrawTexture Radar radar_bg", Engine.Shown);
-            Assert.Single(Engine.Shown, l => l == "DrawTexture Radar ");
+            Assert.True(Drawn("DrawTexture Radar radar_bg"));
+            Assert.Single(Engine.Shown, l => l.StartsWith("DrawTexture Radar  at "));
         }
 
         [Fact]
@@ -196,12 +196,12 @@ namespace Tests
             radar.RadaObjects = new[] { new Radar_new.RComp { TagName = "Enemy", OnRadar = new Texture2D(1, 1) { name = "enemy_blip" } } };
             Engine.Step();
             Assert.False(flir.activeSelf);
-            Assert.Contains("DrawTexture Radar_new radar_bg", Engine.Shown);
-            Assert.Equal(drawn, Engine.Shown.Contains("DrawTexture Radar_new enemy_blip"));
+            Assert.True(Drawn("DrawTexture Radar_new radar_bg"));
+            Assert.Equal(drawn, Drawn("DrawTexture Radar_new enemy_blip"));
 
             flir.SetActive(true);
             Engine.Step();
-            Assert.DoesNotContain("DrawTexture Radar_new radar_bg", Engine.Shown);
+            Assert.False(Drawn("DrawTexture Radar_new radar_bg"));
         }
 
         // ---- J23 rules: gear height limit, legacy gear animation, ramp, gun pod ----

@@ -196,14 +196,19 @@ namespace UnityEngine
         internal static void BeginFrame() { matrix = Matrix4x4.identity; }
         internal static void Reset() { matrix = Matrix4x4.identity; depth = 0; enabled = true; color = Color.white; }
 
-        static void Show(string kind, string what) { Engine.Shown.Add(kind + " " + Engine.Drawing + " " + what); }
+        /// <summary>A line with where it is drawn: the rectangle's x and y on the screen (GUI.matrix applied, y down from the top), rounded.</summary>
+        static void Show(string kind, string what, Rect position)
+        {
+            Vector3 at = matrix.MultiplyPoint3x4(new Vector3(position.x, position.y, 0f));
+            Engine.Shown.Add(kind + " " + Engine.Drawing + " " + what + " at " + Mathf.RoundToInt(at.x) + "," + Mathf.RoundToInt(at.y));
+        }
 
-        public static void DrawTexture(Rect position, Texture image) { Show("DrawTexture", image?.name); }
-        public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { Show("DrawTexture", image?.name); }
-        public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect) { Show("DrawTexture", image?.name); }
-        public static void Label(Rect position, string text) { Show("Label", text); }
-        public static void Box(Rect position, GUIContent content) { Show("Box", content?.text); }
-        public static bool Button(Rect position, string text) { Show("Button", text); return Clicked(position); }
+        public static void DrawTexture(Rect position, Texture image) { Show("DrawTexture", image?.name, position); }
+        public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { Show("DrawTexture", image?.name, position); }
+        public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect) { Show("DrawTexture", image?.name, position); }
+        public static void Label(Rect position, string text) { Show("Label", text, position); }
+        public static void Box(Rect position, GUIContent content) { Show("Box", content?.text, position); }
+        public static bool Button(Rect position, string text) { Show("Button", text, position); return Clicked(position); }
 
         static bool Clicked(Rect position)
         {

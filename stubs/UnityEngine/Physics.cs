@@ -50,7 +50,13 @@ namespace UnityEngine
     }
 
     public class WheelCollider : Collider { public float rpm; }
-    public class HingeJoint : Component { }
+    /// <summary>Holds its body to the connected body: it moves with that body, with its velocity, until the joint is destroyed.</summary>
+    public class HingeJoint : Component
+    {
+        public Rigidbody connectedBody;
+        internal Vector3 offset;
+        internal bool held;
+    }
 
     public class Collision
     {
@@ -106,7 +112,7 @@ namespace UnityEngine
             {
                 var rb = go.GetComponent<Rigidbody>();
                 if (rb == null || !go.activeInHierarchy) { continue; }
-                if (rb.isKinematic) { rb.force = rb.torque = Vector3.zero; continue; }
+                if (rb.isKinematic || Held(go) != null) { rb.force = rb.torque = Vector3.zero; continue; }
                 Vector3 acc = rb.force / rb.mass + (rb.useGravity ? gravity : Vector3.zero);
                 rb.velocity = (rb.velocity + acc * dt) * Mathf.Clamp01(1f - rb.drag * dt);
                 rb.angularVelocity = (rb.angularVelocity + rb.torque / rb.mass * dt) * Mathf.Clamp01(1f - rb.angularDrag * dt);
@@ -124,7 +130,23 @@ namespace UnityEngine
                 if (w.sqrMagnitude > 0f)
                     go.transform.rotation = Quaternion.AngleAxis(w.magnitude * dt * Mathf.Rad2Deg, w.normalized) * go.transform.rotation;
             }
+            foreach (var go in Engine.objects.ToList())
+            {
+                HingeJoint joint = Held(go);
+                if (joint == null) continue;
+                Transform carrier = joint.connectedBody.transform;
+                if (!joint.held) { joint.held = true; joint.offset = go.transform.position - carrier.position; }
+                go.GetComponent<Rigidbody>().velocity = joint.connectedBody.velocity;
+                go.transform.position = carrier.position + joint.offset;
+            }
             Contacts();
+        }
+
+        static HingeJoint Held(GameObject go)
+        {
+            var joint = go.GetComponent<HingeJoint>();
+            return joint != null && !joint.destroyed && go.activeInHierarchy && go.GetComponent<Rigidbody>() != null
+                && joint.connectedBody != null && !joint.connectedBody.destroyed ? joint : null;
         }
 
         static bool Overlap(Collider a, Collider b)
