@@ -165,7 +165,7 @@ namespace UnityEngine
         public Texture texture;
         public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
         public Rect pixelInset;
-        bool IShown.Visible { get { return enabled; } }
+        bool IShown.Visible { get { return enabled && color.a > 0f; } }
         string IShown.ShownLine { get { return "GUITexture " + name + " " + texture?.name; } }
     }
 
