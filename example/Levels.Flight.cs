@@ -95,6 +95,7 @@ namespace Example
             Make("Quit", typeof(Image), typeof(GUI_guit)).GetComponent<GUI_guit>().guiQuit = new Sprite { name = "quit" };
 
             string mission = level.StartsWith("LO_") ? level.Substring(3) : level;
+            MenuPartsOfFlight(level);
             Weapons();
             if (mission.StartsWith("mission")) Mission(int.Parse(mission.Substring(7)));
         }
