@@ -43,6 +43,15 @@ namespace Tests
             StepUntilLoaded("Main_menu");
         }
 
+        // J1: the camera culls layers 24, 29, 30 and 31 beyond 500.
+        [Fact]
+        public void J1_CameraCullsItsFourLayersBeyond500()
+        {
+            var cam = Make("Main Camera", typeof(Camera), typeof(layerCullDistances)).GetComponent<Camera>();
+            Engine.Step();
+            foreach (int layer in new[] { 24, 29, 30, 31 }) Assert.Equal(500f, cam.layerCullDistances[layer]);
+        }
+
         // J2: Campaign, a drag across the mission strip to the third mission, Start: the loader
         // level fills its slider and loads that mission.
         [Fact]
