@@ -6,15 +6,10 @@ namespace SOLDANOR {
 /// </summary>
 public class OtherSims : MonoBehaviour {
 
-	public Texture2D Icon;
 	public static bool other_Sims;
 
 	public void Awake () {
 		other_Sims = false;
-	}
-
-	public void Start () {
-		GetComponent<GUITexture>().texture = Icon;
 	}
 
 	public void Update () {
