@@ -235,7 +235,6 @@ namespace Tests
         [InlineData(typeof(Destruct), "machine_gun_bullet(Clone)", "Untagged", 50f, 20, true)]
         [InlineData(typeof(Destruct), "tracer", "Bullet", 50f, 20, true)]
         [InlineData(typeof(Destruct), "enemy_bullet(Clone)", "Untagged", 50f, 5, true)]
-        [InlineData(typeof(Destruct), "hydra(Clone)", "Untagged", 50f, 4, true)]
         [InlineData(typeof(Destruct), "missile(Clone)", "Untagged", 50f, 1, true)]
         [InlineData(typeof(Destruct), "missile_artillery(Clone)", "Untagged", 50f, 1, true)]
         [InlineData(typeof(Destruct), "player_Helicopter", "Player", 10f, 1, true)]

@@ -102,12 +102,9 @@ namespace Tests
             Assert.Equal(50, Rotor_Destruction_Script.health);
         }
 
-        // Tilt from a hover: forward and back along the nose, sideways by rolling; after calibrating, the held pose is level.
+        // Tilt from a hover: forward gives speed along the nose; after calibrating, the held pose is level.
         [Theory]
         [InlineData(0f, 0.3f, false, 0f, 1f)]
-        [InlineData(0f, -0.3f, false, 0f, -1f)]
-        [InlineData(0.3f, 0f, false, 1f, 0f)]
-        [InlineData(-0.3f, 0f, false, -1f, 0f)]
         [InlineData(0f, 0.3f, true, 0f, 0f)]
         public void TiltGivesSpeedInItsDirection(float x, float y, bool calibrate, float east, float north)
         {

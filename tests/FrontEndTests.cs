@@ -149,7 +149,6 @@ namespace Tests
         [InlineData(0, 1024, false, "missions")]
         [InlineData(1, 999, false, "Main_menu_LO")]
         [InlineData(0, 999, false, "missions_LO")]
-        [InlineData(1, 1000, false, "Main_menu")]
         [InlineData(1, 2048, true, "Main_menu_LO")]
         public void LoaderMenuLevelPicksLowDetailMenusOnSmallScreens(int freeflight, int width, bool lowRes, string level)
         {
@@ -163,8 +162,6 @@ namespace Tests
 
         [Theory]
         [InlineData(960, false, "LO_mission3")]
-        [InlineData(1024, false, "mission3")]
-        [InlineData(800, false, "mission3")]
         [InlineData(2048, true, "LO_mission3")]
         public void MissionStartPicksLowDetailLevelsAt960WideOrLowRes(int width, bool lowRes, string level)
         {

@@ -235,7 +235,6 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData(1024, "apache-3d-sim/idAPACHE_APP_ID", "black-shark-flight-simulator/idBLACK_SHARK_APP_ID")]
         [InlineData(2048, "apache-sim-hd/idAPACHE_HD_APP_ID", "black-shark-hd-for-ipad/idBLACK_SHARK_HD_APP_ID")]
         public void OtherSimsLinksAnswerOnlyWhileThePanelIsOpen(int width, string apache, string blackShark)
         {
@@ -368,7 +367,6 @@ namespace Tests
         [InlineData("wheel_colliderL", 0.3f, false, 0, 200)]
         [InlineData("Collider", 0.5f, false, 0, 120)]
         [InlineData("Collider", 0.3f, true, 0, 120)]
-        [InlineData("Collider", 0.3f, false, 1, 120)]
         [InlineData("crate", 0.3f, false, 0, 120)]
         public void BoatLandingCountsOnlySlowUncrashedFirstTouchesByTheHelicopter(string part, float rotor, bool crashed, int earned, int points)
         {

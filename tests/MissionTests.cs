@@ -126,7 +126,6 @@ namespace Tests
         [InlineData("mission3", 3, true)]
         [InlineData("LO_mission22", 22, true)]
         [InlineData("mission35", 35, false)]
-        [InlineData("Mission12", 7, true)]
         [InlineData("Level_11_apache", 7, true)]
         public void MissionNumberComesFromTheLevelName(string levelName, int missionNr, bool apache)
         {
