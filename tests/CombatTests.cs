@@ -6,27 +6,6 @@ namespace Tests
 {
     public class CombatTests : Host
     {
-        // Prefabs sit under an inactive root, as a project's assets are out of the level: clones are active.
-        static GameObject prefabs;
-
-        static GameObject Prefab(string name, params System.Type[] components)
-        {
-            if (prefabs == null) { prefabs = new GameObject("prefabs"); prefabs.SetActive(false); }
-            var go = new GameObject(name);
-            go.transform.SetParent(prefabs.transform, false);
-            foreach (var t in components) go.AddComponent(t);
-            return go;
-        }
-
-        static GameObject Child(GameObject parent, string name, Vector3 localPosition, params System.Type[] components)
-        {
-            var go = new GameObject(name);
-            go.transform.SetParent(parent.transform, false);
-            go.transform.localPosition = localPosition;
-            foreach (var t in components) go.AddComponent(t);
-            return go;
-        }
-
         /// <summary>A plain projectile of the given name flying at the target until it strikes, then gone.</summary>
         static void Hit(GameObject target, string name, float speed = 50f, string tag = "Untagged", float aside = 0f)
         {
@@ -90,8 +69,8 @@ namespace Tests
         static (GameObject root, Animator anim, iMove mover, Destruct_soldier body, terrorist_trigger reflex) Soldier(bool walk)
         {
             var path = Make("path");
-            Child(path, "p0", new Vector3(0f, 0f, 0f));
-            Child(path, "p1", new Vector3(100f, 0f, 0f));
+            Child(path, "p0").transform.localPosition = new Vector3(0f, 0f, 0f);
+            Child(path, "p1").transform.localPosition = new Vector3(100f, 0f, 0f);
             var root = new GameObject("soldier");
             root.SetActive(false); // the inspector's fields are set before the level wakes
             var anim = root.AddComponent<Animator>();
@@ -309,7 +288,7 @@ namespace Tests
                 root.SetActive(false);
                 root.transform.position = new Vector3(x, 0f, 403f);
                 var anim = root.AddComponent<Animator>();
-                var body = kind == typeof(Destruct_soldier) ? Child(root, "body", Vector3.zero) : root;
+                var body = kind == typeof(Destruct_soldier) ? Child(root, "body") : root;
                 var coll = body.AddComponent<Collider>();
                 var script = body.AddComponent(kind);
                 if (script is Destruction_terrorist t) t.coll = coll;
@@ -344,7 +323,7 @@ namespace Tests
             s.reflex.doba_zalehnuti = 1;
             s.reflex.doba_utikani = 1;
             var escape = Make("escape");
-            Child(escape, "e0", new Vector3(0f, 0f, -100f));
+            Child(escape, "e0").transform.localPosition = new Vector3(0f, 0f, -100f);
             s.mover.New_pathContainer = escape;
             var tween = s.body.GetComponent<iTween>();
             Engine.Run(10);
@@ -422,7 +401,7 @@ namespace Tests
             rd.incomingPrefab = Prefab("incoming_sound", typeof(AudioSource));
             Make("incoming", typeof(GUITexture), typeof(incoming_missile));
             var launcher = Make("raketomet", typeof(raketomet_rotation));
-            Child(launcher, "spawnPoint", new Vector3(0f, 1f, 0f));
+            Child(launcher, "spawnPoint").transform.localPosition = new Vector3(0f, 1f, 0f);
             launcher.GetComponent<raketomet_rotation>().rocketPrefab = rocket.transform;
             Radius<rocket_radius>(Vector3.zero, 400f, player);
         }
@@ -480,7 +459,7 @@ namespace Tests
         static iMove Vehicle(string name, float x, params System.Type[] scripts)
         {
             var path = Make(name + "_path");
-            Child(path, "p0", new Vector3(x, 0f, 200f));
+            Child(path, "p0").transform.localPosition = new Vector3(x, 0f, 200f);
             var car = Make(name);
             car.SetActive(false);
             car.transform.position = new Vector3(x, 0f, 0f);

@@ -433,14 +433,5 @@ namespace Tests
             go.SetActive(false);
             return go;
         }
-
-        private static GameObject Child(GameObject parent, string name, params Type[] components)
-        {
-            var go = new GameObject(name);
-            go.transform.parent = parent.transform;
-            go.transform.localPosition = Vector3.zero;
-            foreach (var t in components) go.AddComponent(t);
-            return go;
-        }
     }
 }

@@ -425,14 +425,6 @@ namespace Tests
 
         static Vector2 ScreenPoint(float x, float y) { return new Vector2(x * Screen.width, y * Screen.height); }
 
-        static void Tap(Vector2 point)
-        {
-            Engine.Press(point);
-            Engine.Step();
-            Engine.Release();
-            Engine.Step();
-        }
-
         /// <summary>A click on an OnGUI button at a point given in GUI coordinates (y down).</summary>
         static void Click(float guiX, float guiY) { Tap(new Vector2(guiX, Screen.height - guiY)); }
 
@@ -452,8 +444,6 @@ namespace Tests
             go.GetComponent<GUITexture>().pixelInset = new Rect(-50f, -25f, 100f, 50f);
             return go;
         }
-
-        static Texture2D Tex(string name) { return new Texture2D(1, 1) { name = name }; }
 
         /// <summary>The menu's tutorial button at the screen centre, its textures set before Awake as the scene sets them.</summary>
         static GUITexture TutorialButton()

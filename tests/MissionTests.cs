@@ -90,7 +90,7 @@ namespace Tests
             Engine.Run(2);
             Assert.Contains("GUITexture Mission_complete mission_complete", Engine.Shown);
             Assert.DoesNotContain(Engine.Shown, s => s.StartsWith("DrawTexture target_waypoint"));
-            Tap();
+            Tap(new Vector2(512f, 384f));
             Assert.Equal("temp_scene_menu", Application.loadedLevelName);
             Assert.Equal(0, PlayerPrefs.GetInt("freeflight", -1));
         }
@@ -114,7 +114,7 @@ namespace Tests
             Engine.Run(2);
             Assert.Contains("GUITexture Mission_failed mission_failed", Engine.Shown);
             Assert.DoesNotContain(Engine.Shown, s => s.StartsWith("DrawTexture target_waypoint"));
-            Tap();
+            Tap(new Vector2(512f, 384f));
             Assert.Equal("temp_scene_menu", Application.loadedLevelName);
             Assert.Equal(0, PlayerPrefs.GetInt("freeflight", -1));
         }
@@ -285,7 +285,7 @@ namespace Tests
             for (int i = 0; i < 200 && !Mission_failed.missionFailed; i++) Engine.Step();
             Assert.True(boat_collision.boat_lost);
             Engine.Run(101);
-            Tap();
+            Tap(new Vector2(512f, 384f));
             Assert.Equal("temp_scene_menu", Application.loadedLevelName);
 
             Action hookTheBoat = null;
@@ -507,15 +507,6 @@ namespace Tests
             return level;
         }
 
-        static Texture2D Tex(string name) { return new Texture2D(1, 1) { name = name }; }
-
-        static GameObject Child(GameObject parent, string name)
-        {
-            var go = new GameObject(name);
-            go.transform.SetParent(parent.transform, false);
-            return go;
-        }
-
         static GameObject[] Objects(int n)
         {
             return Enumerable.Range(1, n).Select(i => new GameObject("object" + i)).ToArray();
@@ -543,14 +534,6 @@ namespace Tests
             set?.Invoke(go.AddComponent(script));
             go.SetActive(true);
             return go;
-        }
-
-        static void Tap()
-        {
-            Engine.Press(new Vector2(512f, 384f));
-            Engine.Step();
-            Engine.Release();
-            Engine.Step();
         }
 
         /// <summary>Flies the helicopter towards a point, frame by frame, until the condition holds.</summary>

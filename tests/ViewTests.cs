@@ -371,14 +371,6 @@ namespace Tests
             Engine.SetTouches();
         }
 
-        private static void Tap(Vector2? at = null)
-        {
-            Engine.Press(at ?? new Vector2(512f, 500f));
-            Engine.Step();
-            Engine.Release();
-            Engine.Step();
-        }
-
         // How far one frame of the given sideways tilt turns the FLIR aim, from the centre.
         private static float AimTurn(float tilt)
         {

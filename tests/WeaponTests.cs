@@ -10,8 +10,6 @@ namespace Tests
     /// <summary>J12 guns, J13 rockets and flares, J14 missiles and target lock.</summary>
     public class WeaponTests : Host
     {
-        static GameObject prefabs;
-
         /// <summary>Statics no Awake of these scripts resets: third-person view, unpaused, not crashed, no mission.</summary>
         static void Level(string vehicle)
         {
@@ -40,16 +38,6 @@ namespace Tests
             inspector(script);
             go.SetActive(true);
             return script;
-        }
-
-        /// <summary>A prefab: an asset outside the level, held under an inactive object so its scripts never run and nothing finds or touches it; its clones are live.</summary>
-        static GameObject Prefab(string name, params Type[] components)
-        {
-            if (prefabs == null) { prefabs = new GameObject("prefabs"); prefabs.SetActive(false); }
-            var go = new GameObject(name);
-            go.transform.parent = prefabs.transform;
-            foreach (var t in components) go.AddComponent(t);
-            return go;
         }
 
         static GameObject At(string name, float x, float y, float z)
