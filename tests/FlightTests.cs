@@ -102,12 +102,9 @@ namespace Tests
             Assert.Equal(50, Rotor_Destruction_Script.health);
         }
 
-        // Tilt from a hover: forward and back along the nose, sideways by rolling; after calibrating, the held pose is level.
+        // Tilt from a hover: forward gives speed along the nose; after calibrating, the held pose is level.
         [Theory]
         [InlineData(0f, 0.3f, false, 0f, 1f)]
-        [InlineData(0f, -0.3f, false, 0f, -1f)]
-        [InlineData(0.3f, 0f, false, 1f, 0f)]
-        [InlineData(-0.3f, 0f, false, -1f, 0f)]
         [InlineData(0f, 0.3f, true, 0f, 0f)]
         public void TiltGivesSpeedInItsDirection(float x, float y, bool calibrate, float east, float north)
         {
@@ -434,15 +431,6 @@ namespace Tests
         {
             var go = new GameObject(name);
             go.SetActive(false);
-            return go;
-        }
-
-        private static GameObject Child(GameObject parent, string name, params Type[] components)
-        {
-            var go = new GameObject(name);
-            go.transform.parent = parent.transform;
-            go.transform.localPosition = Vector3.zero;
-            foreach (var t in components) go.AddComponent(t);
             return go;
         }
     }

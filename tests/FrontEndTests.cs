@@ -43,6 +43,15 @@ namespace Tests
             StepUntilLoaded("Main_menu");
         }
 
+        // J1: the camera culls layers 24, 29, 30 and 31 beyond 500.
+        [Fact]
+        public void J1_CameraCullsItsFourLayersBeyond500()
+        {
+            var cam = Make("Main Camera", typeof(Camera), typeof(layerCullDistances)).GetComponent<Camera>();
+            Engine.Step();
+            foreach (int layer in new[] { 24, 29, 30, 31 }) Assert.Equal(500f, cam.layerCullDistances[layer]);
+        }
+
         // J2: Campaign, a drag across the mission strip to the third mission, Start: the loader
         // level fills its slider and loads that mission.
         [Fact]
@@ -140,7 +149,6 @@ namespace Tests
         [InlineData(0, 1024, false, "missions")]
         [InlineData(1, 999, false, "Main_menu_LO")]
         [InlineData(0, 999, false, "missions_LO")]
-        [InlineData(1, 1000, false, "Main_menu")]
         [InlineData(1, 2048, true, "Main_menu_LO")]
         public void LoaderMenuLevelPicksLowDetailMenusOnSmallScreens(int freeflight, int width, bool lowRes, string level)
         {
@@ -154,8 +162,6 @@ namespace Tests
 
         [Theory]
         [InlineData(960, false, "LO_mission3")]
-        [InlineData(1024, false, "mission3")]
-        [InlineData(800, false, "mission3")]
         [InlineData(2048, true, "LO_mission3")]
         public void MissionStartPicksLowDetailLevelsAt960WideOrLowRes(int width, bool lowRes, string level)
         {

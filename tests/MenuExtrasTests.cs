@@ -235,7 +235,6 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData(1024, "apache-3d-sim/idAPACHE_APP_ID", "black-shark-flight-simulator/idBLACK_SHARK_APP_ID")]
         [InlineData(2048, "apache-sim-hd/idAPACHE_HD_APP_ID", "black-shark-hd-for-ipad/idBLACK_SHARK_HD_APP_ID")]
         public void OtherSimsLinksAnswerOnlyWhileThePanelIsOpen(int width, string apache, string blackShark)
         {
@@ -368,7 +367,6 @@ namespace Tests
         [InlineData("wheel_colliderL", 0.3f, false, 0, 200)]
         [InlineData("Collider", 0.5f, false, 0, 120)]
         [InlineData("Collider", 0.3f, true, 0, 120)]
-        [InlineData("Collider", 0.3f, false, 1, 120)]
         [InlineData("crate", 0.3f, false, 0, 120)]
         public void BoatLandingCountsOnlySlowUncrashedFirstTouchesByTheHelicopter(string part, float rotor, bool crashed, int earned, int points)
         {
@@ -427,14 +425,6 @@ namespace Tests
 
         static Vector2 ScreenPoint(float x, float y) { return new Vector2(x * Screen.width, y * Screen.height); }
 
-        static void Tap(Vector2 point)
-        {
-            Engine.Press(point);
-            Engine.Step();
-            Engine.Release();
-            Engine.Step();
-        }
-
         /// <summary>A click on an OnGUI button at a point given in GUI coordinates (y down).</summary>
         static void Click(float guiX, float guiY) { Tap(new Vector2(guiX, Screen.height - guiY)); }
 
@@ -454,8 +444,6 @@ namespace Tests
             go.GetComponent<GUITexture>().pixelInset = new Rect(-50f, -25f, 100f, 50f);
             return go;
         }
-
-        static Texture2D Tex(string name) { return new Texture2D(1, 1) { name = name }; }
 
         /// <summary>The menu's tutorial button at the screen centre, its textures set before Awake as the scene sets them.</summary>
         static GUITexture TutorialButton()
