@@ -47,7 +47,7 @@ namespace Example
             Make("Twitter", typeof(Twitter));
             Make("RateTheApp", typeof(RateTheApp));
             Make("Facebook_page", typeof(Facebook_page));
-            Button("OtherSims", new Vector3(0.9f, 0.9f, 0f), typeof(OtherSims)).GetComponent<OtherSims>().Icon = MenuTexture("other_sims");
+            Button("OtherSims", new Vector3(0.9f, 0.9f, 0f), typeof(OtherSims)).GetComponent<GUITexture>().texture = MenuTexture("other_sims");
             var panel = Make("GUI_OtherSims_background", typeof(GUITexture), typeof(GUI_OtherSims_background));
             panel.transform.position = new Vector3(0.5f, 0.5f, 0f);
             panel.GetComponent<GUI_OtherSims_background>().tex = MenuTexture("other_sims_background");
