@@ -10,16 +10,178 @@ namespace Example
 {
     static partial class Levels
     {
-        /// <summary>The weapons of the vehicle flown.</summary>
+        /// <summary>The weapons of the vehicle flown (PlayerPrefs "vehicle"): the attack helicopters carry the chin gun, rockets, missiles with the target lock and the artillery; the oh6 its guns; the uh60 and pavehawk a door gun; the others a sniper at the door. All carry flares.</summary>
         static void Weapons()
         {
+            string vehicle = PlayerPrefs.GetString("vehicle");
+            bool attack = new[] { "apache", "cobra", "kiowa", "tiger", "mi24", "ka50" }.Contains(vehicle);
+            // The FLIR turret and the cockpit sight are on the helicopter: the guns aim with them and the lock looks through them.
+            var flir = built.Last(go => go != null && go.name == "Flir_camera");
+            var cockpit = built.Last(go => go != null && go.name == "Cockpit_camera");
+            foreach (var camera in new[] { flir, cockpit }) if (camera.transform.parent == null) camera.transform.SetParent(heli.transform, true);
+
+            var flares = Make("GUI_flares", typeof(Image), typeof(Flare_script)).GetComponent<Flare_script>();
+            flares.GetComponent<Image>().sprite = new Sprite { name = "flares" };
+            flares.flare_prefab_left = CombatPrefab("flare_left", typeof(Flares_left));
+            flares.flare_prefab_left.GetComponent<Flares_left>().Speed = 3.5f;
+            flares.flare_prefab_right = CombatPrefab("flare_right", typeof(Flares_right));
+            flares.flare_prefab_right.GetComponent<Flares_right>().Speed = 3f;
+            // A flare is a heat source the launchers' rockets turn to, as they turn to the helicopter.
+            flares.flare_prefab_left.tag = flares.flare_prefab_right.tag = "Player";
+
+            var bullet = CombatPrefab("machine_gun_bullet", typeof(Rigidbody), typeof(Collider), typeof(machine_gun_bullet_collision));
+            bullet.transform.localScale = Vector3.one * 0.2f;
+            bullet.GetComponent<Rigidbody>().mass = 0.1f;
+            bullet.GetComponent<machine_gun_bullet_collision>().explosionImpact = CombatPrefab("bullet_impact");
+            var muzzle = CombatPrefab("machine_gun_effect").transform;
+            if (attack || vehicle == "oh6")
+            {
+                var button = Make("GUI_gun", typeof(GUI_gun)).GetComponent<GUI_gun>();
+                button.gun_BTN = CombatChild(button.gameObject, "gun_BTN", typeof(Image));
+                button.gun_BTN.GetComponent<Image>().sprite = new Sprite { name = "gun" };
+            }
+            if (attack)
+            {
+                CombatPoint("spawnPointOutFlir", 0f, 0.5f, 4f);
+                CombatPoint("spawnPoint", 0f, -0.5f, 4f);
+                CombatPoint("spawnPoint_Cockpit", 0f, -0.5f, 4f);
+                var gun = CombatMount("apache_gun", typeof(AudioSource), typeof(apache_gun)).GetComponent<apache_gun>();
+                gun.bulletPrefab = bullet.transform;
+                gun.machine_gun_effect = muzzle;
+                gun.weapon_Fire_Delay = 0.1f;
+                Make("Text_gun", typeof(Text_gun)).GetComponent<Text_gun>().gunText = Readout("GUN");
+                CombatRockets();
+                CombatMissiles(vehicle);
+            }
+            else if (vehicle == "oh6")
+            {
+                var gun = CombatMount("oh6_gun", typeof(oh6_gun)).GetComponent<oh6_gun>();
+                gun.bulletPrefab = bullet.transform;
+                gun.machine_gun_effect = muzzle;
+                gun.gunSound = heli.GetComponent<AudioSource>();
+                gun.rocket_spawnPointL = CombatPoint("gun_spawnPointL", -1.5f, 0f, 3.5f);
+                gun.rocket_spawnPointR = CombatPoint("gun_spawnPointR", 1.5f, 0f, 3.5f);
+                Make("Text_gun_oh6", typeof(Text_gun_oh6)).GetComponent<Text_gun_oh6>().gunText = Readout("GUN");
+            }
+            else if (vehicle == "uh60" || vehicle == "pavehawk")
+            {
+                Make("GUI_gun_UH60", typeof(Image), typeof(GUI_gun_UH60)).GetComponent<GUI_gun_UH60>().tex = new Sprite { name = "gun" };
+                CombatPoint("spawnPointOutFlir", 0f, 0.5f, 4f);
+                CombatPoint(vehicle == "uh60" ? "spawnPoint" : "spawnPoint_L", 0f, -0.5f, 4f);
+                var gun = CombatMount(vehicle + "_gun", typeof(AudioSource));
+                if (vehicle == "uh60") { var g = gun.AddComponent<uh60_gun>(); g.bulletPrefab = bullet.transform; g.machine_gun_effect = muzzle; }
+                else { var g = gun.AddComponent<hh60_gun>(); g.bulletPrefab = bullet.transform; g.machine_gun_effect = muzzle; }
+                Make("Text_gun_uh60", typeof(Text_gun_uh60)).GetComponent<Text_gun_uh60>().gunText = Readout("GUN");
+            }
+            else
+            {
+                Make("GUI_gun_sniper", typeof(Image), typeof(GUI_gun_sniper)).GetComponent<Image>().sprite = new Sprite { name = "sniper" };
+                var rifle = CombatPoint("Sniper_gun", 0f, 0f, 3.5f).AddComponent<Sniper_gun>();
+                rifle.sniper_gun_icon = CombatChild(Make("sniper_icon_panel"), "sniper_icon", typeof(Image));
+                rifle.sniper_gun_icon.GetComponent<Image>().sprite = new Sprite { name = "sniper_ready" };
+            }
+        }
+
+        /// <summary>A part of the helicopter with scripts: it wakes with the level's other objects after the ones the flight level made (the cameras its scripts look up).</summary>
+        static GameObject CombatMount(string name, params Type[] components)
+        {
+            var part = Make(name, components);
+            part.transform.SetParent(heli.transform, false);
+            return part;
+        }
+
+        /// <summary>A point on the helicopter (heli's local coordinates) that a weapon fires from.</summary>
+        static GameObject CombatPoint(string name, float x, float y, float z)
+        {
+            var point = CombatMount(name);
+            point.transform.localPosition = new Vector3(x, y, z);
+            return point;
+        }
+
+        /// <summary>The rocket pods with their button and readout.</summary>
+        static void CombatRockets()
+        {
+            var button = Make("GUI_rockets", typeof(Image), typeof(GUI_rockets)).GetComponent<GUI_rockets>();
+            button.rockets_tex = new Sprite { name = "rockets" };
+            button.rockets_none = new Sprite { name = "rockets_none" };
+            var hydra = CombatPrefab("hydra", typeof(Rigidbody), typeof(Collider), typeof(Renderer), typeof(hydra_collision));
+            hydra.transform.localScale = Vector3.one * 0.3f;
+            hydra.GetComponent<hydra_collision>().explosionImpact = CombatPrefab("hydra_explosion");
+            var pods = CombatMount("apache_rockets", typeof(apache_rockets)).GetComponent<apache_rockets>();
+            pods.bulletPrefab = hydra.transform;
+            pods.rocket_spawnPointL = CombatPoint("rocket_spawnPointL", -2f, 0f, 2f);
+            pods.rocket_spawnPointR = CombatPoint("rocket_spawnPointR", 2f, 0f, 2f);
+            Make("Text_rockets", typeof(Text_rockets)).GetComponent<Text_rockets>().rocketText = Readout("ROCKETS");
+        }
+
+        /// <summary>The target lock, the missiles with their pylons, the artillery, and their buttons and readouts.</summary>
+        static void CombatMissiles(string vehicle)
+        {
+            Camera flir = built.Last(go => go != null && go.name == "Flir_camera").GetComponent<Camera>();
+            Camera cockpit = built.Last(go => go != null && go.name == "Cockpit_camera").GetComponent<Camera>();
+            var lockBox = Make("target_helfires", typeof(GUITexture), typeof(target_helfires)).GetComponent<target_helfires>();
+            lockBox.FlirCamera = flir;
+            lockBox.FlirCockpitCamera = lockBox.CockpitCamera = cockpit;
+            lockBox.aTexture = new Texture2D(30, 30) { name = "lock_box_green" };
+            lockBox.bTexture = new Texture2D(30, 30) { name = "lock_box_cockpit" };
+            lockBox.cTexture = new Texture2D(50, 50) { name = "lock_box_flir" };
+            // Mission 24 marks its targets with the laser instead of locking them.
+            lockBox.Laser_only = Application.loadedLevelName.EndsWith("mission24");
+            var lockButton = Make("GUI_target_switch", typeof(GUI_target_switch)).GetComponent<GUI_target_switch>();
+            lockButton.target_lock = CombatChild(lockButton.gameObject, "target_lock", typeof(Image));
+            lockButton.target_lock.GetComponent<Image>().sprite = new Sprite { name = "lock" };
+            lockButton.target_unlock = CombatChild(lockButton.gameObject, "target_unlock", typeof(Image));
+            lockButton.target_unlock.GetComponent<Image>().sprite = new Sprite { name = "unlock" };
+            Make("cross_active", typeof(Image), typeof(cross_active)).GetComponent<cross_active>().cross_active_tex = new Sprite { name = "cross_active" };
+
+            var missile = CombatPrefab("missile", typeof(Rigidbody), typeof(Collider), typeof(Homing));
+            missile.GetComponent<Rigidbody>().useGravity = false;
+            missile.GetComponent<Collider>().isTrigger = true;
+            var homing = missile.GetComponent<Homing>();
+            homing.Speed = 200f;
+            homing.Turn = 2f;
+            homing.explosionPrefab = CombatPrefab("missile_explosion");
+            var launcher = Make("GUI_Helfire", typeof(AudioSource), typeof(Create_missile)).GetComponent<Create_missile>();
+            launcher.projectile = missile;
+            launcher.hellfire = CombatChild(launcher.gameObject, "hellfire", typeof(Image));
+            launcher.hellfire.GetComponent<Image>().sprite = new Sprite { name = "hellfire" };
+            launcher.hellfire_none = CombatChild(launcher.gameObject, "hellfire_none", typeof(Image));
+            launcher.hellfire_none.GetComponent<Image>().sprite = new Sprite { name = "hellfire_none" };
+            Make("Text_hellfire", typeof(Text_hellfire)).GetComponent<Text_hellfire>().hellText = Readout("MISSILES");
+            // The pylons' missiles go one by one: eight on the apache's and cobra's racks, two on the kiowa's.
+            Type[] pylons = vehicle == "kiowa" ? new[] { typeof(Hellfire_destroy_kiowa), typeof(Hellfire_destroy_kiowa_1) }
+                : vehicle == "apache" || vehicle == "cobra" ? new[] { typeof(Hellfire_destroy), typeof(Hellfire_destroy_1), typeof(Hellfire_destroy_2), typeof(Hellfire_destroy_3),
+                    typeof(Hellfire_destroy_4), typeof(Hellfire_destroy_5), typeof(Hellfire_destroy_6), typeof(Hellfire_destroy_7) } : new Type[0];
+            for (int i = 0; i < pylons.Length; i++)
+                CombatMount("hellfire_" + (i + 1), typeof(Renderer), pylons[i]).transform.localPosition = new Vector3(i % 2 == 0 ? -2f : 2f, -0.5f, 1f);
+
+            var round = CombatPrefab("missile_artillery", typeof(Rigidbody), typeof(Collider), typeof(Homing_artillery));
+            round.GetComponent<Rigidbody>().useGravity = false;
+            round.GetComponent<Collider>().isTrigger = true;
+            var shell = round.GetComponent<Homing_artillery>();
+            shell.Speed = 300f;
+            shell.Turn = 2f;
+            shell.explosionPrefab = CombatPrefab("artillery_explosion");
+            var artillery = Make("GUI_Helfire_Artillery", typeof(AudioSource), typeof(Image), typeof(Create_missile_artillery)).GetComponent<Create_missile_artillery>();
+            artillery.projectile = round;
+            artillery.helfireBtn = new Sprite { name = "artillery" };
+            artillery.helfireBtn_none = new Sprite { name = "artillery_none" };
+            Make("Text_laser", typeof(Text_laser)).GetComponent<Text_laser>().hellText = Readout("LASER");
+        }
+
+        /// <summary>A child object whose scripts wake with its parent, as a scene's children do.</summary>
+        static GameObject CombatChild(GameObject parent, string name, params Type[] components)
+        {
+            var go = Child(parent, name);
+            foreach (var t in components) go.AddComponent(t);
+            return go;
         }
 
         /// <summary>A prefab of the level's prefab holder, made once and shared.</summary>
         static GameObject CombatPrefab(string name, params Type[] components)
         {
             var found = prefabs.transform.Find(name);
-            return found != null ? found.gameObject : Child(prefabs, name, components);
+            return found != null ? found.gameObject : CombatChild(prefabs, name, components);
         }
 
         /// <summary>A target the player destroys, tagged "Enemy", with a collider and the given destruction script (Destruct, Destruct_building, Destruction_terrorist, Destruct_soldier, Destruction_ai_chopper) and the fields and prefabs it reads.</summary>
@@ -29,23 +191,28 @@ namespace Example
             {
                 // A soldier walking its path: the root walks (Animator, iMove), the body is hit, the sense around it makes him take cover.
                 var path = Make(name + "_path");
-                Child(path, "p0").transform.position = position;
-                Child(path, "p1").transform.position = position + new Vector3(40f, 0f, 0f);
+                CombatChild(path, "p0").transform.position = position;
+                CombatChild(path, "p1").transform.position = position + new Vector3(0f, 0f, 40f);
                 var root = Make(name, typeof(Animator), typeof(iMove));
                 root.transform.position = position;
                 var mover = root.GetComponent<iMove>();
                 mover.pathContainer = path;
                 mover.speed = 2f;
                 mover.moveOnStart = true;
-                var body = Child(root, "body", typeof(Collider), typeof(iTween));
+                // The feet: what the fallen soldier lies on once his body's collider is gone.
+                var feet = CombatChild(root, "feet", typeof(Collider));
+                feet.transform.localPosition = new Vector3(0f, 0.1f, 0f);
+                feet.transform.localScale = new Vector3(0.6f, 0.2f, 0.6f);
+                var body = CombatChild(root, "body", typeof(Collider), typeof(iTween));
                 body.tag = "Enemy";
                 body.transform.localPosition = new Vector3(0f, 1f, 0f);
                 body.transform.localScale = new Vector3(1f, 2f, 1f);
                 body.AddComponent<Destruct_soldier>().walk = true;
-                var sense = Child(body, "sense", typeof(Collider));
+                var sense = CombatChild(body, "sense", typeof(Collider));
                 sense.transform.localPosition = new Vector3(0f, 0.5f, 0f);
                 sense.transform.localScale = new Vector3(8f, 0.5f, 8f);
                 sense.GetComponent<Collider>().isTrigger = true;
+                sense.layer = TriggerLayer;
                 sense.AddComponent<terrorist_trigger>();
                 return root;
             }
@@ -65,14 +232,14 @@ namespace Example
             return target;
         }
 
-        /// <summary>An enemy that fires at the player: kind "gun" (a machine gun with its radius trigger, firing bullets with bullet_shot) or "launcher" (a rocket launcher with its radius trigger, firing homing rockets).</summary>
+        /// <summary>An enemy that fires at the player: kind "gun" (a machine gun with its radius trigger, firing bullets with bullet_shot) or "launcher" (a rocket launcher with its radius trigger, firing homing rockets), or "short launcher" (its rockets take the rotors' health).</summary>
         static GameObject Shooter(string kind, string name, Vector3 position)
         {
             GameObject shooter;
             if (kind == "gun")
             {
                 shooter = Make(name, typeof(AudioSource), typeof(machine_gun));
-                Child(shooter, "GUNspawnPoint").transform.localPosition = new Vector3(0f, 0f, 1f);
+                CombatChild(shooter, "GUNspawnPoint").transform.localPosition = new Vector3(0f, 0f, 1f);
                 var bullet = CombatPrefab("enemy_machine_gun_bullet", typeof(Collider), typeof(Rigidbody), typeof(AudioSource), typeof(bullet_shot));
                 bullet.transform.localScale = Vector3.one * 0.2f;
                 bullet.GetComponent<Collider>().isTrigger = true;
@@ -82,12 +249,12 @@ namespace Example
                 gun.machine_gun_effect = CombatPrefab("machine_gun_effect").transform;
                 ShooterRadius(shooter, typeof(machine_gun_radius), 300f);
             }
-            else
+            else if (kind == "launcher")
             {
-                // The launcher turns to the nearest object tagged Player.
+                // The launcher turns to the nearest object tagged Player: the helicopter, or a flare nearer to it.
                 heli.tag = "Player";
                 shooter = Make(name, typeof(raketomet_rotation));
-                Child(shooter, "spawnPoint").transform.localPosition = new Vector3(0f, 2f, 0f);
+                CombatChild(shooter, "spawnPoint").transform.localPosition = new Vector3(0f, 2f, 0f);
                 var rocket = CombatPrefab("rocket", typeof(Collider), typeof(rocket_destroy));
                 rocket.transform.localScale = Vector3.one * 0.3f;
                 rocket.GetComponent<Collider>().isTrigger = true;
@@ -97,13 +264,31 @@ namespace Example
                 homing.incomingPrefab = CombatPrefab("incoming_sound", typeof(AudioSource));
                 shooter.GetComponent<raketomet_rotation>().rocketPrefab = rocket.transform;
                 ShooterRadius(shooter, typeof(rocket_radius), 600f);
-                if (!built.Any(go => go != null && go.name == "incoming"))
-                {
-                    var warning = Make("incoming", typeof(GUITexture), typeof(incoming_missile));
-                    warning.transform.position = new Vector3(0.5f, 0.6f, 0f);
-                    warning.GetComponent<GUITexture>().pixelInset = new Rect(-100f, 0f, 200f, 50f);
-                    warning.GetComponent<GUITexture>().texture = warning.GetComponent<incoming_missile>().incoming_GUI = new Texture2D(200, 50) { name = "incoming_missile" };
-                }
+            }
+            else
+            {
+                // "short launcher": its rocket flies at the helicopter and, on the body or a rotor, takes all the rotors' health.
+                shooter = Make(name, typeof(raketomet_rotation_short));
+                CombatChild(shooter, "spawnPoint_short").transform.localPosition = new Vector3(0f, 2f, 0f);
+                var rocket = CombatPrefab("rocket better aim short", typeof(Collider), typeof(rocket_destroy_short));
+                rocket.transform.localScale = Vector3.one * 0.3f;
+                rocket.GetComponent<Collider>().isTrigger = true;
+                var homing = rocket.GetComponent<rocket_destroy_short>();
+                homing.Speed = 50f;
+                homing.Turn = 3f;
+                homing.incomingPrefab = CombatPrefab("incoming_sound", typeof(AudioSource));
+                homing.explosion = CombatPrefab("rocket_explosion");
+                var launcher = shooter.GetComponent<raketomet_rotation_short>();
+                launcher.rocketPrefab = rocket.transform;
+                launcher.target = heli.transform;
+                ShooterRadius(shooter, typeof(rocket_radius_short), 400f);
+            }
+            if (kind != "gun" && !built.Any(go => go != null && go.name == "incoming"))
+            {
+                var warning = Make("incoming", typeof(GUITexture), typeof(incoming_missile));
+                warning.transform.position = new Vector3(0.5f, 0.6f, 0f);
+                warning.GetComponent<GUITexture>().pixelInset = new Rect(-100f, 0f, 200f, 50f);
+                warning.GetComponent<GUITexture>().texture = warning.GetComponent<incoming_missile>().incoming_GUI = new Texture2D(200, 50) { name = "incoming_missile" };
             }
             shooter.transform.position = position;
             return shooter;
@@ -112,11 +297,56 @@ namespace Example
         /// <summary>A shooter's range: a trigger around it that the player's helicopter enters.</summary>
         static void ShooterRadius(GameObject shooter, Type radius, float size)
         {
-            var zone = Child(shooter, shooter.name + "_radius", typeof(Collider), radius);
+            var zone = CombatChild(shooter, shooter.name + "_radius", typeof(Collider), radius);
             zone.layer = TriggerLayer;
             zone.transform.localScale = Vector3.one * size;
             zone.GetComponent<Collider>().isTrigger = true;
             radius.GetField("player").SetValue(zone.GetComponent(radius), heli);
+        }
+
+        /// <summary>The enemies and targets of the missions that show them: mission 16 (apache) holds a soldier, a truck, a building, an AI helicopter, a machine gun, a rocket launcher, a convoy humvee and a civil car.</summary>
+        static void Enemies(int mission)
+        {
+            if (mission != 16) return;
+            Target(typeof(Destruct_soldier), "enemy_soldier", new Vector3(0f, 0f, 30f));
+            Target(typeof(Destruct), "enemy_truck", new Vector3(0f, 0f, 60f));
+            Target(typeof(Destruct_building), "enemy_building", new Vector3(0f, 0f, 140f));
+            var chopper = Target(typeof(Destruction_ai_chopper), "enemy_chopper", new Vector3(60f, 40f, 500f));
+            chopper.AddComponent<Rigidbody>().useGravity = false;
+            var flight = chopper.AddComponent<AI_move>();
+            flight.waypoint = Make("enemy_chopper_waypoint").transform;
+            flight.waypoint.position = new Vector3(20f, 30f, 200f);
+            flight.speed = 8f;
+            Shooter("gun", "enemy_gun", new Vector3(40f, 0f, 250f));
+            Shooter("launcher", "enemy_launcher", new Vector3(-40f, 0f, 450f));
+            Shooter("short launcher", "enemy_launcher_short", new Vector3(-60f, 0f, 700f));
+
+            // The convoy's humvee drives off when the player passes the trigger; the civil car waits and then drives.
+            var humvee = Target(typeof(Destruct), "enemy_humvee", new Vector3(30f, 0f, 300f));
+            CombatMover(humvee, new Vector3(30f, 0f, 500f), typeof(Start_move_iMove));
+            var start = Make("humvee_startMove_trigger", typeof(Collider), typeof(humvee_startMove_trigger));
+            start.layer = TriggerLayer;
+            start.GetComponent<Collider>().isTrigger = true;
+            start.transform.position = new Vector3(0f, 30f, 200f);
+            start.transform.localScale = Vector3.one * 60f;
+            start.GetComponent<humvee_startMove_trigger>().body_Collider = bodyCollider;
+            var car = Make("civil_car", typeof(Collider));
+            car.transform.position = new Vector3(-30f, 1f, 100f);
+            car.transform.localScale = new Vector3(2f, 2f, 4f);
+            CombatMover(car, new Vector3(-30f, 1f, 400f), typeof(Civil_vehicle_wait)).moveOnStart = true;
+            car.GetComponent<Civil_vehicle_wait>().waiting_time = 5f;
+        }
+
+        /// <summary>An iMove on a vehicle, with a path to the given point, and its starter script.</summary>
+        static iMove CombatMover(GameObject vehicle, Vector3 to, Type starter)
+        {
+            var path = Make(vehicle.name + "_path");
+            CombatChild(path, "p0").transform.position = to;
+            var mover = vehicle.AddComponent<iMove>();
+            mover.pathContainer = path;
+            mover.speed = 8f;
+            vehicle.AddComponent(starter);
+            return mover;
         }
     }
 }
