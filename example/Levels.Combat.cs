@@ -18,7 +18,16 @@ namespace Example
             // The FLIR turret and the cockpit sight are on the helicopter: the guns aim with them and the lock looks through them.
             var flir = built.Last(go => go != null && go.name == "Flir_camera");
             var cockpit = built.Last(go => go != null && go.name == "Cockpit_camera");
-            foreach (var camera in new[] { flir, cockpit }) if (camera.transform.parent == null) camera.transform.SetParent(heli.transform, true);
+            if (flir.transform.parent == null)
+            {
+                flir.transform.SetParent(heli.transform, false);
+                flir.transform.localPosition = new Vector3(0f, -0.5f, 2.5f);
+            }
+            if (cockpit.transform.parent == null)
+            {
+                cockpit.transform.SetParent(heli.transform, false);
+                cockpit.transform.localPosition = new Vector3(0f, 0.5f, 1.5f);
+            }
 
             var flares = Make("GUI_flares", typeof(Image), typeof(Flare_script)).GetComponent<Flare_script>();
             flares.GetComponent<Image>().sprite = new Sprite { name = "flares" };
@@ -77,7 +86,7 @@ namespace Example
             {
                 Make("GUI_gun_sniper", typeof(Image), typeof(GUI_gun_sniper)).GetComponent<Image>().sprite = new Sprite { name = "sniper" };
                 var rifle = CombatPoint("Sniper_gun", 0f, 0f, 3.5f).AddComponent<Sniper_gun>();
-                rifle.sniper_gun_icon = CombatChild(Make("sniper_icon_panel"), "sniper_icon", typeof(Image));
+                rifle.sniper_gun_icon = Make("sniper_icon", typeof(Image));
                 rifle.sniper_gun_icon.GetComponent<Image>().sprite = new Sprite { name = "sniper_ready" };
             }
         }
@@ -109,8 +118,8 @@ namespace Example
             hydra.GetComponent<hydra_collision>().explosionImpact = CombatPrefab("hydra_explosion");
             var pods = CombatMount("apache_rockets", typeof(apache_rockets)).GetComponent<apache_rockets>();
             pods.bulletPrefab = hydra.transform;
-            pods.rocket_spawnPointL = CombatPoint("rocket_spawnPointL", -2f, 0f, 2f);
-            pods.rocket_spawnPointR = CombatPoint("rocket_spawnPointR", 2f, 0f, 2f);
+            pods.rocket_spawnPointL = CombatPoint("rocket_spawnPointL", -1f, 0f, 2f);
+            pods.rocket_spawnPointR = CombatPoint("rocket_spawnPointR", 1f, 0f, 2f);
             Make("Text_rockets", typeof(Text_rockets)).GetComponent<Text_rockets>().rocketText = Readout("ROCKETS");
         }
 
@@ -134,7 +143,9 @@ namespace Example
             lockButton.target_unlock.GetComponent<Image>().sprite = new Sprite { name = "unlock" };
             Make("cross_active", typeof(Image), typeof(cross_active)).GetComponent<cross_active>().cross_active_tex = new Sprite { name = "cross_active" };
 
+            // The missile and the shell are long: they fly some metres a frame.
             var missile = CombatPrefab("missile", typeof(Rigidbody), typeof(Collider), typeof(Homing));
+            missile.transform.localScale = new Vector3(0.3f, 0.3f, 2f);
             missile.GetComponent<Rigidbody>().useGravity = false;
             missile.GetComponent<Collider>().isTrigger = true;
             var homing = missile.GetComponent<Homing>();
@@ -156,6 +167,7 @@ namespace Example
                 CombatMount("hellfire_" + (i + 1), typeof(Renderer), pylons[i]).transform.localPosition = new Vector3(i % 2 == 0 ? -2f : 2f, -0.5f, 1f);
 
             var round = CombatPrefab("missile_artillery", typeof(Rigidbody), typeof(Collider), typeof(Homing_artillery));
+            round.transform.localScale = new Vector3(0.5f, 15f, 0.5f);
             round.GetComponent<Rigidbody>().useGravity = false;
             round.GetComponent<Collider>().isTrigger = true;
             var shell = round.GetComponent<Homing_artillery>();
@@ -304,13 +316,18 @@ namespace Example
             radius.GetField("player").SetValue(zone.GetComponent(radius), heli);
         }
 
-        /// <summary>The enemies and targets of the missions that show them: mission 16 (apache) holds a soldier, a truck, a building, an AI helicopter, a machine gun, a rocket launcher, a convoy humvee and a civil car.</summary>
+        /// <summary>The enemies and targets of the missions that show them: mission 5 (uh1, the sniper's) a terrorist ahead of the pad; mission 16 (apache) a soldier, a truck, a building, an AI helicopter, a machine gun, a rocket launcher, a convoy humvee and a civil car.</summary>
         static void Enemies(int mission)
         {
+            if (mission == 5)
+            {
+                Target(typeof(Destruction_terrorist), "terrorist", new Vector3(0f, 0f, 60f));
+                return;
+            }
             if (mission != 16) return;
-            Target(typeof(Destruct_soldier), "enemy_soldier", new Vector3(0f, 0f, 30f));
-            Target(typeof(Destruct), "enemy_truck", new Vector3(0f, 0f, 60f));
-            Target(typeof(Destruct_building), "enemy_building", new Vector3(0f, 0f, 140f));
+            Target(typeof(Destruct_soldier), "enemy_soldier", new Vector3(0f, 0f, 20f));
+            Target(typeof(Destruct), "enemy_truck", new Vector3(0f, 0f, 40f));
+            Target(typeof(Destruct_building), "enemy_building", new Vector3(0f, 0f, 55f));
             var chopper = Target(typeof(Destruction_ai_chopper), "enemy_chopper", new Vector3(60f, 40f, 500f));
             chopper.AddComponent<Rigidbody>().useGravity = false;
             var flight = chopper.AddComponent<AI_move>();
@@ -319,11 +336,11 @@ namespace Example
             flight.speed = 8f;
             Shooter("gun", "enemy_gun", new Vector3(40f, 0f, 250f));
             Shooter("launcher", "enemy_launcher", new Vector3(-40f, 0f, 450f));
-            Shooter("short launcher", "enemy_launcher_short", new Vector3(-60f, 0f, 700f));
+            Shooter("short launcher", "enemy_launcher_short", new Vector3(-60f, 0f, 400f));
 
             // The convoy's humvee drives off when the player passes the trigger; the civil car waits and then drives.
-            var humvee = Target(typeof(Destruct), "enemy_humvee", new Vector3(30f, 0f, 300f));
-            CombatMover(humvee, new Vector3(30f, 0f, 500f), typeof(Start_move_iMove));
+            var humvee = Target(typeof(Destruct), "enemy_humvee", new Vector3(0f, 0f, 80f));
+            CombatMover(humvee, new Vector3(0f, 1f, 300f), typeof(Start_move_iMove));
             var start = Make("humvee_startMove_trigger", typeof(Collider), typeof(humvee_startMove_trigger));
             start.layer = TriggerLayer;
             start.GetComponent<Collider>().isTrigger = true;
