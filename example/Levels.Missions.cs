@@ -32,6 +32,7 @@ namespace Example
             complete.GetComponent<Mission_complete>().guiComplete = new Texture2D(400, 200) { name = "mission_complete" };
             // The mission's own goal, where the level holds what it reads.
             if (mission == 0) complete.AddComponent<Complete_mission_0>();
+            Enemies(mission);
             var failed = Button("Mission_failed", new Vector3(0.5f, 0.5f, 0f), typeof(AudioSource), typeof(Mission_failed));
             failed.GetComponent<Mission_failed>().GUI_missionFailed = new Texture2D(400, 200) { name = "mission_failed" };
             failed.GetComponent<Mission_failed>().target = Make("target", typeof(Renderer));
