@@ -72,10 +72,15 @@ namespace Example
             mainCamera = Make("main_Camera", typeof(Camera));
             mainCamera.tag = "MainCamera";
             mainCamera.transform.position = new Vector3(0f, 10f, -30f);
-            Make("Cockpit_camera", typeof(Camera));
-            Make("Flir_camera", typeof(Camera), typeof(GrayscaleEffect), typeof(Animation));
-            Make("Cockpit_camera_model");
+            // The cockpit and FLIR cameras ride with the helicopter; Cockpit_Look turns the cockpit view by touch, MouseLook aims the FLIR by tilt.
+            var cockpit = Child(heli, "Cockpit_camera", typeof(Camera), typeof(Cockpit_Look));
+            cockpit.transform.localPosition = new Vector3(0f, 1f, 2f);
+            var flir = Child(heli, "Flir_camera", typeof(Camera), typeof(GrayscaleEffect), typeof(Animation), typeof(MouseLook));
+            flir.transform.localPosition = new Vector3(0f, -1f, 3f);
+            var cockpitModel = Child(heli, "Cockpit_camera_model");
             Make("Camera_BTN", typeof(Image), typeof(AudioSource), typeof(Flir_script));
+            FlightControls();
+            FlightInstruments(cockpitModel);
 
             pad = Make("Refuel_pad", typeof(Collider), typeof(Refuel_Script));
             pad.layer = TriggerLayer;
@@ -94,9 +99,236 @@ namespace Example
             if (level.Contains("mission")) Make("mission_GO");
             Make("Quit", typeof(Image), typeof(GUI_guit)).GetComponent<GUI_guit>().guiQuit = new Sprite { name = "quit" };
 
+            FlightMapAndRadar(flir);
+            FlightGear();
+            FlightSound();
+            FlightSurroundings(level);
+
             string mission = level.StartsWith("LO_") ? level.Substring(3) : level;
             Weapons();
             if (mission.StartsWith("mission")) Mission(int.Parse(mission.Substring(7)));
+        }
+
+        /// <summary>Calibration, the V-22's mode lever and buttons, and the FLIR view's zoom, day TV, hot mode and centre buttons with their labels.</summary>
+        static void FlightControls()
+        {
+            var calibrate = Make("Calibrate", typeof(AudioSource), typeof(Calibrate_Script)).GetComponent<Calibrate_Script>();
+            calibrate.click_sound = calibrate.GetComponent<AudioSource>();
+            calibrate.calibrate_BTN = Child(calibrate.gameObject, "calibrate_BTN", typeof(Image));
+            calibrate.calibrate_BTN.GetComponent<Image>().sprite = new Sprite { name = "calibrate" };
+            if (PlayerPrefs.GetString("vehicle") == "v22")
+            {
+                var lever = Make("v22_paka", typeof(Slider), typeof(v22_paka)).GetComponent<v22_paka>();
+                lever.pakaImage = Child(lever.gameObject, "paka", typeof(Image));
+                lever.podkladImage = Child(lever.gameObject, "podklad", typeof(Image));
+                lever.podkladVyplnImage = Child(lever.gameObject, "podklad_vypln", typeof(Image));
+                Child(heli, "Rotor_angle", typeof(Rotor_angle));
+                var click = Make("v22_packa_audio", typeof(AudioSource)).GetComponent<AudioSource>();
+                var verti = Make("GUI_v22_btn_verti", typeof(Image), typeof(AudioSource), typeof(GUI_v22_btn_verti)).GetComponent<GUI_v22_btn_verti>();
+                (verti.tex, verti.Off_texture, verti.On_texture, verti.v22_packa_audio) = (verti.GetComponent<Image>(), new Sprite { name = "verti_off" }, new Sprite { name = "verti_on" }, click);
+                var to = Make("GUI_v22_btn_tq", typeof(Image), typeof(AudioSource), typeof(GUI_v22_btn_tq)).GetComponent<GUI_v22_btn_tq>();
+                (to.tex, to.Off_texture, to.On_texture, to.v22_packa_audio) = (to.GetComponent<Image>(), new Sprite { name = "to_off" }, new Sprite { name = "to_on" }, click);
+                var flight = Make("GUI_v22_btn_flight", typeof(Image), typeof(AudioSource), typeof(GUI_v22_btn_flight)).GetComponent<GUI_v22_btn_flight>();
+                (flight.tex, flight.Off_texture, flight.On_texture, flight.v22_packa_audio) = (flight.GetComponent<Image>(), new Sprite { name = "flight_off" }, new Sprite { name = "flight_on" }, click);
+            }
+
+            Make("FOV_BTN", typeof(Image), typeof(Flir_fov)).GetComponent<Flir_fov>().fov_btn = new Sprite { name = "fov" };
+            Make("Center_BTN", typeof(Image), typeof(Center_Flir)).GetComponent<Center_Flir>().centerGUI = new Sprite { name = "center" };
+            // The FLIR labels and switches that the hot-mode and day-TV buttons find by name; the hot-mode button wakes first, while DTV_switch is still on.
+            var bhot = Make("FLIR_BHOT", typeof(Image));
+            bhot.GetComponent<Image>().sprite = new Sprite { name = "bhot" };
+            var whot = Make("FLIR_WHOT", typeof(Image));
+            whot.GetComponent<Image>().sprite = new Sprite { name = "whot" };
+            Make("DTV_switch");
+            Make("DTV_napis", typeof(Image)).GetComponent<Image>().sprite = new Sprite { name = "dtv" };
+            Make("_FLIR_SWITCH");
+            var hot = Make("WHOT_BHOT_BTN", typeof(Image), typeof(Flir_bhot)).GetComponent<Flir_bhot>();
+            (hot.wHot_Tex, hot.BHOT, hot.WHOT) = (new Sprite { name = "whot_bhot" }, bhot, whot);
+            Make("DTV_BTN", typeof(Image), typeof(DTV_script)).GetComponent<DTV_script>().tex = new Sprite { name = "dtv_btn" };
+        }
+
+        /// <summary>The cockpit's readouts (on its model, shown in the cockpit view), the HUD strips and their cameras, the HUD icons, bingo and turn-off notices.</summary>
+        static void FlightInstruments(GameObject cockpitModel)
+        {
+            var rpm = Child(cockpitModel, "Text_rpm", typeof(TextMesh), typeof(Renderer), typeof(Text_rpm));
+            rpm.GetComponent<Text_rpm>().Text = rpm.GetComponent<TextMesh>();
+            Child(cockpitModel, "text_vyska_cockpit", typeof(TextMesh), typeof(text_vyska_cockpit));
+            Child(cockpitModel, "text_rychlost_cockpit", typeof(TextMesh), typeof(text_rychlost_cockpit));
+            Child(cockpitModel, "text_fuel_cockpit", typeof(TextMesh), typeof(text_fuel_cockpit));
+
+            // The HUD strips turn with the helicopter; the cylinders switch on the cameras that draw them, found by name.
+            var hudCamera = Child(heli, "Ladder_compass", typeof(Camera), typeof(Cockpit_Look_HUD));
+            hudCamera.transform.localPosition = new Vector3(0f, 1f, 2f);
+            Child(heli, "Camera_compass", typeof(Camera));
+            foreach (var strip in new[] { typeof(hud_compass), typeof(hud_ladder), typeof(horizont_cylinder), typeof(compass_cylinder) })
+            {
+                var part = Child(heli, strip.Name, typeof(Renderer), strip);
+                part.GetComponent<Renderer>().material = new Material { mainTexture = new Texture2D(1, 1) { name = strip.Name } };
+            }
+            heli.transform.Find("horizont_cylinder").GetComponent<horizont_cylinder>().hudTex = new Texture2D(1, 1) { name = "horizon_hud" };
+            var compass = heli.transform.Find("compass_cylinder").GetComponent<compass_cylinder>();
+            (compass.hudTex, compass.flirTex) = (new Texture2D(1, 1) { name = "compass_hud" }, new Texture2D(1, 1) { name = "compass_flir" });
+
+            Make("HUD_color", typeof(GUITexture), typeof(HUD_color)).GetComponent<HUD_color>().hudIcon = new Texture2D(60, 60) { name = "hud_icon" };
+            var hud = Button("GUI_Hud", new Vector3(0.5f, 0.5f, 0f), typeof(GUI_Hud)).GetComponent<GUI_Hud>();
+            hud.GetComponent<GUITexture>().pixelInset = new Rect(-128f, -128f, 256f, 256f);
+            (hud.hud, hud.hudRed) = (new Texture2D(256, 256) { name = "hud_green" }, new Texture2D(256, 256) { name = "hud_red" });
+            var bingo = Make("Bingo", typeof(AudioSource), typeof(Bingo_script)).GetComponent<Bingo_script>();
+            bingo.bingoSound = bingo.GetComponent<AudioSource>();
+            bingo.bingoSound.clip = new AudioClip { name = "bingo", length = 2f };
+            var turnOff = Make("GUI_turnoff_engine", typeof(GUITexture), typeof(AudioSource), typeof(GUI_turnoff_engine)).GetComponent<GUI_turnoff_engine>();
+            turnOff.transform.position = new Vector3(0.5f, 0.7f, 0f);
+            (turnOff.guiTurnOff, turnOff.beepSound) = (new Texture2D(256, 64) { name = "turn_off_engine" }, turnOff.GetComponent<AudioSource>());
+        }
+
+        /// <summary>The minimap with its button, zoom buttons and arrow, and the radar with its blips for enemies and friendlies.</summary>
+        static void FlightMapAndRadar(GameObject flir)
+        {
+            var minimap = Make("minimap", typeof(Camera), typeof(Map_camera_follow));
+            minimap.GetComponent<Camera>().orthographic = true;
+            minimap.GetComponent<Camera>().orthographicSize = 1500f;
+            minimap.transform.position = new Vector3(0f, 800f, 0f);
+            minimap.transform.eulerAngles = new Vector3(90f, 0f, 0f);
+            Make("Map", typeof(Map_script));
+            Make("Map_icon", typeof(Image), typeof(Map_Icon)).GetComponent<Map_Icon>().mapIcon = new Sprite { name = "map" };
+            Make("map_zoom_in", typeof(Image), typeof(map_zoom_in)).GetComponent<Image>().sprite = new Sprite { name = "zoom_in" };
+            Make("map_zoom_out", typeof(Image), typeof(map_zoom_out)).GetComponent<Image>().sprite = new Sprite { name = "zoom_out" };
+            Make("Sipka", typeof(Renderer), typeof(Sipka));
+            var radar = Make("Radar", typeof(Radar_new)).GetComponent<Radar_new>();
+            (radar.Flir_camera, radar.centerObject, radar.radarBG) = (flir, heli.transform, new Texture2D(150, 150) { name = "radar_bg" });
+            radar.RadaObjects = new[]
+            {
+                new Radar_new.RComp { TagName = "Enemy", OnRadar = new Texture2D(3, 3) { name = "enemy_blip" } },
+                new Radar_new.RComp { TagName = "Friendly", OnRadar = new Texture2D(3, 3) { name = "friendly_blip" } },
+            };
+        }
+
+        /// <summary>The gear and ramp buttons (each removes itself from a vehicle without one) with the animated parts they find for the vehicle flown, and the gun pod.</summary>
+        static void FlightGear()
+        {
+            string vehicle = PlayerPrefs.GetString("vehicle");
+            if (vehicle == "ka50" || vehicle == "mi24" || vehicle == "chinook") heli.AddComponent<Animator>();
+            if (vehicle == "v22" || vehicle == "stealthhawk" || vehicle == "ch53") Child(heli, "body", typeof(Animator));
+            if (vehicle == "v22") Child(heli, "Ramp", typeof(Animator));
+            var up = Make("gearUp", typeof(AudioSource)).GetComponent<AudioSource>();
+            up.clip = new AudioClip { name = "gear_up", length = 3f };
+            var down = Make("gearDown", typeof(AudioSource)).GetComponent<AudioSource>();
+            down.clip = new AudioClip { name = "gear_down", length = 3f };
+            if (vehicle == "stealthhawk")
+            {
+                // This one's wheels run the legacy animation.
+                var wheels = Child(heli, "wheels", typeof(Animation)).AddComponent<gear_animation>();
+                (wheels.sound_GearUp, wheels.sound_GearDown) = (up, down);
+            }
+            var gear = Make("Gear_BTN", typeof(Image), typeof(AudioSource), typeof(LandingGear)).GetComponent<LandingGear>();
+            (gear.gearOn, gear.gearOff) = (new Sprite { name = "gear_down" }, new Sprite { name = "gear_up" });
+            var ramp = Make("Ramp_BTN", typeof(Image), typeof(AudioSource));
+            Sprite rampDown = new Sprite { name = "ramp_down" }, rampUp = new Sprite { name = "ramp_up" };
+            if (vehicle == "v22") (ramp.AddComponent<gate_v22>().gearOn, ramp.GetComponent<gate_v22>().gearOff) = (rampDown, rampUp);
+            else (ramp.AddComponent<GearHatch>().gearOn, ramp.GetComponent<GearHatch>().gearOff) = (rampDown, rampUp);
+            var pod = Child(heli, "gau17", typeof(Animator));
+            pod.AddComponent<LandingGauge>().anim = pod.GetComponent<Animator>();
+        }
+
+        /// <summary>Radio chatter, a battle zone that friendlies drive into, the rotor sound kept over a pause, touchdown and hard-landing sounds.</summary>
+        static void FlightSound()
+        {
+            var chatter = Make("chatter", typeof(AudioSource), typeof(chatter_1));
+            var radio = chatter.GetComponent<chatter_1>();
+            (radio.clip1, radio.clip2) = (new AudioClip { name = "radio1", length = 20f }, new AudioClip { name = "radio2", length = 30f });
+            chatter.GetComponent<AudioSource>().clip = radio.clip1;
+            var chatter2 = Make("chatter2", typeof(AudioSource), typeof(chatter_2));
+            chatter2.GetComponent<chatter_2>().audio1 = chatter.GetComponent<AudioSource>();
+            chatter2.GetComponent<AudioSource>().clip = new AudioClip { name = "radio3", length = 25f };
+
+            // A friendly convoy drives along its path (the zone's one point) into the battle zone.
+            var war = Make("war_zone", typeof(Collider), typeof(AudioSource), typeof(war_sound));
+            war.layer = TriggerLayer;
+            war.GetComponent<Collider>().isTrigger = true;
+            war.GetComponent<AudioSource>().clip = new AudioClip { name = "battle", length = 60f };
+            war.transform.position = new Vector3(-40f, 5f, 150f);
+            war.transform.localScale = new Vector3(20f, 10f, 20f);
+            Child(war, "point").transform.position = new Vector3(-40f, 0.6f, 150f);
+            var convoy = Make("convoy", typeof(Collider), typeof(Rigidbody), typeof(iMove));
+            convoy.tag = "Friendly";
+            convoy.GetComponent<Rigidbody>().useGravity = false;
+            convoy.transform.position = new Vector3(-40f, 0.6f, 100f);
+            (convoy.GetComponent<iMove>().pathContainer, convoy.GetComponent<iMove>().moveOnStart) = (war, true);
+
+            heli.GetComponent<AudioSource>().clip = new AudioClip { name = "rotor", length = 10f };
+            Make("Sound", typeof(SoundScript)).GetComponent<SoundScript>().helicopterSound = heli.GetComponent<AudioSource>();
+            var touchdown = Child(heli, "gear_touchdown", typeof(AudioSource)).GetComponent<AudioSource>();
+            touchdown.clip = new AudioClip { name = "touchdown", length = 1f };
+            var hard = Child(heli, "land_hard", typeof(AudioSource)).GetComponent<AudioSource>();
+            hard.clip = new AudioClip { name = "land_hard", length = 1f };
+            heli.AddComponent<Gear_sound>().gearSoundSrc = touchdown;
+            var landing = heli.AddComponent<Landing_hard>();
+            (landing.sound_Land_Hard, landing.sound_Land_Hard_Gear) = (hard, touchdown);
+        }
+
+        /// <summary>The world around: achievements, the sea with its water switch and a boat pad, a river, rotor dust, smoke,
+        /// a model that FLIR repaints, the day or night ambient, a terrain tile with detail, and sand in the desert.</summary>
+        static void FlightSurroundings(string level)
+        {
+            RenderSettings.fog = true;
+            RenderSettings.fogDensity = 0.002f;
+            RenderSettings.fogColor = Color.gray;
+            var sound = Make("_Achievements", typeof(AudioSource), typeof(_Achievement)).GetComponent<AudioSource>();
+            sound.clip = new AudioClip { name = "achievement", length = 2f };
+            Make("GameCenter", typeof(GameCenter));
+
+            // The sea east of the base: its surface collider, the water shown (SmartWater, or FlirWater in FLIR), a boat with its landing pad.
+            var sea = Make("more", typeof(Collider), typeof(more_collider), typeof(water_switch));
+            sea.transform.position = new Vector3(1050f, -0.4f, 0f);
+            sea.transform.localScale = new Vector3(1900f, 1f, 4000f);
+            var water = sea.GetComponent<water_switch>();
+            water.SmartWater = Child(sea, "SmartWater", typeof(Renderer));
+            water.FlirWater = Child(sea, "FlirWater", typeof(Renderer));
+            var boat = Make("lod", typeof(Collider));
+            boat.transform.position = new Vector3(200f, 5f, 0f);
+            boat.transform.localScale = new Vector3(80f, 10f, 300f);
+            var boatPad = Make("boat_pad", typeof(Collider), typeof(AudioSource), typeof(lod_land_trigger));
+            boatPad.layer = TriggerLayer;
+            boatPad.GetComponent<Collider>().isTrigger = true;
+            boatPad.transform.position = new Vector3(200f, 10.5f, 0f);
+            boatPad.transform.localScale = new Vector3(76f, 1f, 296f);
+            var zoom = Make("radar_zoom", typeof(Collider), typeof(radar_zoom));
+            zoom.layer = TriggerLayer;
+            zoom.GetComponent<Collider>().isTrigger = true;
+            zoom.transform.position = new Vector3(200f, 60f, 0f);
+            zoom.transform.localScale = new Vector3(120f, 100f, 320f);
+            var under = heli.AddComponent<Underwater_script>();
+            (under.fogDensity, under.fogColor) = (0.1f, new Color(0f, 0.3f, 0.4f, 1f));
+            under.gameObjects.bubble = Child(prefabs, "bubble", typeof(AQUAS_BubbleBehaviour));
+            under.gameObjects.waterPlanes.Add(sea);
+
+            var river = Make("River02", typeof(Collider));
+            river.layer = TriggerLayer;
+            river.GetComponent<Collider>().isTrigger = true;
+            river.transform.position = new Vector3(-80f, 2.5f, 0f);
+            river.transform.localScale = new Vector3(20f, 5f, 4000f);
+            heli.AddComponent<waterEffect_script>().waterEffect = Child(prefabs, "waterEffect");
+            var dust = Child(heli, "rotor_dust", typeof(ParticleEmitter));
+            dust.AddComponent<Kour_vrtule>().kour = dust.GetComponent<ParticleEmitter>();
+            var smoke = Make("smoke", typeof(ParticleEmitter), typeof(Kour_script));
+            smoke.GetComponent<Kour_script>().kour = smoke.GetComponent<ParticleEmitter>();
+            smoke.transform.position = new Vector3(-40f, 0f, 170f);
+            if (level.Contains("Level_10_") || level.Contains("Level_13_")) heli.AddComponent<Sand_Effect>().sandEffect = Child(prefabs, "sand");
+
+            var hangar = Make("hangar", typeof(Renderer), typeof(Texture_change));
+            hangar.GetComponent<Renderer>().material = new Material { mainTexture = new Texture2D(1, 1) { name = "hangar" } };
+            hangar.GetComponent<Texture_change>().whiteTex = new Texture2D(1, 1) { name = "white_hot" };
+            hangar.transform.position = new Vector3(30f, 5f, 30f);
+            bool night = new[] { "mission13", "mission14", "mission27", "mission28" }.Any(n => level.EndsWith(n)) || PlayerPrefs.GetString("vehicle") == "stealthhawk";
+            if (night) RenderSettings.skybox = new Material();
+            Make("ambient", night ? typeof(Texture_change_ambient) : typeof(ambient_reset));
+
+            // A terrain tile north: its detail (children 2 to 4) shows when the helicopter's rays meet it near.
+            heli.AddComponent<Teren_raycast>();
+            var tile = Make("terrain_tile", typeof(Collider), typeof(Teren_activator));
+            tile.transform.position = new Vector3(0f, 0f, 1150f);
+            tile.transform.localScale = new Vector3(200f, 200f, 200f);
+            for (int i = 0; i < 5; i++) Child(tile, "detail" + i, typeof(Renderer)).SetActive(i < 2);
         }
 
         /// <summary>A rotor of the player's helicopter that takes damage: a collider child of the helicopter.</summary>

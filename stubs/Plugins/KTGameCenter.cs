@@ -1,6 +1,6 @@
 // Stand-in for the KTGameCenter Game Center plug-in (achievements and leaderboard scores): a shared
-// center that records each submission in public lists, so a test can read them. No network, no
-// banner is shown.
+// center that records each submission in public lists, so a test can read them, and prints it (as
+// OpenURL does). No network, no banner is shown.
 using System.Collections.Generic;
 
 public class KTGameCenter
@@ -40,6 +40,7 @@ public class KTGameCenter
 
 	public void SubmitAchievement(float percentComplete, string achievementId, bool showCompletionBanner)
 	{
+		System.Console.WriteLine("Game Center: achievement " + achievementId + " " + percentComplete + "%");
 		SubmittedAchievements.Add(new Achievement
 		{
 			percentComplete = percentComplete,
@@ -50,6 +51,7 @@ public class KTGameCenter
 
 	public void SubmitScore(long score, string leaderboardId)
 	{
+		System.Console.WriteLine("Game Center: score " + score + " on " + leaderboardId);
 		SubmittedScores.Add(new Score { score = score, leaderboardId = leaderboardId });
 	}
 }

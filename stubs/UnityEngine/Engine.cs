@@ -51,6 +51,7 @@ namespace UnityEngine
                 if (go.activeInHierarchy)
                     foreach (var c in go.components)
                         if (c is IShown s && s.Visible) Shown.Add(s.ShownLine);
+            if (RenderSettings.fog) Shown.Add("Fog " + RenderSettings.fogDensity.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + RenderSettings.fogColor + ", ambient " + RenderSettings.ambientLight);
             DestroyDue();
             if (pendingLevel != null && (pendingAsync == null || Time.frameCount > pendingFrame)) LoadNow();
         }
@@ -101,6 +102,7 @@ namespace UnityEngine
             foreach (var go in objects.ToList())
                 if (go.transform.parent == null && !go.keepOnLoad) DestroyNow(go);
             Application.loadedLevelName = level;
+            RenderSettings.fog = false; // each level brings its own lighting
             Time.timeSinceLevelLoad = 0f;
             if (op != null) { op.progress = 1f; op.isDone = true; }
             LevelLoaded?.Invoke(level);

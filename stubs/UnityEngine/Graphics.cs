@@ -36,16 +36,20 @@ namespace UnityEngine
     }
     public class AudioClip : Object { public float length; }
 
-    public class Renderer : Component
+    public class Renderer : Component, IShown
     {
         public bool enabled = true;
         public Material material;
+        bool IShown.Visible { get { return enabled; } }
+        string IShown.ShownLine { get { return "Renderer " + name + (material == null ? "" : " " + material.mainTexture?.name + " " + material.color); } }
     }
     public class ParticleRenderer : Renderer { }
-    public class ParticleEmitter : Component
+    public class ParticleEmitter : Component, IShown
     {
         public bool emit = true;
         public bool enabled = true;
+        bool IShown.Visible { get { return enabled && emit; } }
+        string IShown.ShownLine { get { return "ParticleEmitter " + name; } }
     }
     public class MeshFilter : Component { public Mesh mesh; }
 
@@ -99,14 +103,17 @@ namespace UnityEngine
 
     public class Light : Behaviour { public float intensity = 1f; }
 
-    public class TextMesh : Component
+    public class TextMesh : Component, IShown
     {
         public string text = "";
         public float characterSize = 1f;
         public Color color = Color.white;
+        bool IShown.Visible { get { return GetComponent<Renderer>()?.enabled ?? true; } }
+        string IShown.ShownLine { get { return "TextMesh " + name + " " + text; } }
     }
 
-    public class AudioSource : Behaviour
+    /// <summary>Heard (a line in Engine.Shown) while it plays a clip at some volume and the listener is not paused.</summary>
+    public class AudioSource : Behaviour, IShown
     {
         public AudioClip clip;
         public float volume = 1f, pitch = 1f, time;
@@ -114,6 +121,8 @@ namespace UnityEngine
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
         public void Pause() { isPlaying = false; }
+        bool IShown.Visible { get { return enabled && isPlaying && clip != null && volume > 0f && !AudioListener.pause; } }
+        string IShown.ShownLine { get { return "AudioSource " + name + " " + clip.name; } }
     }
 
     public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
