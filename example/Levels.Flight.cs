@@ -305,9 +305,9 @@ namespace Example
             var river = Make("River02", typeof(Collider));
             river.layer = TriggerLayer;
             river.GetComponent<Collider>().isTrigger = true;
-            river.transform.position = new Vector3(-80f, 2.5f, 0f);
-            river.transform.localScale = new Vector3(20f, 5f, 4000f);
-            heli.AddComponent<waterEffect_script>().waterEffect = Child(prefabs, "waterEffect");
+            river.transform.position = new Vector3(-80f, 15f, 0f);
+            river.transform.localScale = new Vector3(20f, 30f, 4000f);
+            heli.AddComponent<waterEffect_script>().waterEffect = Child(prefabs, "waterEffect", typeof(ParticleEmitter));
             var dust = Child(heli, "rotor_dust", typeof(ParticleEmitter));
             dust.AddComponent<Kour_vrtule>().kour = dust.GetComponent<ParticleEmitter>();
             var smoke = Make("smoke", typeof(ParticleEmitter), typeof(Kour_script));
@@ -327,7 +327,7 @@ namespace Example
             heli.AddComponent<Teren_raycast>();
             var tile = Make("terrain_tile", typeof(Collider), typeof(Teren_activator));
             tile.transform.position = new Vector3(0f, 0f, 1150f);
-            tile.transform.localScale = new Vector3(200f, 200f, 200f);
+            tile.transform.localScale = new Vector3(200f, 40f, 200f);
             for (int i = 0; i < 5; i++) Child(tile, "detail" + i, typeof(Renderer)).SetActive(i < 2);
         }
 

@@ -53,7 +53,7 @@ namespace UnityEngine
     }
     public class MeshFilter : Component { public Mesh mesh; }
 
-    public class Camera : Behaviour
+    public class Camera : Behaviour, IShown
     {
         public float fieldOfView = 60f;
         public float orthographicSize = 5f;
@@ -87,6 +87,9 @@ namespace UnityEngine
             float z = Math.Abs(p.z) < 1e-6f ? 1e-6f : p.z;
             return new Vector3(Screen.width * 0.5f + p.x / z * Focal, Screen.height * 0.5f + p.y / z * Focal, p.z);
         }
+
+        bool IShown.Visible { get { return enabled; } }
+        string IShown.ShownLine { get { return "Camera " + name + " at " + transform.position + " facing " + transform.eulerAngles; } }
 
         public Ray ScreenPointToRay(Vector3 position)
         {
