@@ -2,6 +2,7 @@
 // They hold their values only: nothing is drawn or heard. What would be on screen is listed in Engine.Shown.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -130,7 +131,7 @@ namespace UnityEngine
 
     public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
 
-    public class Animation : Behaviour
+    public class Animation : Behaviour, IShown
     {
         public WrapMode wrapMode;
         public bool isPlaying { get; private set; }
@@ -139,6 +140,8 @@ namespace UnityEngine
         public bool Play(string animation) { isPlaying = true; playing = animation; return true; }
         public void Stop() { isPlaying = false; }
         public void Stop(string animation) { if (playing == animation) isPlaying = false; }
+        bool IShown.Visible { get { return enabled && isPlaying; } }
+        string IShown.ShownLine { get { return "Animation " + name + " " + playing; } }
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
         public AnimationState this[string name]
         {
@@ -153,9 +156,12 @@ namespace UnityEngine
         public float speed = 1f;
     }
 
-    public class Animator : Behaviour
+    /// <summary>Shown with the bools it holds set.</summary>
+    public class Animator : Behaviour, IShown
     {
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+        bool IShown.Visible { get { return enabled && bools.ContainsValue(true); } }
+        string IShown.ShownLine { get { return "Animator " + name + " " + string.Join(" ", bools.Where(b => b.Value).Select(b => b.Key)); } }
         public void SetBool(string name, bool value) { bools[name] = value; }
         public bool GetBool(string name) { return bools.TryGetValue(name, out var v) && v; }
     }
