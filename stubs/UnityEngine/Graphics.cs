@@ -90,7 +90,7 @@ namespace UnityEngine
         }
 
         bool IShown.Visible { get { return enabled; } }
-        string IShown.ShownLine { get { return "Camera " + name + " at " + transform.position + " facing " + transform.eulerAngles; } }
+        string IShown.ShownLine { get { return "Camera " + name + " at " + transform.position + " facing " + transform.eulerAngles + (orthographic ? " size " + orthographicSize : ""); } }
 
         public Ray ScreenPointToRay(Vector3 position)
         {
