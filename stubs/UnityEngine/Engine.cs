@@ -22,7 +22,8 @@ namespace UnityEngine
 
         /// <summary>Raised when a level load takes effect; the host builds that level's objects in its handler.</summary>
         public static Action<string> LevelLoaded;
-        /// <summary>What the screen holds this frame: a line per draw or visible GUI element (kind, object, text or texture).</summary>
+        /// <summary>What the screen holds this frame: a line per draw or visible GUI element (kind, object, text or texture), camera,
+        /// model, 3D text, particles, animation, sound heard, and the fog.</summary>
         public static readonly List<string> Shown = new List<string>();
         public static readonly List<string> OpenedUrls = new List<string>();
 

@@ -1,5 +1,5 @@
 // Plain stand-in for the Unity engine (not Unity's code): rendering, audio, animation and immediate-mode GUI types.
-// They hold their values only: nothing is drawn or heard. What would be on screen is listed in Engine.Shown.
+// They hold their values only: nothing is drawn or heard. What would be on screen or heard is listed in Engine.Shown.
 using System;
 using System.Collections.Generic;
 using System.Linq;
