@@ -22,7 +22,8 @@ namespace UnityEngine
 
         /// <summary>Raised when a level load takes effect; the host builds that level's objects in its handler.</summary>
         public static Action<string> LevelLoaded;
-        /// <summary>What the screen holds this frame: a line per draw or visible GUI element (kind, object, text or texture).</summary>
+        /// <summary>What the screen holds this frame: a line per draw or visible GUI element (kind, object, text or texture), camera,
+        /// model, 3D text, particles, animation, sound heard, and the fog.</summary>
         public static readonly List<string> Shown = new List<string>();
         public static readonly List<string> OpenedUrls = new List<string>();
 
@@ -51,6 +52,7 @@ namespace UnityEngine
                 if (go.activeInHierarchy)
                     foreach (var c in go.components)
                         if (c is IShown s && s.Visible) Shown.Add(s.ShownLine);
+            if (RenderSettings.fog) Shown.Add("Fog " + RenderSettings.fogDensity.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + RenderSettings.fogColor + ", ambient " + RenderSettings.ambientLight);
             DestroyDue();
             if (pendingLevel != null && (pendingAsync == null || Time.frameCount > pendingFrame)) LoadNow();
         }
@@ -101,6 +103,7 @@ namespace UnityEngine
             foreach (var go in objects.ToList())
                 if (go.transform.parent == null && !go.keepOnLoad) DestroyNow(go);
             Application.loadedLevelName = level;
+            RenderSettings.fog = false; // each level brings its own lighting
             Time.timeSinceLevelLoad = 0f;
             if (op != null) { op.progress = 1f; op.isDone = true; }
             LevelLoaded?.Invoke(level);

@@ -1,7 +1,8 @@
 // Plain stand-in for the Unity engine (not Unity's code): rendering, audio, animation and immediate-mode GUI types.
-// They hold their values only: nothing is drawn or heard. What would be on screen is listed in Engine.Shown.
+// They hold their values only: nothing is drawn or heard. What would be on screen or heard is listed in Engine.Shown.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -36,20 +37,24 @@ namespace UnityEngine
     }
     public class AudioClip : Object { public float length; }
 
-    public class Renderer : Component
+    public class Renderer : Component, IShown
     {
         public bool enabled = true;
         public Material material;
+        bool IShown.Visible { get { return enabled; } }
+        string IShown.ShownLine { get { return "Renderer " + name + (material == null ? "" : " " + material.mainTexture?.name + " " + material.color); } }
     }
     public class ParticleRenderer : Renderer { }
-    public class ParticleEmitter : Component
+    public class ParticleEmitter : Component, IShown
     {
         public bool emit = true;
         public bool enabled = true;
+        bool IShown.Visible { get { return enabled && emit; } }
+        string IShown.ShownLine { get { return "ParticleEmitter " + name; } }
     }
     public class MeshFilter : Component { public Mesh mesh; }
 
-    public class Camera : Behaviour
+    public class Camera : Behaviour, IShown
     {
         public float fieldOfView = 60f;
         public float orthographicSize = 5f;
@@ -84,6 +89,9 @@ namespace UnityEngine
             return new Vector3(Screen.width * 0.5f + p.x / z * Focal, Screen.height * 0.5f + p.y / z * Focal, p.z);
         }
 
+        bool IShown.Visible { get { return enabled; } }
+        string IShown.ShownLine { get { return "Camera " + name + " at " + transform.position + " facing " + transform.eulerAngles + (orthographic ? " size " + orthographicSize : ""); } }
+
         public Ray ScreenPointToRay(Vector3 position)
         {
             Vector3 local = new Vector3(position.x - Screen.width * 0.5f, position.y - Screen.height * 0.5f, Focal);
@@ -99,14 +107,17 @@ namespace UnityEngine
 
     public class Light : Behaviour { public float intensity = 1f; }
 
-    public class TextMesh : Component
+    public class TextMesh : Component, IShown
     {
         public string text = "";
         public float characterSize = 1f;
         public Color color = Color.white;
+        bool IShown.Visible { get { return GetComponent<Renderer>()?.enabled ?? true; } }
+        string IShown.ShownLine { get { return "TextMesh " + name + " " + text; } }
     }
 
-    public class AudioSource : Behaviour
+    /// <summary>Heard (a line in Engine.Shown) while it plays a clip at some volume and the listener is not paused.</summary>
+    public class AudioSource : Behaviour, IShown
     {
         public AudioClip clip;
         public float volume = 1f, pitch = 1f, time;
@@ -114,11 +125,13 @@ namespace UnityEngine
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
         public void Pause() { isPlaying = false; }
+        bool IShown.Visible { get { return enabled && isPlaying && clip != null && volume > 0f && !AudioListener.pause; } }
+        string IShown.ShownLine { get { return "AudioSource " + name + " " + clip.name; } }
     }
 
     public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
 
-    public class Animation : Behaviour
+    public class Animation : Behaviour, IShown
     {
         public WrapMode wrapMode;
         public bool isPlaying { get; private set; }
@@ -127,6 +140,8 @@ namespace UnityEngine
         public bool Play(string animation) { isPlaying = true; playing = animation; return true; }
         public void Stop() { isPlaying = false; }
         public void Stop(string animation) { if (playing == animation) isPlaying = false; }
+        bool IShown.Visible { get { return enabled && isPlaying; } }
+        string IShown.ShownLine { get { return "Animation " + name + " " + playing; } }
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
         public AnimationState this[string name]
         {
@@ -141,9 +156,12 @@ namespace UnityEngine
         public float speed = 1f;
     }
 
-    public class Animator : Behaviour
+    /// <summary>Shown with the bools it holds set.</summary>
+    public class Animator : Behaviour, IShown
     {
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+        bool IShown.Visible { get { return enabled && bools.ContainsValue(true); } }
+        string IShown.ShownLine { get { return "Animator " + name + " " + string.Join(" ", bools.Where(b => b.Value).Select(b => b.Key)); } }
         public void SetBool(string name, bool value) { bools[name] = value; }
         public bool GetBool(string name) { return bools.TryGetValue(name, out var v) && v; }
     }
