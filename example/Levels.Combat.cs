@@ -15,20 +15,6 @@ namespace Example
         {
             string vehicle = PlayerPrefs.GetString("vehicle");
             bool attack = new[] { "apache", "cobra", "kiowa", "tiger", "mi24", "ka50" }.Contains(vehicle);
-            // The FLIR turret and the cockpit sight are on the helicopter: the guns aim with them and the lock looks through them.
-            var flir = built.Last(go => go != null && go.name == "Flir_camera");
-            var cockpit = built.Last(go => go != null && go.name == "Cockpit_camera");
-            if (flir.transform.parent == null)
-            {
-                flir.transform.SetParent(heli.transform, false);
-                flir.transform.localPosition = new Vector3(0f, -0.5f, 2.5f);
-            }
-            if (cockpit.transform.parent == null)
-            {
-                cockpit.transform.SetParent(heli.transform, false);
-                cockpit.transform.localPosition = new Vector3(0f, 0.5f, 1.5f);
-            }
-
             var flares = Make("GUI_flares", typeof(Image), typeof(Flare_script)).GetComponent<Flare_script>();
             flares.GetComponent<Image>().sprite = new Sprite { name = "flares" };
             flares.flare_prefab_left = CombatPrefab("flare_left", typeof(Flares_left));
@@ -126,8 +112,9 @@ namespace Example
         /// <summary>The target lock, the missiles with their pylons, the artillery, and their buttons and readouts.</summary>
         static void CombatMissiles(string vehicle)
         {
-            Camera flir = built.Last(go => go != null && go.name == "Flir_camera").GetComponent<Camera>();
-            Camera cockpit = built.Last(go => go != null && go.name == "Cockpit_camera").GetComponent<Camera>();
+            // The FLIR turret and the cockpit sight are on the helicopter: the lock looks through them.
+            Camera flir = heli.transform.Find("Flir_camera").GetComponent<Camera>();
+            Camera cockpit = heli.transform.Find("Cockpit_camera").GetComponent<Camera>();
             var lockBox = Make("target_helfires", typeof(GUITexture), typeof(target_helfires)).GetComponent<target_helfires>();
             lockBox.FlirCamera = flir;
             lockBox.FlirCockpitCamera = lockBox.CockpitCamera = cockpit;
@@ -239,7 +226,7 @@ namespace Example
             else
             {
                 destruction.GetField("explosion_Prefab").SetValue(script, CombatPrefab("explosion"));
-                (destruction.GetField("vrak_Prefab") ?? destruction.GetField("vrak")).SetValue(script, CombatPrefab("vrak"));
+                (destruction.GetField("vrak_Prefab") ?? destruction.GetField("vrak")).SetValue(script, CombatPrefab("vrak", typeof(Renderer)));
             }
             return target;
         }

@@ -76,7 +76,7 @@ namespace Example
             var cockpit = Child(heli, "Cockpit_camera", typeof(Camera), typeof(Cockpit_Look));
             cockpit.transform.localPosition = new Vector3(0f, 1f, 2f);
             var flir = Child(heli, "Flir_camera", typeof(Camera), typeof(GrayscaleEffect), typeof(Animation), typeof(MouseLook));
-            flir.transform.localPosition = new Vector3(0f, -1f, 3f);
+            flir.transform.localPosition = new Vector3(0f, -0.5f, 3f);
             var cockpitModel = Child(heli, "Cockpit_camera_model");
             Make("Camera_BTN", typeof(Image), typeof(AudioSource), typeof(Flir_script));
             FlightControls();
