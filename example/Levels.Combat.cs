@@ -251,7 +251,6 @@ namespace Example
             else if (kind == "launcher")
             {
                 // The launcher turns to the nearest object tagged Player: the helicopter, or a flare nearer to it.
-                heli.tag = "Player";
                 shooter = Make(name, typeof(raketomet_rotation));
                 CombatChild(shooter, "spawnPoint").transform.localPosition = new Vector3(0f, 2f, 0f);
                 var rocket = CombatPrefab("rocket", typeof(Collider), typeof(rocket_destroy));

@@ -27,6 +27,7 @@ namespace Example
             prefabs.SetActive(false);
 
             heli = Make("player_Helicopter", typeof(Rigidbody), typeof(AudioSource), typeof(Collider));
+            heli.tag = "Player";
             heli.transform.position = new Vector3(0f, 1f, 0f);
             var body = heli.GetComponent<Rigidbody>();
             body.mass = 1500f;
