@@ -30,11 +30,204 @@ namespace Example
             guide.CockpitCamera = mainCamera.GetComponent<Camera>();
             var complete = Button("Mission_complete", new Vector3(0.5f, 0.5f, 0f), typeof(AudioSource), typeof(Mission_complete));
             complete.GetComponent<Mission_complete>().guiComplete = new Texture2D(400, 200) { name = "mission_complete" };
-            // The mission's own goal, where the level holds what it reads.
-            if (mission == 0) complete.AddComponent<Complete_mission_0>();
             var failed = Button("Mission_failed", new Vector3(0.5f, 0.5f, 0f), typeof(AudioSource), typeof(Mission_failed));
             failed.GetComponent<Mission_failed>().GUI_missionFailed = new Texture2D(400, 200) { name = "mission_failed" };
             failed.GetComponent<Mission_failed>().target = Make("target", typeof(Renderer));
+            var notice = Button("Return_to_base", new Vector3(0.5f, 0.75f, 0f), typeof(AudioSource), typeof(Return_to_base)).GetComponent<Return_to_base>();
+            notice.tex = new Texture2D(400, 100) { name = "return_to_base" };
+            notice.tex_2 = new Texture2D(400, 100) { name = "return_to_base_2" };
+            // The mission's own goal and what it and the mission's failure read, for the missions built in full.
+            if (mission == 0) complete.AddComponent<Complete_mission_0>();
+            else if (mission == 2) MissionVipCar(waypoints, complete, failed);
+            else if (mission == 3) MissionBridge(waypoints, complete, failed);
+            else if (mission == 9) MissionHoist(waypoints, complete);
+            else if (mission == 11) MissionCity(waypoints, complete);
+            else if (mission == 15) MissionTroops(waypoints, complete);
+            else if (mission == 20) MissionBoats(waypoints, guide, complete);
+            else if (mission == 26) MissionConvoy(waypoints, complete, failed);
+            else if (mission == 28) MissionMarines(waypoints, complete);
+        }
+
+        /// <summary>A trigger zone on the ground that the player flies into, on TriggerLayer, with the given scripts.</summary>
+        static GameObject MissionZone(string name, Vector3 position, float size, params Type[] scripts)
+        {
+            var zone = Make(name, new[] { typeof(Collider) }.Concat(scripts).ToArray());
+            zone.layer = TriggerLayer;
+            zone.GetComponent<Collider>().isTrigger = true;
+            zone.transform.position = position;
+            zone.transform.localScale = Vector3.one * size;
+            return zone;
+        }
+
+        /// <summary>The waypoint markers moved onto the mission's stages, the last one at the pad unless given.</summary>
+        static void MissionRoute(Transform[] waypoints, params Vector3[] stages)
+        {
+            for (int i = 0; i < 3; i++) waypoints[i].position = i < stages.Length ? stages[i] : pad.transform.position;
+        }
+
+        /// <summary>Objects the scripts show and hide (soldiers, boats), children of a parent.</summary>
+        static GameObject[] MissionFigures(GameObject parent, string name, int count)
+        {
+            return Enumerable.Range(1, count).Select(i => Child(parent, name + i)).ToArray();
+        }
+
+        /// <summary>Mission 2: three escort cars to stop, then land by the VIP car and bring the VIP to the pad; it fails if the VIP car is hit.</summary>
+        static void MissionVipCar(Transform[] waypoints, GameObject complete, GameObject failed)
+        {
+            complete.AddComponent<Complete_mission_2>();
+            var stop = new Vector3(0f, 0f, 300f);
+            var road = Make("vip_road");
+            Child(road, "end").transform.position = stop;
+            var escort = new GameObject[3];
+            for (int i = 0; i < 3; i++)
+            {
+                // A car with a Rigidbody is hidden, not removed, when it is hit.
+                escort[i] = Target(typeof(Destruct), "uaz" + (i + 1), new Vector3(10f * i - 10f, 0f, 150f + 10f * i));
+                escort[i].AddComponent<Renderer>();
+                escort[i].AddComponent<Rigidbody>();
+            }
+            var car = Target(typeof(Destruct), "vip_car", new Vector3(0f, 0f, 160f));
+            car.AddComponent<Renderer>();
+            car.AddComponent<Rigidbody>();
+            var drive = car.AddComponent<iMove>();
+            drive.pathContainer = road;
+            drive.moveOnStart = true;
+            drive.speed = 3f;
+            failed.GetComponent<Mission_failed>().target = car;
+            var capture = Button("Land_capture", new Vector3(0.5f, 0.75f, 0f), typeof(AudioSource), typeof(Land_capture));
+            capture.GetComponent<GUITexture>().texture = new Texture2D(400, 100) { name = "land_capture" };
+            var land = capture.GetComponent<Land_capture>();
+            land.uaz1 = escort[0]; land.uaz2 = escort[1]; land.uaz3 = escort[2]; land.vip_car = car;
+            MissionZone("trigger_landing_vip", stop + new Vector3(20f, 0f, 0f), 30f, typeof(AudioSource), typeof(trigger_landing_vip));
+            MissionRoute(waypoints, new Vector3(0f, 0f, 160f), stop, stop);
+        }
+
+        /// <summary>Mission 3: six vehicles and four soldiers by the bridge to destroy, then back to the pad; it fails if the bridge is destroyed.</summary>
+        static void MissionBridge(Transform[] waypoints, GameObject complete, GameObject failed)
+        {
+            complete.AddComponent<Complete_mission_3>();
+            var enemy = Enumerable.Range(0, 10).Select(i => Target(i < 6 ? typeof(Destruct) : typeof(Destruct_soldier), (i < 6 ? "truck" : "soldier") + (i + 1), new Vector3(15f * (i % 5) - 30f, 0f, 200f + 30f * (i / 5)))).ToArray();
+            Make("most_vip", typeof(most_vip)).GetComponent<most_vip>().enemy = enemy;
+            failed.GetComponent<Mission_failed>().target = Target(typeof(Destruct_building), "most", new Vector3(0f, 0f, 300f));
+            MissionRoute(waypoints, new Vector3(0f, 0f, 215f));
+        }
+
+        /// <summary>Mission 9: hover over the survivor until the hoist has him aboard (10 s), then land on the pad.</summary>
+        static void MissionHoist(Transform[] waypoints, GameObject complete)
+        {
+            complete.AddComponent<Complete_mission_9>();
+            var at = new Vector3(0f, 0f, 200f);
+            var rescue = MissionZone("Rescue_trigger", at, 40f, typeof(AudioSource), typeof(Rescue_trigger)).GetComponent<Rescue_trigger>();
+            rescue.GetComponent<AudioSource>().clip = new AudioClip { length = 1f };
+            rescue.player_collider = bodyCollider;
+            rescue.rescue_target = Make("rescue_target");
+            rescue.rescue_target.transform.position = at;
+            Child(heli, "rope", typeof(Rescue_rope_windDown));
+            var hoist = Child(heli, "hoist").AddComponent<Rescue_target_moveDown>();
+            hoist.chain = MissionFigures(heli, "chain", 5).Select(c => c.transform).ToArray();
+            for (int i = 0; i < 5; i++) hoist.chain[i].localPosition = new Vector3(0f, -2f * i, 0f);
+            hoist.vojak = Child(hoist.gameObject, "soldier_on_rope");
+            MissionRoute(waypoints, at);
+        }
+
+        /// <summary>Mission 11: six vehicles to destroy, then back to the pad; flying into the city fails it.</summary>
+        static void MissionCity(Transform[] waypoints, GameObject complete)
+        {
+            complete.AddComponent<Complete_mission_11>().enemy = Enumerable.Range(0, 6).Select(i => Target(typeof(Destruct), "vehicle" + (i + 1), new Vector3(15f * i - 40f, 0f, 200f))).ToArray();
+            // The helicopter's collider tells when it enters the city.
+            bodyCollider.AddComponent<City_trigger>();
+            var city = MissionZone("City_trigger", new Vector3(0f, 50f, -200f), 100f);
+            city.transform.localScale = new Vector3(400f, 100f, 100f);
+            MissionRoute(waypoints, new Vector3(0f, 0f, 200f));
+        }
+
+        /// <summary>Mission 15: pick up seven soldiers, set them down at the landing zone, then land on the pad.</summary>
+        static void MissionTroops(Transform[] waypoints, GameObject complete)
+        {
+            var pickUp = MissionZone("trigger_landing_in", new Vector3(0f, 0f, 150f), 30f, typeof(AudioSource), typeof(trigger_landing_in));
+            var dropOff = MissionZone("trigger_landing", new Vector3(0f, 0f, 300f), 30f, typeof(AudioSource), typeof(trigger_landing));
+            var boarding = MissionFigures(pickUp, "soldier", 7);
+            var landed = MissionFigures(dropOff, "soldier", 7);
+            var pick = pickUp.GetComponent<trigger_landing_in>();
+            var drop = dropOff.GetComponent<trigger_landing>();
+            pick.soldier1 = boarding[0]; pick.soldier2 = boarding[1]; pick.soldier3 = boarding[2]; pick.soldier4 = boarding[3]; pick.soldier5 = boarding[4]; pick.soldier6 = boarding[5]; pick.soldier7 = boarding[6];
+            drop.soldier1 = landed[0]; drop.soldier2 = landed[1]; drop.soldier3 = landed[2]; drop.soldier4 = landed[3]; drop.soldier5 = landed[4]; drop.soldier6 = landed[5]; drop.soldier7 = landed[6];
+            complete.AddComponent<Complete_mission_15>().enemy = Enumerable.Range(0, 6).Select(i => Target(typeof(Destruction_terrorist), "terrorist" + (i + 1), new Vector3(10f * i - 25f, 0f, 340f))).ToArray();
+            MissionRoute(waypoints, pickUp.transform.position, dropOff.transform.position);
+        }
+
+        /// <summary>Mission 20: hook each boat, carry it to its zone and set it down, then land on the pad; a boat hitting the ground hard is lost and fails it.</summary>
+        static void MissionBoats(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        {
+            complete.AddComponent<Complete_mission_20>();
+            var hook1 = MissionZone("Boat_trigger_1", new Vector3(0f, 0f, 150f), 40f, typeof(Boat_trigger_1)).GetComponent<Boat_trigger_1>();
+            var drop1 = MissionZone("Boat_trigger_2", new Vector3(0f, 0f, 300f), 30f, typeof(Boat_trigger_2)).GetComponent<Boat_trigger_2>();
+            var hook2 = MissionZone("Boat_trigger_3", new Vector3(0f, 0f, 450f), 40f, typeof(Boat_trigger_3)).GetComponent<Boat_trigger_3>();
+            var drop2 = MissionZone("Boat_trigger_4", new Vector3(0f, 0f, 240f), 30f, typeof(Boat_trigger_4)).GetComponent<Boat_trigger_4>();
+            var carried1 = MissionSling("boat_chopper", typeof(boat_collision));
+            var carried2 = MissionSling("boat_chopper_2", typeof(boat_collision1));
+            hook1.coll = hook2.coll = bodyCollider;
+            hook1.boat_chopper = drop1.boat_chopper = drop1.coll = carried1;
+            hook2.boat_chopper = drop2.boat_chopper = drop2.coll = carried2;
+            hook1.boat1 = Child(hook1.gameObject, "boat");
+            hook2.boat1 = Child(hook2.gameObject, "boat");
+            drop1.boat2 = Child(drop1.gameObject, "boat");
+            drop2.boat2 = Child(drop2.gameObject, "boat");
+            MissionRoute(waypoints, hook1.transform.position, drop1.transform.position, hook2.transform.position);
+            guide.target4 = drop2.transform;
+        }
+
+        /// <summary>A boat slung under the helicopter: hidden until hooked, held by its joint to the helicopter's body, on the boats' layer 22 that meets the triggers only while hooked.</summary>
+        static GameObject MissionSling(string name, Type collision)
+        {
+            var boat = Child(heli, name, typeof(Collider), typeof(Rigidbody), typeof(HingeJoint));
+            boat.layer = 22;
+            boat.transform.localPosition = new Vector3(0f, -6f, 0f);
+            boat.transform.localScale = new Vector3(3f, 2f, 6f);
+            boat.GetComponent<HingeJoint>().connectedBody = heli.GetComponent<Rigidbody>();
+            collision.GetField("ropes").SetValue(boat.AddComponent(collision), Child(heli, name + "_ropes"));
+            return boat;
+        }
+
+        /// <summary>Mission 26: guard the four friendly vehicles on their way to the final zone, then land on the pad; losing all four fails it.</summary>
+        static void MissionConvoy(Transform[] waypoints, GameObject complete, GameObject failed)
+        {
+            complete.AddComponent<Complete_mission_26>();
+            var final = MissionZone("trigger_final", new Vector3(0f, 0f, 250f), 30f, typeof(Rigidbody), typeof(trigger_final));
+            final.GetComponent<Rigidbody>().isKinematic = true;
+            var road = Make("convoy_road");
+            Child(road, "end").transform.position = final.transform.position;
+            var friendly = new GameObject[4];
+            for (int i = 0; i < 4; i++)
+            {
+                friendly[i] = Target(typeof(Destruct), "hummer" + (i + 1), new Vector3(30f, 0f, 40f - 12f * i));
+                friendly[i].tag = "Friendly";
+                var drive = friendly[i].AddComponent<iMove>();
+                drive.pathContainer = road;
+                drive.moveOnStart = true;
+                drive.speed = 5f;
+            }
+            failed.AddComponent<Mission_failed_targets>().enemy = friendly;
+            MissionRoute(waypoints, final.transform.position, final.transform.position);
+        }
+
+        /// <summary>Mission 28: fly low (under radar), hover over the drop zone while the marines rope down, land by them to take them aboard, then land on the pad; climbing above 120 ft in the radar's reach fails it.</summary>
+        static void MissionMarines(Transform[] waypoints, GameObject complete)
+        {
+            complete.AddComponent<Complete_mission_28>();
+            var rope = MissionZone("Rope_trigger", new Vector3(0f, 0f, 150f), 40f, typeof(AudioSource), typeof(Rope_trigger)).GetComponent<Rope_trigger>();
+            rope.GetComponent<AudioSource>().clip = new AudioClip { length = 1f };
+            rope.player_collider = bodyCollider;
+            rope.ropes = Child(heli, "ropes");
+            var pickUp = MissionZone("trigger_landing_vip", new Vector3(0f, 0f, 300f), 30f, typeof(AudioSource), typeof(trigger_landing_vip));
+            var marines = Make("marines", typeof(marine_triger_out)).GetComponent<marine_triger_out>();
+            var seated = MissionFigures(heli, "marine", 6);
+            var back = MissionFigures(heli, "marine_back", 6);
+            marines.soldier1 = seated[0]; marines.soldier2 = seated[1]; marines.soldier3 = seated[2]; marines.soldier4 = seated[3]; marines.soldier5 = seated[4]; marines.soldier6 = seated[5];
+            marines.wait_soldier1 = back[0]; marines.wait_soldier2 = back[1]; marines.wait_soldier3 = back[2]; marines.wait_soldier4 = back[3]; marines.wait_soldier5 = back[4]; marines.wait_soldier6 = back[5];
+            var radar = MissionZone("radar_trigger", new Vector3(0f, 100f, 200f), 1f, typeof(radar_trigger));
+            radar.transform.localScale = new Vector3(600f, 200f, 800f);
+            MissionRoute(waypoints, rope.transform.position, pickUp.transform.position);
         }
     }
 }
