@@ -296,6 +296,31 @@ namespace Tests
             Assert.True(Boat_trigger_1.splneno);
         }
 
+        // Boat_trigger_1 / _2 and boat_collision: in mission 17 the hooked boat is held by its joint to the helicopter, moves with its velocity, and set down at speed in its zone counts as delivered.
+        [Fact]
+        public void ABoatCarriedOnItsJointAndSetDownAtSpeedInItsZoneIsDelivered()
+        {
+            GameObject boat = null;
+            var level = LoadMission("mission17", l =>
+            {
+                Objective(17, l);
+                boat = l.heli.transform.Find("boat_chopper").gameObject;
+                boat.GetComponent<HingeJoint>().connectedBody = l.heli.GetComponent<Rigidbody>();
+            });
+            Engine.Run(3);
+            FlyInto(level, new Vector3(200f, 0f, 300f), () => Boat_trigger_1.splneno);
+            var drop = new Vector3(-200f, 0f, 300f);
+            FlyInto(level, drop, () => Boat_trigger_2.splneno);
+            level.heli.GetComponent<Rigidbody>().velocity = new Vector3(0f, -5f, 0f);
+            Engine.Step();
+            Assert.Equal(new Vector3(0f, -5f, 0f), boat.GetComponent<Rigidbody>().velocity);
+            FlyInto(level, drop + new Vector3(0f, -20f, 0f), () => boat.transform.parent == null);
+            Assert.True(Boat_trigger_2.inTrigger);
+            Assert.False(boat_collision.boat_lost);
+            Engine.Step();
+            Assert.True(Complete_mission_17.splneno);
+        }
+
         // ---- what each mission's objective and failure take ----
 
         static Action Objective(int mission, Level l)
