@@ -38,14 +38,14 @@ namespace Example
             notice.tex_2 = new Texture2D(400, 100) { name = "return_to_base_2" };
             // The mission's own goal and what it and the mission's failure read, for the missions built in full.
             if (mission == 0) complete.AddComponent<Complete_mission_0>();
-            else if (mission == 2) MissionVipCar(waypoints, complete, failed);
-            else if (mission == 3) MissionBridge(waypoints, complete, failed);
-            else if (mission == 9) MissionHoist(waypoints, complete);
-            else if (mission == 11) MissionCity(waypoints, complete);
-            else if (mission == 15) MissionTroops(waypoints, complete);
+            else if (mission == 2) MissionVipCar(waypoints, guide, complete, failed);
+            else if (mission == 3) MissionBridge(waypoints, guide, complete, failed);
+            else if (mission == 9) MissionHoist(waypoints, guide, complete);
+            else if (mission == 11) MissionCity(waypoints, guide, complete);
+            else if (mission == 15) MissionTroops(waypoints, guide, complete);
             else if (mission == 20) MissionBoats(waypoints, guide, complete);
-            else if (mission == 26) MissionConvoy(waypoints, complete, failed);
-            else if (mission == 28) MissionMarines(waypoints, complete);
+            else if (mission == 26) MissionConvoy(waypoints, guide, complete, failed);
+            else if (mission == 28) MissionMarines(waypoints, guide, complete);
         }
 
         /// <summary>A trigger zone on the ground that the player flies into, on TriggerLayer, with the given scripts.</summary>
@@ -59,10 +59,12 @@ namespace Example
             return zone;
         }
 
-        /// <summary>The waypoint markers moved onto the mission's stages, the last one at the pad unless given.</summary>
-        static void MissionRoute(Transform[] waypoints, params Vector3[] stages)
+        /// <summary>The waypoint markers moved onto the mission's stages; after the last stage the marker shows the pad.</summary>
+        static void MissionRoute(Transform[] waypoints, target_waypoint guide, params Vector3[] stages)
         {
-            for (int i = 0; i < 3; i++) waypoints[i].position = i < stages.Length ? stages[i] : pad.transform.position;
+            for (int i = 0; i < stages.Length; i++) waypoints[i].position = stages[i];
+            if (stages.Length < 2) guide.target2 = pad.transform;
+            if (stages.Length < 3) guide.target3 = pad.transform;
         }
 
         /// <summary>Objects the scripts show and hide (soldiers, boats), children of a parent.</summary>
@@ -72,7 +74,7 @@ namespace Example
         }
 
         /// <summary>Mission 2: three escort cars to stop, then land by the VIP car and bring the VIP to the pad; it fails if the VIP car is hit.</summary>
-        static void MissionVipCar(Transform[] waypoints, GameObject complete, GameObject failed)
+        static void MissionVipCar(Transform[] waypoints, target_waypoint guide, GameObject complete, GameObject failed)
         {
             complete.AddComponent<Complete_mission_2>();
             var stop = new Vector3(0f, 0f, 300f);
@@ -99,21 +101,21 @@ namespace Example
             var land = capture.GetComponent<Land_capture>();
             land.uaz1 = escort[0]; land.uaz2 = escort[1]; land.uaz3 = escort[2]; land.vip_car = car;
             MissionZone("trigger_landing_vip", stop + new Vector3(20f, 0f, 0f), 30f, typeof(AudioSource), typeof(trigger_landing_vip));
-            MissionRoute(waypoints, new Vector3(0f, 0f, 160f), stop, stop);
+            MissionRoute(waypoints, guide, new Vector3(0f, 0f, 160f), stop, stop);
         }
 
         /// <summary>Mission 3: six vehicles and four soldiers by the bridge to destroy, then back to the pad; it fails if the bridge is destroyed.</summary>
-        static void MissionBridge(Transform[] waypoints, GameObject complete, GameObject failed)
+        static void MissionBridge(Transform[] waypoints, target_waypoint guide, GameObject complete, GameObject failed)
         {
             complete.AddComponent<Complete_mission_3>();
             var enemy = Enumerable.Range(0, 10).Select(i => Target(i < 6 ? typeof(Destruct) : typeof(Destruct_soldier), (i < 6 ? "truck" : "soldier") + (i + 1), new Vector3(15f * (i % 5) - 30f, 0f, 200f + 30f * (i / 5)))).ToArray();
             Make("most_vip", typeof(most_vip)).GetComponent<most_vip>().enemy = enemy;
             failed.GetComponent<Mission_failed>().target = Target(typeof(Destruct_building), "most", new Vector3(0f, 0f, 300f));
-            MissionRoute(waypoints, new Vector3(0f, 0f, 215f));
+            MissionRoute(waypoints, guide, new Vector3(0f, 0f, 215f));
         }
 
         /// <summary>Mission 9: hover over the survivor until the hoist has him aboard (10 s), then land on the pad.</summary>
-        static void MissionHoist(Transform[] waypoints, GameObject complete)
+        static void MissionHoist(Transform[] waypoints, target_waypoint guide, GameObject complete)
         {
             complete.AddComponent<Complete_mission_9>();
             var at = new Vector3(0f, 0f, 200f);
@@ -127,22 +129,22 @@ namespace Example
             hoist.chain = MissionFigures(heli, "chain", 5).Select(c => c.transform).ToArray();
             for (int i = 0; i < 5; i++) hoist.chain[i].localPosition = new Vector3(0f, -2f * i, 0f);
             hoist.vojak = Child(hoist.gameObject, "soldier_on_rope");
-            MissionRoute(waypoints, at);
+            MissionRoute(waypoints, guide, at);
         }
 
         /// <summary>Mission 11: six vehicles to destroy, then back to the pad; flying into the city fails it.</summary>
-        static void MissionCity(Transform[] waypoints, GameObject complete)
+        static void MissionCity(Transform[] waypoints, target_waypoint guide, GameObject complete)
         {
-            complete.AddComponent<Complete_mission_11>().enemy = Enumerable.Range(0, 6).Select(i => Target(typeof(Destruct), "vehicle" + (i + 1), new Vector3(15f * i - 40f, 0f, 200f))).ToArray();
+            complete.AddComponent<Complete_mission_11>().enemy = Enumerable.Range(0, 6).Select(i => Target(typeof(Destruct), "vehicle" + (i + 1), new Vector3(0f, 0f, 200f + 15f * i))).ToArray();
             // The helicopter's collider tells when it enters the city.
             bodyCollider.AddComponent<City_trigger>();
             var city = MissionZone("City_trigger", new Vector3(0f, 50f, -200f), 100f);
             city.transform.localScale = new Vector3(400f, 100f, 100f);
-            MissionRoute(waypoints, new Vector3(0f, 0f, 200f));
+            MissionRoute(waypoints, guide, new Vector3(0f, 0f, 200f));
         }
 
         /// <summary>Mission 15: pick up seven soldiers, set them down at the landing zone, then land on the pad.</summary>
-        static void MissionTroops(Transform[] waypoints, GameObject complete)
+        static void MissionTroops(Transform[] waypoints, target_waypoint guide, GameObject complete)
         {
             var pickUp = MissionZone("trigger_landing_in", new Vector3(0f, 0f, 150f), 30f, typeof(AudioSource), typeof(trigger_landing_in));
             var dropOff = MissionZone("trigger_landing", new Vector3(0f, 0f, 300f), 30f, typeof(AudioSource), typeof(trigger_landing));
@@ -153,7 +155,7 @@ namespace Example
             pick.soldier1 = boarding[0]; pick.soldier2 = boarding[1]; pick.soldier3 = boarding[2]; pick.soldier4 = boarding[3]; pick.soldier5 = boarding[4]; pick.soldier6 = boarding[5]; pick.soldier7 = boarding[6];
             drop.soldier1 = landed[0]; drop.soldier2 = landed[1]; drop.soldier3 = landed[2]; drop.soldier4 = landed[3]; drop.soldier5 = landed[4]; drop.soldier6 = landed[5]; drop.soldier7 = landed[6];
             complete.AddComponent<Complete_mission_15>().enemy = Enumerable.Range(0, 6).Select(i => Target(typeof(Destruction_terrorist), "terrorist" + (i + 1), new Vector3(10f * i - 25f, 0f, 340f))).ToArray();
-            MissionRoute(waypoints, pickUp.transform.position, dropOff.transform.position);
+            MissionRoute(waypoints, guide, pickUp.transform.position, dropOff.transform.position);
         }
 
         /// <summary>Mission 20: hook each boat, carry it to its zone and set it down, then land on the pad; a boat hitting the ground hard is lost and fails it.</summary>
@@ -173,7 +175,7 @@ namespace Example
             hook2.boat1 = Child(hook2.gameObject, "boat");
             drop1.boat2 = Child(drop1.gameObject, "boat");
             drop2.boat2 = Child(drop2.gameObject, "boat");
-            MissionRoute(waypoints, hook1.transform.position, drop1.transform.position, hook2.transform.position);
+            MissionRoute(waypoints, guide, hook1.transform.position, drop1.transform.position, hook2.transform.position);
             guide.target4 = drop2.transform;
         }
 
@@ -190,7 +192,7 @@ namespace Example
         }
 
         /// <summary>Mission 26: guard the four friendly vehicles on their way to the final zone, then land on the pad; losing all four fails it.</summary>
-        static void MissionConvoy(Transform[] waypoints, GameObject complete, GameObject failed)
+        static void MissionConvoy(Transform[] waypoints, target_waypoint guide, GameObject complete, GameObject failed)
         {
             complete.AddComponent<Complete_mission_26>();
             var final = MissionZone("trigger_final", new Vector3(0f, 0f, 250f), 30f, typeof(Rigidbody), typeof(trigger_final));
@@ -208,11 +210,11 @@ namespace Example
                 drive.speed = 5f;
             }
             failed.AddComponent<Mission_failed_targets>().enemy = friendly;
-            MissionRoute(waypoints, final.transform.position, final.transform.position);
+            MissionRoute(waypoints, guide, final.transform.position, final.transform.position);
         }
 
         /// <summary>Mission 28: fly low (under radar), hover over the drop zone while the marines rope down, land by them to take them aboard, then land on the pad; climbing above 120 ft in the radar's reach fails it.</summary>
-        static void MissionMarines(Transform[] waypoints, GameObject complete)
+        static void MissionMarines(Transform[] waypoints, target_waypoint guide, GameObject complete)
         {
             complete.AddComponent<Complete_mission_28>();
             var rope = MissionZone("Rope_trigger", new Vector3(0f, 0f, 150f), 40f, typeof(AudioSource), typeof(Rope_trigger)).GetComponent<Rope_trigger>();
@@ -227,7 +229,7 @@ namespace Example
             marines.wait_soldier1 = back[0]; marines.wait_soldier2 = back[1]; marines.wait_soldier3 = back[2]; marines.wait_soldier4 = back[3]; marines.wait_soldier5 = back[4]; marines.wait_soldier6 = back[5];
             var radar = MissionZone("radar_trigger", new Vector3(0f, 100f, 200f), 1f, typeof(radar_trigger));
             radar.transform.localScale = new Vector3(600f, 200f, 800f);
-            MissionRoute(waypoints, rope.transform.position, pickUp.transform.position);
+            MissionRoute(waypoints, guide, rope.transform.position, pickUp.transform.position);
         }
     }
 }
