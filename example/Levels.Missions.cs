@@ -119,7 +119,7 @@ namespace Example
         {
             complete.AddComponent<Complete_mission_9>();
             var at = new Vector3(0f, 0f, 200f);
-            var rescue = MissionZone("Rescue_trigger", at, 40f, typeof(AudioSource), typeof(Rescue_trigger)).GetComponent<Rescue_trigger>();
+            var rescue = MissionZone("Rescue_trigger", at, 60f, typeof(AudioSource), typeof(Rescue_trigger)).GetComponent<Rescue_trigger>();
             rescue.GetComponent<AudioSource>().clip = new AudioClip { length = 1f };
             rescue.player_collider = bodyCollider;
             rescue.rescue_target = Make("rescue_target");
