@@ -73,35 +73,34 @@ namespace Example
             return Enumerable.Range(1, count).Select(i => Child(parent, name + i)).ToArray();
         }
 
-        /// <summary>Mission 2: three escort cars to stop, then land by the VIP car and bring the VIP to the pad; it fails if the VIP car is hit.</summary>
+        /// <summary>Mission 2: three escort cars to stop ahead of the VIP car, which then stops; land by it to take the VIP and bring him to the pad; it fails if the VIP car is hit.</summary>
         static void MissionVipCar(Transform[] waypoints, target_waypoint guide, GameObject complete, GameObject failed)
         {
             complete.AddComponent<Complete_mission_2>();
-            var stop = new Vector3(0f, 0f, 300f);
             var road = Make("vip_road");
-            Child(road, "end").transform.position = stop;
+            Child(road, "end").transform.position = new Vector3(0f, 1f, 260f);
             var escort = new GameObject[3];
             for (int i = 0; i < 3; i++)
             {
                 // A car with a Rigidbody is hidden, not removed, when it is hit.
-                escort[i] = Target(typeof(Destruct), "uaz" + (i + 1), new Vector3(10f * i - 10f, 0f, 150f + 10f * i));
+                escort[i] = Target(typeof(Destruct), "uaz" + (i + 1), new Vector3(0f, 0f, 150f + 8f * i));
                 escort[i].AddComponent<Renderer>();
                 escort[i].AddComponent<Rigidbody>();
             }
-            var car = Target(typeof(Destruct), "vip_car", new Vector3(0f, 0f, 160f));
+            var car = Target(typeof(Destruct), "vip_car", new Vector3(0f, 0f, 185f));
             car.AddComponent<Renderer>();
             car.AddComponent<Rigidbody>();
             var drive = car.AddComponent<iMove>();
             drive.pathContainer = road;
             drive.moveOnStart = true;
-            drive.speed = 3f;
+            drive.speed = 1f;
             failed.GetComponent<Mission_failed>().target = car;
             var capture = Button("Land_capture", new Vector3(0.5f, 0.75f, 0f), typeof(AudioSource), typeof(Land_capture));
             capture.GetComponent<GUITexture>().texture = new Texture2D(400, 100) { name = "land_capture" };
             var land = capture.GetComponent<Land_capture>();
             land.uaz1 = escort[0]; land.uaz2 = escort[1]; land.uaz3 = escort[2]; land.vip_car = car;
-            MissionZone("trigger_landing_vip", stop + new Vector3(20f, 0f, 0f), 30f, typeof(AudioSource), typeof(trigger_landing_vip));
-            MissionRoute(waypoints, guide, new Vector3(0f, 0f, 160f), stop, stop);
+            var vip = MissionZone("trigger_landing_vip", new Vector3(0f, 0f, 240f), 40f, typeof(AudioSource), typeof(trigger_landing_vip));
+            MissionRoute(waypoints, guide, escort[0].transform.position, vip.transform.position, vip.transform.position);
         }
 
         /// <summary>Mission 3: six vehicles and four soldiers by the bridge to destroy, then back to the pad; it fails if the bridge is destroyed.</summary>
@@ -202,12 +201,12 @@ namespace Example
             var friendly = new GameObject[4];
             for (int i = 0; i < 4; i++)
             {
-                friendly[i] = Target(typeof(Destruct), "hummer" + (i + 1), new Vector3(30f, 0f, 40f - 12f * i));
+                friendly[i] = Target(typeof(Destruct), "hummer" + (i + 1), new Vector3(0f, 0f, 12f + 10f * i));
                 friendly[i].tag = "Friendly";
                 var drive = friendly[i].AddComponent<iMove>();
                 drive.pathContainer = road;
                 drive.moveOnStart = true;
-                drive.speed = 5f;
+                drive.speed = 3f;
             }
             failed.AddComponent<Mission_failed_targets>().enemy = friendly;
             MissionRoute(waypoints, guide, final.transform.position, final.transform.position);
