@@ -39,7 +39,6 @@ namespace Example
             // The mission's own goal and what it and the mission's failure read, for the missions built in full.
             if (mission == 0) complete.AddComponent<Complete_mission_0>();
             else if (mission == 2) MissionVipCar(waypoints, guide, complete, failed);
-            else if (mission == 3) MissionBridge(waypoints, guide, complete, failed);
             else if (mission == 9) MissionHoist(waypoints, guide, complete);
             else if (mission == 11) MissionCity(waypoints, guide, complete);
             else if (mission == 15) MissionTroops(waypoints, guide, complete);
@@ -101,16 +100,6 @@ namespace Example
             land.uaz1 = escort[0]; land.uaz2 = escort[1]; land.uaz3 = escort[2]; land.vip_car = car;
             var vip = MissionZone("trigger_landing_vip", new Vector3(0f, 0f, 240f), 40f, typeof(AudioSource), typeof(trigger_landing_vip));
             MissionRoute(waypoints, guide, escort[0].transform.position, vip.transform.position, vip.transform.position);
-        }
-
-        /// <summary>Mission 3: six vehicles and four soldiers by the bridge to destroy, then back to the pad; it fails if the bridge is destroyed.</summary>
-        static void MissionBridge(Transform[] waypoints, target_waypoint guide, GameObject complete, GameObject failed)
-        {
-            complete.AddComponent<Complete_mission_3>();
-            var enemy = Enumerable.Range(0, 10).Select(i => Target(i < 6 ? typeof(Destruct) : typeof(Destruct_soldier), (i < 6 ? "truck" : "soldier") + (i + 1), new Vector3(15f * (i % 5) - 30f, 0f, 200f + 30f * (i / 5)))).ToArray();
-            Make("most_vip", typeof(most_vip)).GetComponent<most_vip>().enemy = enemy;
-            failed.GetComponent<Mission_failed>().target = Target(typeof(Destruct_building), "most", new Vector3(0f, 0f, 300f));
-            MissionRoute(waypoints, guide, new Vector3(0f, 0f, 215f));
         }
 
         /// <summary>Mission 9: hover over the survivor until the hoist has him aboard (10 s), then land on the pad.</summary>
