@@ -66,7 +66,7 @@ namespace Example
             if (stages.Length < 3) guide.target3 = pad.transform;
         }
 
-        /// <summary>Objects the scripts show and hide (soldiers, boats), children of a parent.</summary>
+        /// <summary>Numbered children the scripts show, hide or move (soldiers, marines, the hoist chain).</summary>
         static GameObject[] MissionFigures(GameObject parent, string name, int count)
         {
             return Enumerable.Range(1, count).Select(i => Child(parent, name + i)).ToArray();
