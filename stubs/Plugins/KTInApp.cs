@@ -34,9 +34,6 @@ public class KTInApp
 	/// <summary>The product ids given to InitializeInApps (empty until then).</summary>
 	public string[] ProductIds { get; private set; } = new string[0];
 
-	/// <summary>The display names given with them, paired by index.</summary>
-	public string[] ProductNames { get; private set; } = new string[0];
-
 	/// <summary>
 	/// Takes the product ids and their names, paired by index. The two store options are kept
 	/// by the real plug-in for the native store; here they change nothing.
@@ -44,7 +41,6 @@ public class KTInApp
 	public void InitializeInApps(string[] productIds, string[] productNames, bool firstOption, bool secondOption)
 	{
 		ProductIds = productIds ?? new string[0];
-		ProductNames = productNames ?? new string[0];
 	}
 
 	/// <summary>

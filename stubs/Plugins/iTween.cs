@@ -6,9 +6,6 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	/// <summary>False once the tween has ended or been stopped.</summary>
-	public bool isRunning = true;
-
 	/// <summary>True between Pause and Resume.</summary>
 	public bool isPaused;
 
@@ -30,7 +27,6 @@ public class iTween : MonoBehaviour
 
 	private void End()
 	{
-		isRunning = false;
 		enabled = false;
 		tweens.Remove(this);
 		Destroy(this);
@@ -45,7 +41,7 @@ public class iTween : MonoBehaviour
 		}
 		foreach (iTween tween in tweens)
 		{
-			if (tween.isRunning && tween.gameObject == target)
+			if (tween.gameObject == target)
 			{
 				found.Add(tween);
 			}

@@ -28,8 +28,6 @@ namespace UnityEngine
         public Color color = Color.white;
         public Texture mainTexture;
         readonly Dictionary<string, object> properties = new Dictionary<string, object>();
-        public Material(Material source) { name = source.name; color = source.color; mainTexture = source.mainTexture; }
-        public Material() { }
         public void SetColor(string property, Color value) { properties[property] = value; }
         public Color GetColor(string property) { return properties.TryGetValue(property, out var v) ? (Color)v : Color.white; }
         public void SetTextureScale(string property, Vector2 scale) { properties[property + "_ST_scale"] = scale; }
@@ -91,18 +89,6 @@ namespace UnityEngine
 
         bool IShown.Visible { get { return enabled; } }
         string IShown.ShownLine { get { return "Camera " + name + " at " + transform.position + " facing " + transform.eulerAngles + (orthographic ? " size " + orthographicSize : ""); } }
-
-        public Ray ScreenPointToRay(Vector3 position)
-        {
-            Vector3 local = new Vector3(position.x - Screen.width * 0.5f, position.y - Screen.height * 0.5f, Focal);
-            return new Ray(transform.position, transform.rotation * local);
-        }
-    }
-
-    public struct Ray
-    {
-        public Vector3 origin, direction;
-        public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
     }
 
     public class Light : Behaviour { public float intensity = 1f; }
@@ -124,7 +110,6 @@ namespace UnityEngine
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
         bool IShown.Visible { get { return enabled && isPlaying && clip != null && volume > 0f && !AudioListener.pause; } }
         string IShown.ShownLine { get { return "AudioSource " + name + " " + clip.name; } }
     }
@@ -168,8 +153,7 @@ namespace UnityEngine
 
     public class GUIElement : Behaviour
     {
-        public bool HitTest(Vector3 screenPosition) { return HitTest(screenPosition, null); }
-        public bool HitTest(Vector3 screenPosition, Camera camera)
+        public bool HitTest(Vector3 screenPosition)
         {
             if (!(this is GUITexture t)) return false;
             Vector3 p = transform.position;
@@ -209,10 +193,8 @@ namespace UnityEngine
     {
         public static Matrix4x4 matrix = Matrix4x4.identity;
         public static int depth;
-        public static bool enabled = true;
-        public static Color color = Color.white;
         internal static void BeginFrame() { matrix = Matrix4x4.identity; }
-        internal static void Reset() { matrix = Matrix4x4.identity; depth = 0; enabled = true; color = Color.white; }
+        internal static void Reset() { matrix = Matrix4x4.identity; depth = 0; }
 
         /// <summary>A line with where it is drawn: the rectangle's x and y on the screen (GUI.matrix applied, y down from the top), rounded.</summary>
         static void Show(string kind, string what, Rect position)
@@ -230,7 +212,7 @@ namespace UnityEngine
 
         static bool Clicked(Rect position)
         {
-            if (!enabled || !Input.GetMouseButtonUp(0)) return false;
+            if (!Input.GetMouseButtonUp(0)) return false;
             Vector3 m = Input.mousePosition;
             Vector3 p = matrix.inverse.MultiplyPoint3x4(new Vector3(m.x, Screen.height - m.y, 0f));
             return position.Contains(new Vector2(p.x, p.y));
