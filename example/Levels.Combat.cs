@@ -32,7 +32,7 @@ namespace Example
             if (attack || vehicle == "oh6")
             {
                 var button = Make("GUI_gun", typeof(GUI_gun)).GetComponent<GUI_gun>();
-                button.gun_BTN = CombatChild(button.gameObject, "gun_BTN", typeof(Image));
+                button.gun_BTN = Child(button.gameObject, "gun_BTN", typeof(Image));
                 button.gun_BTN.GetComponent<Image>().sprite = new Sprite { name = "gun" };
             }
             if (attack)
@@ -124,9 +124,9 @@ namespace Example
             // Mission 24 marks its targets with the laser instead of locking them.
             lockBox.Laser_only = Application.loadedLevelName.EndsWith("mission24");
             var lockButton = Make("GUI_target_switch", typeof(GUI_target_switch)).GetComponent<GUI_target_switch>();
-            lockButton.target_lock = CombatChild(lockButton.gameObject, "target_lock", typeof(Image));
+            lockButton.target_lock = Child(lockButton.gameObject, "target_lock", typeof(Image));
             lockButton.target_lock.GetComponent<Image>().sprite = new Sprite { name = "lock" };
-            lockButton.target_unlock = CombatChild(lockButton.gameObject, "target_unlock", typeof(Image));
+            lockButton.target_unlock = Child(lockButton.gameObject, "target_unlock", typeof(Image));
             lockButton.target_unlock.GetComponent<Image>().sprite = new Sprite { name = "unlock" };
             Make("cross_active", typeof(Image), typeof(cross_active)).GetComponent<cross_active>().cross_active_tex = new Sprite { name = "cross_active" };
 
@@ -141,9 +141,9 @@ namespace Example
             homing.explosionPrefab = CombatPrefab("missile_explosion");
             var launcher = Make("GUI_Helfire", typeof(AudioSource), typeof(Create_missile)).GetComponent<Create_missile>();
             launcher.projectile = missile;
-            launcher.hellfire = CombatChild(launcher.gameObject, "hellfire", typeof(Image));
+            launcher.hellfire = Child(launcher.gameObject, "hellfire", typeof(Image));
             launcher.hellfire.GetComponent<Image>().sprite = new Sprite { name = "hellfire" };
-            launcher.hellfire_none = CombatChild(launcher.gameObject, "hellfire_none", typeof(Image));
+            launcher.hellfire_none = Child(launcher.gameObject, "hellfire_none", typeof(Image));
             launcher.hellfire_none.GetComponent<Image>().sprite = new Sprite { name = "hellfire_none" };
             Make("Text_hellfire", typeof(Text_hellfire)).GetComponent<Text_hellfire>().hellText = Readout("MISSILES");
             // The pylons' missiles go one by one: eight on the apache's and cobra's racks, two on the kiowa's.
@@ -168,19 +168,11 @@ namespace Example
             Make("Text_laser", typeof(Text_laser)).GetComponent<Text_laser>().hellText = Readout("LASER");
         }
 
-        /// <summary>A child object whose scripts wake with its parent, as a scene's children do.</summary>
-        static GameObject CombatChild(GameObject parent, string name, params Type[] components)
-        {
-            var go = Child(parent, name);
-            foreach (var t in components) go.AddComponent(t);
-            return go;
-        }
-
         /// <summary>A prefab of the level's prefab holder, made once and shared.</summary>
         static GameObject CombatPrefab(string name, params Type[] components)
         {
             var found = prefabs.transform.Find(name);
-            return found != null ? found.gameObject : CombatChild(prefabs, name, components);
+            return found != null ? found.gameObject : Child(prefabs, name, components);
         }
 
         /// <summary>A target the player destroys, tagged "Enemy", with a collider and the given destruction script (Destruct, Destruct_building, Destruction_terrorist, Destruct_soldier, Destruction_ai_chopper) and the fields and prefabs it reads.</summary>
@@ -190,8 +182,8 @@ namespace Example
             {
                 // A soldier walking its path: the root walks (Animator, iMove), the body is hit, the sense around it makes him take cover.
                 var path = Make(name + "_path");
-                CombatChild(path, "p0").transform.position = position;
-                CombatChild(path, "p1").transform.position = position + new Vector3(0f, 0f, 40f);
+                Child(path, "p0").transform.position = position;
+                Child(path, "p1").transform.position = position + new Vector3(0f, 0f, 40f);
                 var root = Make(name, typeof(Animator), typeof(iMove));
                 root.transform.position = position;
                 var mover = root.GetComponent<iMove>();
@@ -199,15 +191,15 @@ namespace Example
                 mover.speed = 2f;
                 mover.moveOnStart = true;
                 // The feet: what the fallen soldier lies on once his body's collider is gone.
-                var feet = CombatChild(root, "feet", typeof(Collider));
+                var feet = Child(root, "feet", typeof(Collider));
                 feet.transform.localPosition = new Vector3(0f, 0.1f, 0f);
                 feet.transform.localScale = new Vector3(0.6f, 0.2f, 0.6f);
-                var body = CombatChild(root, "body", typeof(Collider), typeof(iTween));
+                var body = Child(root, "body", typeof(Collider), typeof(iTween));
                 body.tag = "Enemy";
                 body.transform.localPosition = new Vector3(0f, 1f, 0f);
                 body.transform.localScale = new Vector3(1f, 2f, 1f);
                 body.AddComponent<Destruct_soldier>().walk = true;
-                var sense = CombatChild(body, "sense", typeof(Collider));
+                var sense = Child(body, "sense", typeof(Collider));
                 sense.transform.localPosition = new Vector3(0f, 0.5f, 0f);
                 sense.transform.localScale = new Vector3(8f, 0.5f, 8f);
                 sense.GetComponent<Collider>().isTrigger = true;
@@ -238,7 +230,7 @@ namespace Example
             if (kind == "gun")
             {
                 shooter = Make(name, typeof(AudioSource), typeof(machine_gun));
-                CombatChild(shooter, "GUNspawnPoint").transform.localPosition = new Vector3(0f, 0f, 1f);
+                Child(shooter, "GUNspawnPoint").transform.localPosition = new Vector3(0f, 0f, 1f);
                 var bullet = CombatPrefab("enemy_machine_gun_bullet", typeof(Collider), typeof(Rigidbody), typeof(AudioSource), typeof(bullet_shot));
                 bullet.transform.localScale = Vector3.one * 0.2f;
                 bullet.GetComponent<Collider>().isTrigger = true;
@@ -252,7 +244,7 @@ namespace Example
             {
                 // The launcher turns to the nearest object tagged Player: the helicopter, or a flare nearer to it.
                 shooter = Make(name, typeof(raketomet_rotation));
-                CombatChild(shooter, "spawnPoint").transform.localPosition = new Vector3(0f, 2f, 0f);
+                Child(shooter, "spawnPoint").transform.localPosition = new Vector3(0f, 2f, 0f);
                 var rocket = CombatPrefab("rocket", typeof(Collider), typeof(rocket_destroy));
                 rocket.transform.localScale = Vector3.one * 0.3f;
                 rocket.GetComponent<Collider>().isTrigger = true;
@@ -267,7 +259,7 @@ namespace Example
             {
                 // "short launcher": its rocket flies at the helicopter and, on the body or a rotor, takes all the rotors' health.
                 shooter = Make(name, typeof(raketomet_rotation_short));
-                CombatChild(shooter, "spawnPoint_short").transform.localPosition = new Vector3(0f, 2f, 0f);
+                Child(shooter, "spawnPoint_short").transform.localPosition = new Vector3(0f, 2f, 0f);
                 var rocket = CombatPrefab("rocket better aim short", typeof(Collider), typeof(rocket_destroy_short));
                 rocket.transform.localScale = Vector3.one * 0.3f;
                 rocket.GetComponent<Collider>().isTrigger = true;
@@ -295,7 +287,7 @@ namespace Example
         /// <summary>A shooter's range: a trigger around it that the player's helicopter enters.</summary>
         static void ShooterRadius(GameObject shooter, Type radius, float size)
         {
-            var zone = CombatChild(shooter, shooter.name + "_radius", typeof(Collider), radius);
+            var zone = Child(shooter, shooter.name + "_radius", typeof(Collider), radius);
             zone.layer = TriggerLayer;
             zone.transform.localScale = Vector3.one * size;
             zone.GetComponent<Collider>().isTrigger = true;
@@ -344,7 +336,7 @@ namespace Example
         static iMove CombatMover(GameObject vehicle, Vector3 to, Type starter)
         {
             var path = Make(vehicle.name + "_path");
-            CombatChild(path, "p0").transform.position = to;
+            Child(path, "p0").transform.position = to;
             var mover = vehicle.AddComponent<iMove>();
             mover.pathContainer = path;
             mover.speed = 8f;

@@ -53,11 +53,12 @@ namespace Example
             return go;
         }
 
+        /// <summary>A child object whose scripts wake with its parent, as a scene's children do.</summary>
         static GameObject Child(GameObject parent, string name, params Type[] components)
         {
             var go = new GameObject(name);
-            foreach (var t in components) go.AddComponent(t);
             go.transform.SetParent(parent.transform, false);
+            foreach (var t in components) go.AddComponent(t);
             return go;
         }
 
