@@ -39,6 +39,9 @@ namespace Example
             // The mission's own goal and what it and the mission's failure read, for the missions built in full.
             if (mission == 0) complete.AddComponent<Complete_mission_0>();
             else if (mission == 2) MissionVipCar(waypoints, guide, complete, failed);
+            else if (mission == 3) MissionBridge(waypoints, guide, complete, failed);
+            else if (mission == 4) MissionShip(waypoints, guide, complete, failed);
+            else if (mission == 5) MissionRescue(waypoints, guide, complete, failed);
             else if (mission == 9) MissionHoist(waypoints, guide, complete);
             else if (mission == 11) MissionCity(waypoints, guide, complete);
             else if (mission == 15) MissionTroops(waypoints, guide, complete);
@@ -101,6 +104,48 @@ namespace Example
             land.uaz1 = escort[0]; land.uaz2 = escort[1]; land.uaz3 = escort[2]; land.vip_car = car;
             var vip = MissionZone("trigger_landing_vip", new Vector3(0f, 0f, 240f), 40f, typeof(AudioSource), typeof(trigger_landing_vip));
             MissionRoute(waypoints, guide, escort[0].transform.position, vip.transform.position, vip.transform.position);
+        }
+
+        /// <summary>Mission 3: six vehicles, then four soldiers, in a line ahead of the pad to destroy, then back to the pad; it fails if the bridge beyond them, high over the road, is destroyed.</summary>
+        static void MissionBridge(Transform[] waypoints, target_waypoint guide, GameObject complete, GameObject failed)
+        {
+            complete.AddComponent<Complete_mission_3>();
+            // Soldiers walk on beyond the vehicles, 15 m apart: a dead soldier's sense must meet nothing but projectiles.
+            var enemy = Enumerable.Range(0, 10).Select(i => Target(i < 6 ? typeof(Destruct) : typeof(Destruct_soldier), (i < 6 ? "truck" : "soldier") + (i + 1), new Vector3(0f, 0f, 30f + 15f * i + (i < 6 ? 0f : 5f)))).ToArray();
+            Make("most_vip", typeof(most_vip)).GetComponent<most_vip>().enemy = enemy;
+            // The bridge: 8 m to 20 m over the road and 40 m across, out of reach of fire from the ground.
+            var bridge = Target(typeof(Destruct_building), "most", new Vector3(0f, 10f, 400f));
+            bridge.transform.localScale = new Vector3(40f, 12f, 10f);
+            failed.GetComponent<Mission_failed>().target = bridge;
+            // The marker's zone hangs above them: a dead soldier's sense meeting it would remove him.
+            MissionRoute(waypoints, guide, new Vector3(0f, 40f, 150f));
+        }
+
+        /// <summary>Mission 4: four soldiers ahead of the pad, on the lines of the oh6's side guns, to kill, then land on the ship east of the base; it fails if the building beyond them is destroyed.</summary>
+        static void MissionShip(Transform[] waypoints, target_waypoint guide, GameObject complete, GameObject failed)
+        {
+            complete.AddComponent<Complete_mission_4>();
+            var enemy = Enumerable.Range(0, 4).Select(i => Target(typeof(Destruct_soldier), "soldier" + (i + 1), new Vector3(i % 2 == 0 ? 1.5f : -1.5f, 0f, 30f + 15f * i))).ToArray();
+            Make("lod_vip", typeof(lod_vip)).GetComponent<lod_vip>().enemy = enemy;
+            failed.GetComponent<Mission_failed>().target = Target(typeof(Destruct_building), "building", new Vector3(0f, 0f, 300f));
+            MissionRoute(waypoints, guide, new Vector3(200f, 30f, 0f));
+        }
+
+        /// <summary>Mission 5: fifteen enemies in a line ahead of the pad for the sniper (seven vehicles, then eight soldiers); once they are down the rescue notice shows; land in the landing zone beyond them, then on the pad; killing one of the friendlies behind the pad (two vehicles, then seven soldiers) fails it.</summary>
+        static void MissionRescue(Transform[] waypoints, target_waypoint guide, GameObject complete, GameObject failed)
+        {
+            var goal = complete.AddComponent<Complete_mission_5>();
+            goal.enemy = Enumerable.Range(0, 15).Select(i => i < 8 ? Target(typeof(Destruct_soldier), "soldier" + (i + 1), new Vector3(0f, 0f, 185f + 15f * i))
+                : Target(typeof(Destruct), "truck" + (i + 1), new Vector3(0f, 0f, 75f + 15f * (i - 8)))).ToArray();
+            goal.war_audio = built.First(go => go.name == "war_zone").GetComponent<AudioSource>();
+            var rescue = Button("Land_rescue", new Vector3(0.5f, 0.75f, 0f), typeof(AudioSource), typeof(Land_rescue));
+            rescue.GetComponent<GUITexture>().texture = new Texture2D(400, 100) { name = "land_rescue" };
+            var zone = MissionZone("trigger_landing_vip", new Vector3(0f, 0f, 380f), 40f, typeof(AudioSource), typeof(trigger_landing_vip));
+            var friendly = Enumerable.Range(0, 9).Select(i => i < 7 ? Target(typeof(Destruct_soldier), "friendly_soldier" + (i + 1), new Vector3(0f, 0f, -100f - 15f * i))
+                : Target(typeof(Destruct), "friendly_truck" + (i - 6), new Vector3(0f, 0f, -30f - 15f * (i - 7)))).ToArray();
+            foreach (var f in friendly) (f.transform.Find("body") ?? f.transform).tag = "Friendly";
+            failed.AddComponent<Mission_failed_targets>().enemy = friendly;
+            MissionRoute(waypoints, guide, zone.transform.position);
         }
 
         /// <summary>Mission 9: hover over the survivor until the hoist has him aboard (10 s), then land on the pad.</summary>
