@@ -108,7 +108,8 @@ namespace Example
             if (method == null) { Console.WriteLine(parts[0] + " has no public method " + parts[1]); return; }
             ParameterInfo[] ps = method.GetParameters();
             object[] args = ps.Length == 0 ? null : new object[] { Convert.ChangeType(arg ?? "0", ps[0].ParameterType, Inv) };
-            method.Invoke(component, args);
+            try { method.Invoke(component, args); }
+            catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
         }
     }
 }

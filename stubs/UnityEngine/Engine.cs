@@ -129,15 +129,9 @@ namespace UnityEngine
             object[] args = ps.Length == 0 ? null : new[] { arg ?? (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) };
             object result;
             try { result = m.Invoke(mb, args); }
-            catch (TargetInvocationException e) { LogException(e.InnerException); return; }
+            // As Unity does with a script's exception: it is logged and the frame goes on with the next call.
+            catch (TargetInvocationException e) { Debug.LogException(e.InnerException); return; }
             if (result is IEnumerator routine) StartCoroutine(mb, routine);
-        }
-
-        /// <summary>As Unity does with a script's exception: it is logged and the frame goes on with the next call.</summary>
-        static void LogException(Exception e)
-        {
-            string at = e.StackTrace?.Split('\n').FirstOrDefault()?.Trim();
-            Console.WriteLine(e.GetType().FullName + ": " + e.Message + (at != null ? " " + at : ""));
         }
 
         // Coroutines.
@@ -169,7 +163,7 @@ namespace UnityEngine
                 IEnumerator top = co.stack.Peek();
                 bool more;
                 try { more = top.MoveNext(); }
-                catch (Exception e) { LogException(e); break; }
+                catch (Exception e) { Debug.LogException(e); break; }
                 if (!more)
                 {
                     co.stack.Pop();

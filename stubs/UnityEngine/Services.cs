@@ -106,6 +106,12 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Console.WriteLine(message); }
+        /// <summary>Prints the exception's type, message and where it was thrown.</summary>
+        public static void LogException(Exception exception)
+        {
+            string at = exception.StackTrace?.Split('\n')[0].Trim();
+            Console.WriteLine(exception.GetType().FullName + ": " + exception.Message + (at != null ? " " + at : ""));
+        }
         public static void LogWarning(object message, Object context) { Console.WriteLine(message); }
     }
 
