@@ -364,14 +364,13 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData("wheel_colliderL", 0.3f, false, 0, 200)]
-        [InlineData("Collider", 0.5f, false, 0, 120)]
-        [InlineData("Collider", 0.3f, true, 0, 120)]
-        [InlineData("crate", 0.3f, false, 0, 120)]
-        public void BoatLandingCountsOnlySlowUncrashedFirstTouchesByTheHelicopter(string part, float rotor, bool crashed, int earned, int points)
+        [InlineData("wheel_colliderL", 0.3f, false, 200)]
+        [InlineData("Collider", 0.5f, false, 120)]
+        [InlineData("Collider", 0.3f, true, 120)]
+        [InlineData("crate", 0.3f, false, 120)]
+        public void BoatLandingCountsOnlySlowUncrashedFirstTouchesByTheHelicopter(string part, float rotor, bool crashed, int points)
         {
             AchievementLevel(120);
-            PlayerPrefs.SetInt("Land_on_boat", earned);
             if (part != "Collider") Make("Collider");
             var heli = Helicopter(part, 0f);
             Make("boat_pad", typeof(Collider), typeof(AudioSource)).AddComponent<lod_land_trigger>().GetComponent<Collider>().isTrigger = true;
