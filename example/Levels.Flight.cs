@@ -21,7 +21,7 @@ namespace Example
             var ground = Make("Terrain", typeof(Collider));
             ground.transform.position = new Vector3(0f, -5f, 0f);
             ground.transform.localScale = new Vector3(4000f, 10f, 4000f);
-            Make("warning_sound_GO", typeof(AudioSource));
+            Sound(Make("warning_sound_GO", typeof(AudioSource)), "rotor_warning", 2f);
             Make("GUI_rotor", typeof(GUI_rotor));
             prefabs = new GameObject("Prefabs");
             prefabs.SetActive(false);
@@ -176,8 +176,7 @@ namespace Example
             hud.GetComponent<GUITexture>().pixelInset = new Rect(-128f, -128f, 256f, 256f);
             (hud.hud, hud.hudRed) = (new Texture2D(256, 256) { name = "hud_green" }, new Texture2D(256, 256) { name = "hud_red" });
             var bingo = Make("Bingo", typeof(AudioSource), typeof(Bingo_script)).GetComponent<Bingo_script>();
-            bingo.bingoSound = bingo.GetComponent<AudioSource>();
-            bingo.bingoSound.clip = new AudioClip { name = "bingo", length = 2f };
+            bingo.bingoSound = Sound(bingo.gameObject, "bingo", 2f);
             var turnOff = Make("GUI_turnoff_engine", typeof(GUITexture), typeof(AudioSource), typeof(GUI_turnoff_engine)).GetComponent<GUI_turnoff_engine>();
             turnOff.transform.position = new Vector3(0.5f, 0.7f, 0f);
             (turnOff.guiTurnOff, turnOff.beepSound) = (new Texture2D(256, 64) { name = "turn_off_engine" }, turnOff.GetComponent<AudioSource>());
@@ -212,10 +211,8 @@ namespace Example
             if (vehicle == "ka50" || vehicle == "mi24" || vehicle == "chinook") heli.AddComponent<Animator>();
             if (vehicle == "v22" || vehicle == "stealthhawk" || vehicle == "ch53") Child(heli, "body", typeof(Animator));
             if (vehicle == "v22") Child(heli, "Ramp", typeof(Animator));
-            var up = Make("gearUp", typeof(AudioSource)).GetComponent<AudioSource>();
-            up.clip = new AudioClip { name = "gear_up", length = 3f };
-            var down = Make("gearDown", typeof(AudioSource)).GetComponent<AudioSource>();
-            down.clip = new AudioClip { name = "gear_down", length = 3f };
+            var up = Sound(Make("gearUp", typeof(AudioSource)), "gear_up", 3f);
+            var down = Sound(Make("gearDown", typeof(AudioSource)), "gear_down", 3f);
             if (vehicle == "stealthhawk")
             {
                 // This one's wheels run the legacy animation.
@@ -238,16 +235,16 @@ namespace Example
             var chatter = Make("chatter", typeof(AudioSource), typeof(chatter_1));
             var radio = chatter.GetComponent<chatter_1>();
             (radio.clip1, radio.clip2) = (new AudioClip { name = "radio1", length = 20f }, new AudioClip { name = "radio2", length = 30f });
-            chatter.GetComponent<AudioSource>().clip = radio.clip1;
+            chatter.GetComponent<AudioSource>().clip = radio.clip1; // played as the level wakes
             var chatter2 = Make("chatter2", typeof(AudioSource), typeof(chatter_2));
             chatter2.GetComponent<chatter_2>().audio1 = chatter.GetComponent<AudioSource>();
-            chatter2.GetComponent<AudioSource>().clip = new AudioClip { name = "radio3", length = 25f };
+            Sound(chatter2, "radio3", 25f);
 
             // A friendly convoy drives along its path (the zone's one point) into the battle zone.
             var war = Make("war_zone", typeof(Collider), typeof(AudioSource), typeof(war_sound));
             war.layer = TriggerLayer;
             war.GetComponent<Collider>().isTrigger = true;
-            war.GetComponent<AudioSource>().clip = new AudioClip { name = "battle", length = 60f };
+            Sound(war, "battle", 60f);
             war.transform.position = new Vector3(-40f, 5f, 150f);
             war.transform.localScale = new Vector3(20f, 10f, 20f);
             Child(war, "point").transform.position = new Vector3(-40f, 0.6f, 150f);
@@ -257,12 +254,10 @@ namespace Example
             convoy.transform.position = new Vector3(-40f, 0.6f, 100f);
             (convoy.GetComponent<iMove>().pathContainer, convoy.GetComponent<iMove>().moveOnStart) = (war, true);
 
-            heli.GetComponent<AudioSource>().clip = new AudioClip { name = "rotor", length = 10f };
+            Sound(heli, "rotor", 10f, true, true);
             Make("Sound", typeof(SoundScript)).GetComponent<SoundScript>().helicopterSound = heli.GetComponent<AudioSource>();
-            var touchdown = Child(heli, "gear_touchdown", typeof(AudioSource)).GetComponent<AudioSource>();
-            touchdown.clip = new AudioClip { name = "touchdown", length = 1f };
-            var hard = Child(heli, "land_hard", typeof(AudioSource)).GetComponent<AudioSource>();
-            hard.clip = new AudioClip { name = "land_hard", length = 1f };
+            var touchdown = Sound(Child(heli, "gear_touchdown"), "touchdown", 1f);
+            var hard = Sound(Child(heli, "land_hard"), "land_hard", 1f);
             heli.AddComponent<Gear_sound>().gearSoundSrc = touchdown;
             var landing = heli.AddComponent<Landing_hard>();
             (landing.sound_Land_Hard, landing.sound_Land_Hard_Gear) = (hard, touchdown);
@@ -275,8 +270,7 @@ namespace Example
             RenderSettings.fog = true;
             RenderSettings.fogDensity = 0.002f;
             RenderSettings.fogColor = Color.gray;
-            var sound = Make("_Achievements", typeof(AudioSource), typeof(_Achievement)).GetComponent<AudioSource>();
-            sound.clip = new AudioClip { name = "achievement", length = 2f };
+            Sound(Make("_Achievements", typeof(AudioSource), typeof(_Achievement)), "achievement", 2f);
             Make("GameCenter", typeof(GameCenter));
 
             // The sea east of the base: its surface collider, the water shown (SmartWater, or FlirWater in FLIR), a boat with its landing pad.
@@ -290,6 +284,7 @@ namespace Example
             boat.transform.position = new Vector3(200f, 5f, 0f);
             boat.transform.localScale = new Vector3(80f, 10f, 300f);
             var boatPad = Make("boat_pad", typeof(Collider), typeof(AudioSource), typeof(lod_land_trigger));
+            Sound(boatPad, "ship_pad", 1f);
             boatPad.layer = TriggerLayer;
             boatPad.GetComponent<Collider>().isTrigger = true;
             boatPad.transform.position = new Vector3(200f, 10.5f, 0f);

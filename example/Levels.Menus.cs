@@ -30,7 +30,7 @@ namespace Example
             tutorial.tutorialOntex = MenuTexture("tutorial_on");
             tutorial.tutorialOfftex = MenuTexture("tutorial_off");
             Button("help_button", new Vector3(0.1f, 0.9f, 0f), typeof(help_button)).GetComponent<help_button>().Icon = MenuTexture("help");
-            Make("music", typeof(AudioSource), typeof(music));
+            Sound(Make("music", typeof(AudioSource), typeof(music)), "menu_music", 120f, true, true);
             Make("variables_reset", typeof(variables_reset));
             MenuExtras();
             Make("InApp_call", typeof(AudioSource), typeof(InApp_call));
@@ -56,7 +56,7 @@ namespace Example
             briefing.GetComponent<GUI_OtherSims_briefing>().tex = MenuTexture("other_sims_briefing");
             Button("OtherSims_ApacheInfo", new Vector3(0.37f, 0.47f, 0f), typeof(OtherSims_ApacheInfo)).GetComponent<OtherSims_ApacheInfo>().btn = MenuTexture("apache_info");
             Button("OtherSims_BlackSharkInfo", new Vector3(0.37f, 0.6f, 0f), typeof(OtherSims_BlackSharkInfo)).GetComponent<OtherSims_BlackSharkInfo>().btn = MenuTexture("black_shark_info");
-            Make("GameCenter_btn", typeof(AudioSource), typeof(GameCenter_btn));
+            Sound(Make("GameCenter_btn", typeof(AudioSource), typeof(GameCenter_btn)), "click", 0.3f);
         }
 
         static void Missions()

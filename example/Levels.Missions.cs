@@ -154,7 +154,7 @@ namespace Example
             complete.AddComponent<Complete_mission_9>();
             var at = new Vector3(0f, 0f, 200f);
             var rescue = MissionZone("Rescue_trigger", at, 60f, typeof(AudioSource), typeof(Rescue_trigger)).GetComponent<Rescue_trigger>();
-            rescue.GetComponent<AudioSource>().clip = new AudioClip { length = 1f };
+            Sound(rescue.gameObject, "hoist_beep", 1f);
             rescue.player_collider = bodyCollider;
             rescue.rescue_target = Make("rescue_target");
             rescue.rescue_target.transform.position = at;
@@ -252,7 +252,7 @@ namespace Example
         {
             complete.AddComponent<Complete_mission_28>();
             var rope = MissionZone("Rope_trigger", new Vector3(0f, 0f, 150f), 40f, typeof(AudioSource), typeof(Rope_trigger)).GetComponent<Rope_trigger>();
-            rope.GetComponent<AudioSource>().clip = new AudioClip { length = 1f };
+            Sound(rope.gameObject, "rope_beep", 1f);
             rope.player_collider = bodyCollider;
             rope.ropes = Child(heli, "ropes");
             var pickUp = MissionZone("trigger_landing_vip", new Vector3(0f, 0f, 300f), 30f, typeof(AudioSource), typeof(trigger_landing_vip));

@@ -62,6 +62,14 @@ namespace Example
             return go;
         }
 
+        /// <summary>The object's AudioSource with its clip, as the scene sets it: played as the object wakes only where onAwake, looped where loop.</summary>
+        static AudioSource Sound(GameObject go, string clip, float length, bool onAwake = false, bool loop = false)
+        {
+            var source = go.GetComponent<AudioSource>() ?? go.AddComponent<AudioSource>();
+            (source.clip, source.playOnAwake, source.loop) = (new AudioClip { name = clip, length = length }, onAwake, loop);
+            return source;
+        }
+
         static Text Readout(string name)
         {
             return Child(Make(name + "_panel"), name, typeof(Text)).GetComponent<Text>();

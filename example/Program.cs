@@ -104,6 +104,14 @@ namespace Example
                 if (component != null) break;
             }
             if (component == null) { Console.WriteLine("No " + parts[0] + " in this level"); return; }
+            // A button is its picture (an Image or GUITexture on it or its children): one that the last frame did not show cannot be touched.
+            var pictures = component.gameObject.GetComponentsInChildren<UnityEngine.UI.Image>().Select(p => "Image " + p.name)
+                .Concat(component.gameObject.GetComponentsInChildren<GUITexture>().Select(p => "GUITexture " + p.name)).ToList();
+            if (pictures.Count > 0 && !pictures.Any(p => Engine.Shown.Any(s => s.StartsWith(p + " "))))
+            {
+                Console.WriteLine(parts[0] + "'s button is not on the screen");
+                return;
+            }
             MethodInfo method = component.GetType().GetMethod(parts[1], BindingFlags.Public | BindingFlags.Instance);
             if (method == null) { Console.WriteLine(parts[0] + " has no public method " + parts[1]); return; }
             ParameterInfo[] ps = method.GetParameters();

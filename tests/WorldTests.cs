@@ -324,7 +324,7 @@ namespace Tests
             Engine.Step();
             Assert.Equal(0.252f, source.volume);
 
-            Engine.Run(200, 1f);
+            Engine.Run(195, 1f);
             Assert.Equal("radio2", source.clip.name);
             Assert.True(source.isPlaying);
         }

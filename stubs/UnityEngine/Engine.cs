@@ -43,6 +43,7 @@ namespace UnityEngine
                 Physics.Simulate(Time.deltaTime);
             }
             ForEachBehaviour(mb => Message(mb, "Update"));
+            foreach (var go in objects.ToList()) foreach (var c in go.components) if (c is AudioSource source) source.Advance(deltaTime);
             RunInvokes();
             RunCoroutines();
             ForEachBehaviour(mb => Message(mb, "LateUpdate"));
@@ -103,6 +104,7 @@ namespace UnityEngine
             foreach (var go in objects.ToList())
                 if (go.transform.parent == null && !go.keepOnLoad) DestroyNow(go);
             Application.loadedLevelName = level;
+            Shown.Clear(); // the old level's screen went with it
             RenderSettings.fog = false; // each level brings its own lighting
             Time.timeSinceLevelLoad = 0f;
             if (op != null) { op.progress = 1f; op.isDone = true; }

@@ -60,6 +60,7 @@ namespace UnityEngine
                     if (!mb.awoken) { mb.awoken = true; Engine.Message(mb, "Awake"); }
                     if (mb.enabled && !mb.destroyed) Engine.Message(mb, "OnEnable");
                 }
+                else if (c is AudioSource source && source.playOnAwake && source.enabled && source.clip != null) source.Play();
             foreach (Transform child in transform.children.ToList())
                 if (child.gameObject.activeSelf) child.gameObject.Activate();
         }

@@ -102,14 +102,25 @@ namespace UnityEngine
         string IShown.ShownLine { get { return "TextMesh " + name + " " + text; } }
     }
 
-    /// <summary>Heard (a line in Engine.Shown) while it plays a clip at some volume and the listener is not paused.</summary>
+    /// <summary>Heard (a line in Engine.Shown) while it plays a clip at some volume and the listener is not paused.
+    /// playOnAwake and loop are the scene's settings: it plays as its object wakes, and a clip that does not loop stops at its end.</summary>
     public class AudioSource : Behaviour, IShown
     {
         public AudioClip clip;
         public float volume = 1f, pitch = 1f, time;
+        public bool playOnAwake = true, loop;
         public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
+        public void Play() { isPlaying = true; time = 0f; }
         public void Stop() { isPlaying = false; }
+        /// <summary>The clip plays on in real time (not while the listener is paused); past its end it starts again or stops.</summary>
+        internal void Advance(float dt)
+        {
+            if (!isPlaying || clip == null || AudioListener.pause) return;
+            time += dt * pitch;
+            if (time < clip.length) return;
+            if (loop && clip.length > 0f) time %= clip.length;
+            else { isPlaying = false; time = 0f; }
+        }
         bool IShown.Visible { get { return enabled && isPlaying && clip != null && volume > 0f && !AudioListener.pause; } }
         string IShown.ShownLine { get { return "AudioSource " + name + " " + clip.name; } }
     }

@@ -24,6 +24,8 @@ namespace UnityEngine
         public bool isKinematic;
         public RigidbodyConstraints constraints;
         internal Vector3 force, torque;
+        /// <summary>How far the physics step moved it, to tell the side it came in by.</summary>
+        internal Vector3 moved;
 
         public bool freezeRotation
         {
@@ -112,6 +114,7 @@ namespace UnityEngine
             {
                 var rb = go.GetComponent<Rigidbody>();
                 if (rb == null || !go.activeInHierarchy) { continue; }
+                rb.moved = Vector3.zero;
                 if (rb.isKinematic || Held(go) != null) { rb.force = rb.torque = Vector3.zero; continue; }
                 Vector3 acc = rb.force / rb.mass + (rb.useGravity ? gravity : Vector3.zero);
                 rb.velocity = (rb.velocity + acc * dt) * Mathf.Clamp01(1f - rb.drag * dt);
@@ -126,7 +129,8 @@ namespace UnityEngine
                 if ((c & RigidbodyConstraints.FreezeRotationZ) != 0) w.z = 0f;
                 rb.velocity = v; rb.angularVelocity = w;
                 rb.force = rb.torque = Vector3.zero;
-                go.transform.position += v * dt;
+                rb.moved = v * dt;
+                go.transform.position += rb.moved;
                 if (w.sqrMagnitude > 0f)
                     go.transform.rotation = Quaternion.AngleAxis(w.magnitude * dt * Mathf.Rad2Deg, w.normalized) * go.transform.rotation;
             }
@@ -190,16 +194,30 @@ namespace UnityEngine
             touching.UnionWith(now);
         }
 
-        /// <summary>The moving body stops along the contact: pushed out on the axis of least overlap, its velocity on that axis taken away.</summary>
+        /// <summary>The moving body stops along the contact normal: pushed back out of the side it came in by this step (the axis
+        /// it reached last), or, if it was inside already, on the axis of least overlap; its velocity on that axis taken away.</summary>
         static void Separate(Collider a, Collider b, Rigidbody ra, Rigidbody rb)
         {
             Rigidbody mover = ra != null && !ra.isKinematic ? ra : rb != null && !rb.isKinematic ? rb : null;
             if (mover == null) return;
             Collider self = mover == ra ? a : b, other = mover == ra ? b : a;
-            Vector3 smin = self.Min, smax = self.Max, omin = other.Min, omax = other.Max;
+            Vector3 smin = self.Min, smax = self.Max, omin = other.Min, omax = other.Max, d = mover.moved;
             float[] push = { omax.x - smin.x, omin.x - smax.x, omax.y - smin.y, omin.y - smax.y, omax.z - smin.z, omin.z - smax.z };
-            int best = 0;
-            for (int k = 1; k < 6; k++) if (Math.Abs(push[k]) < Math.Abs(push[best])) best = k;
+            int best = -1;
+            float latest = -1f;
+            for (int axis = 0; axis < 3; axis++)
+            {
+                // How far through this step's move the box reached the other on this axis (it was out on it before).
+                float step = axis == 0 ? d.x : axis == 1 ? d.y : d.z, depth = step > 0f ? -push[2 * axis + 1] : step < 0f ? push[2 * axis] : 0f;
+                if (step == 0f || depth > Math.Abs(step)) continue;
+                float reached = 1f - depth / Math.Abs(step);
+                if (reached > latest) { latest = reached; best = step > 0f ? 2 * axis + 1 : 2 * axis; }
+            }
+            if (best < 0)
+            {
+                best = 0;
+                for (int k = 1; k < 6; k++) if (Math.Abs(push[k]) < Math.Abs(push[best])) best = k;
+            }
             Vector3 shift = Vector3.zero, v = mover.velocity;
             if (best < 2) { shift.x = push[best]; v.x = 0f; } else if (best < 4) { shift.y = push[best]; v.y = 0f; } else { shift.z = push[best]; v.z = 0f; }
             mover.transform.position += shift;
