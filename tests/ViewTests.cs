@@ -232,6 +232,24 @@ namespace Tests
             Assert.Equal(Mathf.Abs(centre), Quaternion.Angle(Quaternion.identity, views.FlirCamera.transform.localRotation), 2);
         }
 
+        [Fact]
+        public void RecentringKeepsTheFlirCameraOnTheHelicopterThatCarriesIt()
+        {
+            var views = BuildViews();
+            var heli = Make("player_Helicopter");
+            views.FlirCamera.transform.SetParent(heli.transform, false);
+            views.FlirCamera.transform.localPosition = new Vector3(0f, -0.5f, 3f);
+            views.FlirCamera.AddComponent<MouseLook>();
+            var center = Make("Center_BTN", typeof(Image), typeof(Center_Flir)).GetComponent<Center_Flir>();
+            Press(views);
+            Press(views);
+
+            heli.transform.position = new Vector3(0f, 30f, 100f);
+            center.Calibrate_Flir();
+            Engine.Step();
+            Assert.Equal(new Vector3(0f, 29.5f, 103f), views.FlirCamera.transform.position);
+        }
+
         // The crew buttons move the camera between its points.
 
         [Fact]

@@ -315,8 +315,8 @@ namespace SOLDANOR
 
         void Start()
         {
-            // World position captured at start. Calibrate returns the camera here.
-            myCamPos = transform.position;
+            // Its place on the helicopter, captured at start. Calibrate returns the camera here.
+            myCamPos = transform.localPosition;
 
 
             if (GetComponent<Rigidbody>() != null)
@@ -352,7 +352,7 @@ namespace SOLDANOR
         /// </summary>
         void Calibrate()
         {
-            transform.position = myCamPos;
+            transform.localPosition = myCamPos;
             rotationX = 0;
             rotationY = 0;
         }
