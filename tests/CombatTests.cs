@@ -272,6 +272,27 @@ namespace Tests
             Assert.Equal(3, destruct.health);
         }
 
+        // A bullet that strikes a car of a column stops there: the car behind it takes nothing.
+        [Fact]
+        public void BulletStopsAtTheFirstCarOfAColumn()
+        {
+            ResetStatics();
+            var cars = new Destruct[2];
+            for (int i = 0; i < 2; i++)
+            {
+                var car = Make("uaz" + (i + 1), typeof(Collider), typeof(Renderer));
+                car.transform.position = new Vector3(0f, 0f, 8f * i);
+                car.transform.localScale = new Vector3(3f, 2f, 5f);
+                car.AddComponent<Rigidbody>().useGravity = false;
+                cars[i] = car.AddComponent<Destruct>();
+                cars[i].explosion_Prefab = Prefab("explosion");
+                cars[i].vrak_Prefab = Prefab("vrak");
+            }
+            Hit(cars[0].gameObject, "machine_gun_bullet(Clone)", 100f);
+            Assert.Equal(19, cars[0].health);
+            Assert.Equal(20, cars[1].health);
+        }
+
         // A sniper round flies 805 units a second: what the ray hits falls when the round gets there, and nothing else does.
         [Theory]
         [InlineData(typeof(Destruction_terrorist))]

@@ -194,11 +194,13 @@ namespace UnityEngine
             touching.UnionWith(now);
         }
 
-        /// <summary>The moving body stops along the contact normal: pushed back out of the side it came in by this step (the axis
-        /// it reached last), or, if it was inside already, on the axis of least overlap; its velocity on that axis taken away.</summary>
+        /// <summary>The body that moved into the other (of two, the one that moved further this step) stops along the contact normal:
+        /// pushed back out of the side it came in by (the axis it reached last), or, if it was inside already, on the axis of least
+        /// overlap; its velocity on that axis taken away.</summary>
         static void Separate(Collider a, Collider b, Rigidbody ra, Rigidbody rb)
         {
-            Rigidbody mover = ra != null && !ra.isKinematic ? ra : rb != null && !rb.isKinematic ? rb : null;
+            bool movesA = ra != null && !ra.isKinematic, movesB = rb != null && !rb.isKinematic;
+            Rigidbody mover = movesA && (!movesB || ra.moved.sqrMagnitude >= rb.moved.sqrMagnitude) ? ra : movesB ? rb : null;
             if (mover == null) return;
             Collider self = mover == ra ? a : b, other = mover == ra ? b : a;
             Vector3 smin = self.Min, smax = self.Max, omin = other.Min, omax = other.Max, d = mover.moved;
