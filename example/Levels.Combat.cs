@@ -17,9 +17,9 @@ namespace Example
             bool attack = new[] { "apache", "cobra", "kiowa", "tiger", "mi24", "ka50" }.Contains(vehicle);
             var flares = Make("GUI_flares", typeof(Image), typeof(Flare_script)).GetComponent<Flare_script>();
             flares.GetComponent<Image>().sprite = new Sprite { name = "flares" };
-            flares.flare_prefab_left = CombatPrefab("flare_left", typeof(Flares_left));
+            flares.flare_prefab_left = CombatPrefab("flare_left", typeof(ParticleEmitter), typeof(Flares_left));
             flares.flare_prefab_left.GetComponent<Flares_left>().Speed = 3.5f;
-            flares.flare_prefab_right = CombatPrefab("flare_right", typeof(Flares_right));
+            flares.flare_prefab_right = CombatPrefab("flare_right", typeof(ParticleEmitter), typeof(Flares_right));
             flares.flare_prefab_right.GetComponent<Flares_right>().Speed = 3f;
             // A flare is a heat source the launchers' rockets turn to, as they turn to the helicopter.
             flares.flare_prefab_left.tag = flares.flare_prefab_right.tag = "Player";
@@ -53,7 +53,7 @@ namespace Example
                 var gun = CombatMount("oh6_gun", typeof(oh6_gun)).GetComponent<oh6_gun>();
                 gun.bulletPrefab = bullet.transform;
                 gun.machine_gun_effect = muzzle;
-                gun.gunSound = heli.GetComponent<AudioSource>();
+                gun.gunSound = Sound(gun.gameObject, "gun", 0.1f);
                 gun.rocket_spawnPointL = CombatPoint("gun_spawnPointL", -1.5f, 0f, 3.5f);
                 gun.rocket_spawnPointR = CombatPoint("gun_spawnPointR", 1.5f, 0f, 3.5f);
                 Make("Text_gun_oh6", typeof(Text_gun_oh6)).GetComponent<Text_gun_oh6>().gunText = Readout("GUN");
@@ -303,7 +303,11 @@ namespace Example
                 return;
             }
             if (mission != 16) return;
-            Target(typeof(Destruct_soldier), "enemy_soldier", new Vector3(0f, 0f, 20f));
+            // This soldier flees along his escape path (east) when fire lands near him, rather than taking cover.
+            var runner = Target(typeof(Destruct_soldier), "enemy_soldier", new Vector3(0f, 0f, 20f));
+            runner.transform.Find("body/sense").GetComponent<terrorist_trigger>().zalehavaci = false;
+            runner.GetComponent<iMove>().New_pathContainer = Make("enemy_soldier_escape");
+            Child(runner.GetComponent<iMove>().New_pathContainer, "p0").transform.position = new Vector3(40f, 0f, 20f);
             Target(typeof(Destruct), "enemy_truck", new Vector3(0f, 0f, 40f));
             Target(typeof(Destruct_building), "enemy_building", new Vector3(0f, 0f, 55f));
             var chopper = Target(typeof(Destruction_ai_chopper), "enemy_chopper", new Vector3(60f, 40f, 500f));

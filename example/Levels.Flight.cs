@@ -70,10 +70,10 @@ namespace Example
             Make("Text_rychlost", typeof(Text_rychlost)).GetComponent<Text_rychlost>().rychlostText = Readout("SPD");
             Make("Text_fuel", typeof(Text_fuel)).GetComponent<Text_fuel>().fuelText = Readout("FUEL");
 
-            mainCamera = Make("main_Camera", typeof(Camera));
+            // The third-person, cockpit and FLIR cameras ride with the helicopter; Cockpit_Look turns the cockpit view by touch, MouseLook aims the FLIR by tilt.
+            mainCamera = Child(heli, "main_Camera", typeof(Camera));
             mainCamera.tag = "MainCamera";
-            mainCamera.transform.position = new Vector3(0f, 10f, -30f);
-            // The cockpit and FLIR cameras ride with the helicopter; Cockpit_Look turns the cockpit view by touch, MouseLook aims the FLIR by tilt.
+            mainCamera.transform.localPosition = new Vector3(0f, 9f, -30f);
             var cockpit = Child(heli, "Cockpit_camera", typeof(Camera), typeof(Cockpit_Look));
             cockpit.transform.localPosition = new Vector3(0f, 1f, 2f);
             var flir = Child(heli, "Flir_camera", typeof(Camera), typeof(GrayscaleEffect), typeof(Animation), typeof(MouseLook));
@@ -296,7 +296,7 @@ namespace Example
             zoom.transform.localScale = new Vector3(120f, 100f, 320f);
             var under = heli.AddComponent<Underwater_script>();
             (under.fogDensity, under.fogColor) = (0.1f, new Color(0f, 0.3f, 0.4f, 1f));
-            under.gameObjects.bubble = Child(prefabs, "bubble", typeof(AQUAS_BubbleBehaviour));
+            under.gameObjects.bubble = Child(prefabs, "bubble", typeof(Renderer), typeof(AQUAS_BubbleBehaviour));
             under.gameObjects.waterPlanes.Add(sea);
 
             var river = Make("River02", typeof(Collider));
@@ -310,7 +310,7 @@ namespace Example
             var smoke = Make("smoke", typeof(ParticleEmitter), typeof(Kour_script));
             smoke.GetComponent<Kour_script>().kour = smoke.GetComponent<ParticleEmitter>();
             smoke.transform.position = new Vector3(-40f, 0f, 170f);
-            if (level.Contains("Level_10_") || level.Contains("Level_13_")) heli.AddComponent<Sand_Effect>().sandEffect = Child(prefabs, "sand");
+            if (level.Contains("Level_10_") || level.Contains("Level_13_")) heli.AddComponent<Sand_Effect>().sandEffect = Child(prefabs, "sand", typeof(ParticleEmitter));
 
             var hangar = Make("hangar", typeof(Renderer), typeof(Texture_change));
             hangar.GetComponent<Renderer>().material = new Material { mainTexture = new Texture2D(1, 1) { name = "hangar" } };
@@ -337,7 +337,7 @@ namespace Example
             rotor.transform.localScale = size;
             var damage = rotor.AddComponent<Rotor_Destruction_Script>();
             damage.rotor_Name = rotorName;
-            damage.smoke = Child(prefabs, name + "_smoke");
+            damage.smoke = Child(rotor, name + "_smoke", typeof(ParticleEmitter));
             return rotor;
         }
     }

@@ -27,7 +27,7 @@ namespace Example
             var guide = Make("target_waypoint", typeof(target_waypoint)).GetComponent<target_waypoint>();
             guide.target = waypoints[0]; guide.target2 = waypoints[1]; guide.target3 = waypoints[2]; guide.target4 = guide.target5 = pad.transform;
             guide.aTexture = guide.bTexture = guide.cTexture = new Texture2D(30, 30) { name = "waypoint_marker" };
-            guide.CockpitCamera = mainCamera.GetComponent<Camera>();
+            guide.CockpitCamera = heli.transform.Find("Cockpit_camera").GetComponent<Camera>();
             var complete = Button("Mission_complete", new Vector3(0.5f, 0.5f, 0f), typeof(AudioSource), typeof(Mission_complete));
             complete.GetComponent<Mission_complete>().guiComplete = new Texture2D(400, 200) { name = "mission_complete" };
             var failed = Button("Mission_failed", new Vector3(0.5f, 0.5f, 0f), typeof(AudioSource), typeof(Mission_failed));
@@ -73,7 +73,7 @@ namespace Example
         /// <summary>Numbered children the scripts show, hide or move (soldiers, marines, the hoist chain).</summary>
         static GameObject[] MissionFigures(GameObject parent, string name, int count)
         {
-            return Enumerable.Range(1, count).Select(i => Child(parent, name + i)).ToArray();
+            return Enumerable.Range(1, count).Select(i => Child(parent, name + i, typeof(Renderer))).ToArray();
         }
 
         /// <summary>Mission 2: three escort cars to stop ahead of the VIP car, which then stops; land by it to take the VIP and bring him to the pad; it fails if the VIP car is hit.</summary>
@@ -125,7 +125,9 @@ namespace Example
         static void MissionShip(Transform[] waypoints, target_waypoint guide, GameObject complete, GameObject failed)
         {
             complete.AddComponent<Complete_mission_4>();
-            var enemy = Enumerable.Range(0, 4).Select(i => Target(typeof(Destruct_soldier), "soldier" + (i + 1), new Vector3(i % 2 == 0 ? 1.5f : -1.5f, 0f, 30f + 15f * i))).ToArray();
+            // 50 m apart: a soldier walking his 40 m stays 10 m short of where the one ahead of him started, beyond the reach
+            // of the senses (8 m boxes) that meet and remove both once one of them has fallen.
+            var enemy = Enumerable.Range(0, 4).Select(i => Target(typeof(Destruct_soldier), "soldier" + (i + 1), new Vector3(i % 2 == 0 ? 1.5f : -1.5f, 0f, 30f + 50f * i))).ToArray();
             Make("lod_vip", typeof(lod_vip)).GetComponent<lod_vip>().enemy = enemy;
             failed.GetComponent<Mission_failed>().target = Target(typeof(Destruct_building), "building", new Vector3(0f, 0f, 300f));
             MissionRoute(waypoints, guide, new Vector3(200f, 30f, 0f));
@@ -156,13 +158,13 @@ namespace Example
             var rescue = MissionZone("Rescue_trigger", at, 60f, typeof(AudioSource), typeof(Rescue_trigger)).GetComponent<Rescue_trigger>();
             Sound(rescue.gameObject, "hoist_beep", 1f);
             rescue.player_collider = bodyCollider;
-            rescue.rescue_target = Make("rescue_target");
+            rescue.rescue_target = Make("rescue_target", typeof(Renderer));
             rescue.rescue_target.transform.position = at;
-            Child(heli, "rope", typeof(Rescue_rope_windDown));
+            Child(heli, "rope", typeof(Renderer), typeof(Rescue_rope_windDown));
             var hoist = Child(heli, "hoist").AddComponent<Rescue_target_moveDown>();
             hoist.chain = MissionFigures(heli, "chain", 5).Select(c => c.transform).ToArray();
             for (int i = 0; i < 5; i++) hoist.chain[i].localPosition = new Vector3(0f, -2f * i, 0f);
-            hoist.vojak = Child(hoist.gameObject, "soldier_on_rope");
+            hoist.vojak = Child(hoist.gameObject, "soldier_on_rope", typeof(Renderer));
             MissionRoute(waypoints, guide, at);
         }
 
@@ -205,10 +207,10 @@ namespace Example
             hook1.coll = hook2.coll = bodyCollider;
             hook1.boat_chopper = drop1.boat_chopper = drop1.coll = carried1;
             hook2.boat_chopper = drop2.boat_chopper = drop2.coll = carried2;
-            hook1.boat1 = Child(hook1.gameObject, "boat");
-            hook2.boat1 = Child(hook2.gameObject, "boat");
-            drop1.boat2 = Child(drop1.gameObject, "boat");
-            drop2.boat2 = Child(drop2.gameObject, "boat");
+            hook1.boat1 = Child(hook1.gameObject, "boat", typeof(Renderer));
+            hook2.boat1 = Child(hook2.gameObject, "boat", typeof(Renderer));
+            drop1.boat2 = Child(drop1.gameObject, "boat", typeof(Renderer));
+            drop2.boat2 = Child(drop2.gameObject, "boat", typeof(Renderer));
             MissionRoute(waypoints, guide, hook1.transform.position, drop1.transform.position, hook2.transform.position);
             guide.target4 = drop2.transform;
         }
@@ -216,12 +218,12 @@ namespace Example
         /// <summary>A boat slung under the helicopter: hidden until hooked, held by its joint to the helicopter's body, on the boats' layer 22 that meets the triggers only while hooked.</summary>
         static GameObject MissionSling(string name, Type collision)
         {
-            var boat = Child(heli, name, typeof(Collider), typeof(Rigidbody), typeof(HingeJoint));
+            var boat = Child(heli, name, typeof(Collider), typeof(Renderer), typeof(Rigidbody), typeof(HingeJoint));
             boat.layer = 22;
             boat.transform.localPosition = new Vector3(0f, -6f, 0f);
             boat.transform.localScale = new Vector3(3f, 2f, 6f);
             boat.GetComponent<HingeJoint>().connectedBody = heli.GetComponent<Rigidbody>();
-            collision.GetField("ropes").SetValue(boat.AddComponent(collision), Child(heli, name + "_ropes"));
+            collision.GetField("ropes").SetValue(boat.AddComponent(collision), Child(heli, name + "_ropes", typeof(Renderer)));
             return boat;
         }
 
@@ -254,7 +256,7 @@ namespace Example
             var rope = MissionZone("Rope_trigger", new Vector3(0f, 0f, 150f), 40f, typeof(AudioSource), typeof(Rope_trigger)).GetComponent<Rope_trigger>();
             Sound(rope.gameObject, "rope_beep", 1f);
             rope.player_collider = bodyCollider;
-            rope.ropes = Child(heli, "ropes");
+            rope.ropes = Child(heli, "ropes", typeof(Renderer));
             var pickUp = MissionZone("trigger_landing_vip", new Vector3(0f, 0f, 300f), 30f, typeof(AudioSource), typeof(trigger_landing_vip));
             var marines = Make("marines", typeof(marine_triger_out)).GetComponent<marine_triger_out>();
             var seated = MissionFigures(heli, "marine", 6);
