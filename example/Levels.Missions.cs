@@ -49,6 +49,7 @@ namespace Example
             else if (mission == 26) MissionConvoy(waypoints, guide, complete, failed);
             else if (mission == 28) MissionMarines(waypoints, guide, complete);
             Enemies(mission);
+            MissionHighlights(guide, mission == 9 ? 2 : mission == 16 || mission == 22 ? 3 : new[] { 20, 23, 25, 26 }.Contains(mission) ? 5 : 4);
         }
 
         /// <summary>A trigger zone on the ground that the player flies into, on TriggerLayer, with the given scripts.</summary>
@@ -70,10 +71,19 @@ namespace Example
             if (stages.Length < 3) guide.target3 = pad.transform;
         }
 
-        /// <summary>Numbered children the scripts show, hide or move (soldiers, marines, the hoist chain).</summary>
-        static GameObject[] MissionFigures(GameObject parent, string name, int count)
+        /// <summary>Numbered children the scripts show, hide or move (soldiers, marines, the hoist chain), with the given components (a Renderer for a model that shows).</summary>
+        static GameObject[] MissionFigures(GameObject parent, string name, int count, params Type[] components)
         {
-            return Enumerable.Range(1, count).Select(i => Child(parent, name + i)).ToArray();
+            return Enumerable.Range(1, count).Select(i => Child(parent, name + i, components)).ToArray();
+        }
+
+        /// <summary>A marker model on each of the mission's waypoints (the guide's targets, as many as the mission has): white while it is the current waypoint, yellow otherwise.</summary>
+        static void MissionHighlights(target_waypoint guide, int count)
+        {
+            Transform[] targets = { guide.target, guide.target2, guide.target3, guide.target4, guide.target5 };
+            Type[] highlights = { typeof(Waypoint1Highlight), typeof(Waypoint2Highlight), typeof(Waypoint3Highlight), typeof(Waypoint4Highlight), typeof(Waypoint5Highlight) };
+            for (int i = 0; i < count; i++)
+                Child(targets[i].gameObject, "waypoint" + (i + 1) + "_highlight", typeof(Renderer), highlights[i]).GetComponent<Renderer>().material = new Material { mainTexture = new Texture2D(1, 1) { name = "waypoint_highlight" } };
         }
 
         /// <summary>Mission 2: three escort cars to stop ahead of the VIP car, which then stops; land by it to take the VIP and bring him to the pad; it fails if the VIP car is hit.</summary>
@@ -163,6 +173,12 @@ namespace Example
             hoist.chain = MissionFigures(heli, "chain", 5).Select(c => c.transform).ToArray();
             for (int i = 0; i < 5; i++) hoist.chain[i].localPosition = new Vector3(0f, -2f * i, 0f);
             hoist.vojak = Child(hoist.gameObject, "soldier_on_rope");
+            // The cable that winds up, and the survivor who rides up the chain from where he stood (shown while hovering).
+            Child(heli, "rope_up", typeof(Renderer), typeof(Rescue_rope_windUp));
+            var survivor = Make("rescue_survivor", typeof(Rescue_target_moveUp)).GetComponent<Rescue_target_moveUp>();
+            survivor.transform.position = at;
+            survivor.chain = Enumerable.Reverse(hoist.chain).ToArray();
+            survivor.vojak = Child(survivor.gameObject, "survivor_on_rope", typeof(Renderer));
             MissionRoute(waypoints, guide, at);
         }
 
@@ -189,6 +205,12 @@ namespace Example
             pick.soldier1 = boarding[0]; pick.soldier2 = boarding[1]; pick.soldier3 = boarding[2]; pick.soldier4 = boarding[3]; pick.soldier5 = boarding[4]; pick.soldier6 = boarding[5]; pick.soldier7 = boarding[6];
             drop.soldier1 = landed[0]; drop.soldier2 = landed[1]; drop.soldier3 = landed[2]; drop.soldier4 = landed[3]; drop.soldier5 = landed[4]; drop.soldier6 = landed[5]; drop.soldier7 = landed[6];
             complete.AddComponent<Complete_mission_15>().enemy = Enumerable.Range(0, 6).Select(i => Target(typeof(Destruction_terrorist), "terrorist" + (i + 1), new Vector3(10f * i - 25f, 0f, 340f))).ToArray();
+            // The soldiers seated in the hold, seen in third view between pick-up and drop-off.
+            heli.AddComponent<Chinook_marines>().Marines_sit = Child(heli, "Marines_sit", typeof(Renderer));
+            // A hummer carried in the hold, inside the body: its collider turns solid on its first contact.
+            var hummer = Child(heli, "hummer", typeof(Collider), typeof(Renderer), typeof(Chinook_hummer_collision));
+            hummer.transform.localPosition = new Vector3(0f, 0f, -1f);
+            hummer.transform.localScale = new Vector3(1.6f, 1.4f, 3f);
             MissionRoute(waypoints, guide, pickUp.transform.position, dropOff.transform.position);
         }
 
@@ -209,6 +231,11 @@ namespace Example
             hook2.boat1 = Child(hook2.gameObject, "boat");
             drop1.boat2 = Child(drop1.gameObject, "boat");
             drop2.boat2 = Child(drop2.gameObject, "boat");
+            // The water where both boats are set down: solid for the first slung boat, passable for the helicopter.
+            var water = Make("more_hladina", typeof(Collider), typeof(Renderer), typeof(more_hladina_boat));
+            water.transform.position = new Vector3(0f, 0.5f, 270f);
+            water.transform.localScale = new Vector3(60f, 1f, 120f);
+            (water.GetComponent<more_hladina_boat>().boat_chopper, water.GetComponent<more_hladina_boat>().player) = (carried1, bodyCollider);
             MissionRoute(waypoints, guide, hook1.transform.position, drop1.transform.position, hook2.transform.position);
             guide.target4 = drop2.transform;
         }
@@ -263,6 +290,22 @@ namespace Example
             marines.wait_soldier1 = back[0]; marines.wait_soldier2 = back[1]; marines.wait_soldier3 = back[2]; marines.wait_soldier4 = back[3]; marines.wait_soldier5 = back[4]; marines.wait_soldier6 = back[5];
             var radar = MissionZone("radar_trigger", new Vector3(0f, 100f, 200f), 1f, typeof(radar_trigger));
             radar.transform.localScale = new Vector3(600f, 200f, 800f);
+            // The line into the area, crossed on the way out and back: its notice says entering, then leaving once the marines are aboard.
+            MissionZone("entering_trigger", new Vector3(0f, 0f, 75f), 1f, typeof(entering_trigger)).transform.localScale = new Vector3(400f, 80f, 20f);
+            var note = Button("entering_note", new Vector3(0.5f, 0.6f, 0f), typeof(entering_note)).GetComponent<entering_note>();
+            (note.tex, note.tex_out) = (new Texture2D(400, 100) { name = "entering" }, new Texture2D(400, 100) { name = "leaving" });
+            // The roped marines reach the ground under the ropes ("trigger"); they then wait at the landing zone and board once it is reached.
+            var ropeEnd = Child(rope.ropes, "trigger", typeof(Collider));
+            ropeEnd.layer = TriggerLayer;
+            ropeEnd.GetComponent<Collider>().isTrigger = true;
+            ropeEnd.transform.localPosition = new Vector3(0f, -10f, 0f);
+            ropeEnd.transform.localScale = new Vector3(1f, 20f, 1f);
+            var ground = MissionZone("marine_triger", rope.transform.position, 1f, typeof(marine_triger)).GetComponent<marine_triger>();
+            ground.transform.localScale = new Vector3(40f, 2f, 40f);
+            ground.marines_waiting = Make("marines_waiting");
+            ground.marines_waiting.transform.position = pickUp.transform.position;
+            var waiting = MissionFigures(ground.marines_waiting, "waiting_marine", 6, typeof(Renderer));
+            ground.soldier1 = waiting[0]; ground.soldier2 = waiting[1]; ground.soldier3 = waiting[2]; ground.soldier4 = waiting[3]; ground.soldier5 = waiting[4]; ground.soldier6 = waiting[5];
             MissionRoute(waypoints, guide, rope.transform.position, pickUp.transform.position);
         }
     }
