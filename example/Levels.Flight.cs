@@ -107,6 +107,7 @@ namespace Example
 
             string mission = level.StartsWith("LO_") ? level.Substring(3) : level;
             MenuPartsOfFlight(level);
+            if (level.Contains("Level_12_")) FlightCarrier();
             Weapons();
             if (mission.StartsWith("mission")) Mission(int.Parse(mission.Substring(7)));
         }
@@ -326,6 +327,30 @@ namespace Example
             tile.transform.position = new Vector3(0f, 0f, 1150f);
             tile.transform.localScale = new Vector3(200f, 40f, 200f);
             for (int i = 0; i < 5; i++) Child(tile, "detail" + i, typeof(Renderer)).SetActive(i < 2);
+        }
+
+        /// <summary>The carrier level: the ship's arresting wire Drat_4 and its pulled-out form Drat_4V come with the terrain prefab the loader
+        /// places; a jet comes in to land on the deck, past the trigger that plays its sound, and catches the wire.</summary>
+        static void FlightCarrier()
+        {
+            var terrain = prefabs.transform.Find("teren").gameObject;
+            var wire = Child(terrain, "Drat_4", typeof(Collider), typeof(Renderer));
+            wire.GetComponent<Collider>().isTrigger = true;
+            wire.transform.position = new Vector3(200f, 11f, -100f);
+            wire.transform.localScale = new Vector3(30f, 4f, 1f);
+            Child(terrain, "Drat_4V", typeof(Renderer)).transform.position = new Vector3(200f, 11f, -90f);
+            MissionZone("Hornet_sound_trigger", new Vector3(200f, 40f, -500f), 60f);
+            var path = Make("Hornet_path");
+            Child(path, "p0").transform.position = new Vector3(200f, 12f, -150f);
+            Child(path, "p1").transform.position = new Vector3(200f, 12f, -40f);
+            var jet = Make("Hornet", typeof(Collider), typeof(Rigidbody), typeof(Renderer), typeof(Animation), typeof(Nimitz_rope), typeof(iMove));
+            jet.transform.position = new Vector3(200f, 60f, -800f);
+            jet.transform.localScale = new Vector3(8f, 2f, 12f);
+            jet.GetComponent<Rigidbody>().isKinematic = true;
+            Sound(jet, "hornet", 10f);
+            jet.GetComponent<Nimitz_rope>().gear_smoke = Child(prefabs, "gear_smoke", typeof(ParticleEmitter));
+            var fly = jet.GetComponent<iMove>();
+            (fly.pathContainer, fly.speed, fly.moveOnStart) = (path, 60f, true);
         }
 
         /// <summary>A rotor of the player's helicopter that takes damage: a collider child of the helicopter.</summary>
