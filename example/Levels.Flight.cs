@@ -82,6 +82,7 @@ namespace Example
             Make("Camera_BTN", typeof(Image), typeof(AudioSource), typeof(Flir_script));
             FlightControls();
             FlightInstruments(cockpitModel);
+            FlightViews(cockpit, flir);
 
             pad = Make("Refuel_pad", typeof(Collider), typeof(Refuel_Script));
             pad.layer = TriggerLayer;
@@ -99,6 +100,7 @@ namespace Example
             // A campaign level holds mission_GO, which Quit looks up as it wakes.
             if (level.Contains("mission")) Make("mission_GO");
             Make("Quit", typeof(Image), typeof(GUI_guit)).GetComponent<GUI_guit>().guiQuit = new Sprite { name = "quit" };
+            FlightCrashAndPause(level);
 
             FlightMapAndRadar(flir);
             FlightGear();
@@ -111,7 +113,8 @@ namespace Example
             if (mission.StartsWith("mission")) Mission(int.Parse(mission.Substring(7)));
         }
 
-        /// <summary>Calibration, the V-22's mode lever and buttons, and the FLIR view's zoom, day TV, hot mode and centre buttons with their labels.</summary>
+        /// <summary>Calibration, the V-22's mode lever and buttons, the FLIR view's zoom, day TV, hot mode and centre buttons with their labels,
+        /// the collective bar, the cockpit's lever and stick, the rotor head and the rotors' blur discs.</summary>
         static void FlightControls()
         {
             var calibrate = Make("Calibrate", typeof(AudioSource), typeof(Calibrate_Script)).GetComponent<Calibrate_Script>();
@@ -139,6 +142,7 @@ namespace Example
             // The FLIR labels and switches that the hot-mode and day-TV buttons find by name; the hot-mode button wakes first, while DTV_switch is still on.
             var bhot = Make("FLIR_BHOT", typeof(Image));
             bhot.GetComponent<Image>().sprite = new Sprite { name = "bhot" };
+            bhot.AddComponent<bHot_napis>();
             var whot = Make("FLIR_WHOT", typeof(Image));
             whot.GetComponent<Image>().sprite = new Sprite { name = "whot" };
             Make("DTV_switch");
@@ -147,9 +151,35 @@ namespace Example
             var hot = Make("WHOT_BHOT_BTN", typeof(Image), typeof(Flir_bhot)).GetComponent<Flir_bhot>();
             (hot.wHot_Tex, hot.BHOT, hot.WHOT) = (new Sprite { name = "whot_bhot" }, bhot, whot);
             Make("DTV_BTN", typeof(Image), typeof(DTV_script)).GetComponent<DTV_script>().tex = new Sprite { name = "dtv_btn" };
+
+            Make("GUI_rotor_bar", typeof(Image), typeof(GUI_rotor_bar)).GetComponent<Image>().sprite = new Sprite { name = "rotor_bar" };
+            // In the cockpit model: the collective lever (the hh60's turns on its x axis; pausing hides it) and the stick.
+            string vehicle = PlayerPrefs.GetString("vehicle");
+            var cockpitModel = heli.transform.Find("Cockpit_camera_model").gameObject;
+            if (vehicle != "v22")
+                cockpitModel.AddComponent<disable_renderer>().packa = Child(cockpitModel, "collective", typeof(Renderer),
+                    vehicle == "uh60" || vehicle == "pavehawk" ? typeof(Collective_pivot_hh60) : typeof(Collective_pivot));
+            Child(cockpitModel, "joystick", typeof(Renderer), typeof(Joystick_pivot));
+            Child(heli, "rotor_head", typeof(Renderer), typeof(Main_Rotor_cyclic));
+            // The blur discs that stand in for the turning blades, each in its band of rotor speed.
+            Type[] blurs = vehicle == "uh60" ? new[] { typeof(vrtule_fast_rovna_UH60), typeof(vrtule_fast_UH60), typeof(vrtule_fast_tail_UH60) }
+                : vehicle == "uh1" ? new[] { typeof(vrtule_fast_UH1) }
+                : new[] { typeof(vrtule_fast_rovna), typeof(vrtule_fast), typeof(vrtule_fast_lehce_prohnuta), typeof(vrtule_fast_2) };
+            foreach (var blur in blurs) Child(heli, blur.Name, typeof(Renderer), blur);
+            // The tail rotor: the uh60's turns on its canted pivot (found by name), kept facing a point beside the tail;
+            // the others' blur disc is held at a fixed raw angle.
+            if (vehicle == "uh60")
+            {
+                var pivot = Child(heli, "tail_Rotor_pivot", typeof(tail_rotor_pivot));
+                pivot.transform.localPosition = new Vector3(0f, 1.2f, -4f);
+                pivot.GetComponent<tail_rotor_pivot>().targetPos = Child(heli, "tail_Rotor_target").transform;
+                pivot.GetComponent<tail_rotor_pivot>().targetPos.localPosition = new Vector3(1f, 1.2f, -4f);
+            }
+            else Child(heli, "vrtule_fast_tail", typeof(Renderer), typeof(vrtule_fast_tail), typeof(tail_rot_angle));
         }
 
-        /// <summary>The cockpit's readouts (on its model, shown in the cockpit view), the HUD strips and their cameras, the HUD icons, bingo and turn-off notices.</summary>
+        /// <summary>The cockpit's readouts (on its model, shown in the cockpit view; the weapons' in an attack helicopter), the HUD strips and their cameras,
+        /// the HUD's markers, horizon lines, pitch ladder and readouts, the HUD icons, bingo and turn-off notices.</summary>
         static void FlightInstruments(GameObject cockpitModel)
         {
             var rpm = Child(cockpitModel, "Text_rpm", typeof(TextMesh), typeof(Renderer), typeof(Text_rpm));
@@ -157,6 +187,11 @@ namespace Example
             Child(cockpitModel, "text_vyska_cockpit", typeof(TextMesh), typeof(text_vyska_cockpit));
             Child(cockpitModel, "text_rychlost_cockpit", typeof(TextMesh), typeof(text_rychlost_cockpit));
             Child(cockpitModel, "text_fuel_cockpit", typeof(TextMesh), typeof(text_fuel_cockpit));
+            string vehicle = PlayerPrefs.GetString("vehicle");
+            if (new[] { "apache", "cobra", "kiowa", "tiger", "mi24", "ka50" }.Contains(vehicle))
+                foreach (var readout in new[] { typeof(text_gun_cockpit), typeof(text_hellfire_cockpit), typeof(text_rockets_cockpit) })
+                    Child(cockpitModel, readout.Name, typeof(TextMesh), readout);
+            if (new[] { "apache", "mi24", "ka50", "kiowa", "tiger" }.Contains(vehicle)) Child(cockpitModel, "text_laser_cockpit", typeof(TextMesh), typeof(text_laser_cockpit));
 
             // The HUD strips turn with the helicopter; the cylinders switch on the cameras that draw them, found by name.
             var hudCamera = Child(heli, "Ladder_compass", typeof(Camera), typeof(Cockpit_Look_HUD));
@@ -171,6 +206,25 @@ namespace Example
             var compass = heli.transform.Find("compass_cylinder").GetComponent<compass_cylinder>();
             (compass.hudTex, compass.flirTex) = (new Texture2D(1, 1) { name = "compass_hud" }, new Texture2D(1, 1) { name = "compass_flir" });
 
+            // The HUD's flight-path markers, horizon lines and pitch ladder: those on the cockpit model show with it, the others
+            // follow the view themselves; the second horizon line shows while the HUD's line (_HUD_line) is active.
+            var marker = Child(heli, "CockpitIndicator", typeof(Renderer), typeof(CockpitIndicator));
+            var fpm = Child(cockpitModel, "fpm", typeof(Renderer), typeof(fpm_color));
+            foreach (var part in new[] { marker, fpm }) part.GetComponent<Renderer>().material = new Material { mainTexture = new Texture2D(1, 1) { name = "fpm" } };
+            Child(cockpitModel, "_HUD_line", typeof(Renderer), typeof(HUD_line)).GetComponent<HUD_line>().player = heli;
+            Child(cockpitModel, "ladder", typeof(Renderer), typeof(ladder_rotation)).GetComponent<ladder_rotation>().player = heli;
+            Child(heli, "Horizont_line", typeof(Renderer), typeof(Horizont_line));
+            var hudMarker = Make("HUD_fpm", typeof(GUITexture), typeof(HUD_fpm));
+            hudMarker.transform.position = new Vector3(0.5f, 0.5f, 0f);
+            hudMarker.GetComponent<GUITexture>().texture = new Texture2D(32, 32) { name = "fpm" };
+            Make("HUD_text", typeof(GUIText), typeof(HUD_text));
+            // The speed and altitude in the HUD (cockpit) and beside the helicopter (third person).
+            var speed = Child(heli, "Text_rychlost_napis", typeof(TextMesh), typeof(Renderer), typeof(Text_rychlost_napis));
+            speed.GetComponent<Text_rychlost_napis>().Text = speed.GetComponent<TextMesh>();
+            var height = Child(heli, "Text_vyska_napis", typeof(TextMesh), typeof(Renderer), typeof(Text_vyska_napis));
+            height.GetComponent<Text_vyska_napis>().Text = height.GetComponent<TextMesh>();
+            foreach (var text in new[] { speed, height }) text.GetComponent<Renderer>().material = new Material { mainTexture = new Texture2D(1, 1) { name = "hud_font" } };
+
             Make("HUD_color", typeof(GUITexture), typeof(HUD_color)).GetComponent<HUD_color>().hudIcon = new Texture2D(60, 60) { name = "hud_icon" };
             var hud = Button("GUI_Hud", new Vector3(0.5f, 0.5f, 0f), typeof(GUI_Hud)).GetComponent<GUI_Hud>();
             hud.GetComponent<GUITexture>().pixelInset = new Rect(-128f, -128f, 256f, 256f);
@@ -182,7 +236,100 @@ namespace Example
             (turnOff.guiTurnOff, turnOff.beepSound) = (new Texture2D(256, 64) { name = "turn_off_engine" }, turnOff.GetComponent<AudioSource>());
         }
 
-        /// <summary>The minimap with its button, zoom buttons and arrow, and the radar with its blips for enemies and friendlies.</summary>
+        /// <summary>The views' parts: the sky cameras switched per view, the cockpit camera's anchor and the FLIR camera's mount, the FLIR heading strip,
+        /// crosshair and older hot-mode button, the gun camera's button, a sprite facing the camera, the FLIR screen in an attack helicopter's
+        /// cockpit, and per vehicle the seat or gun-camera changes: the apache's pilot and gunner, the chinook's door gun, the uh60's two door guns.</summary>
+        static void FlightViews(GameObject cockpit, GameObject flir)
+        {
+            string vehicle = PlayerPrefs.GetString("vehicle");
+            var sky = heli.AddComponent<Camera_activator>();
+            sky.mainCamera_sky = Child(mainCamera, "mainCamera_sky", typeof(Camera));
+            sky.cockpitCamera_sky = Child(cockpit, "cockpitCamera_sky", typeof(Camera));
+            sky.cockpitCamera_sky_GUI = Child(cockpit, "cockpitCamera_sky_GUI", typeof(Camera));
+            Make("CokcpitCamPoint", typeof(CokcpitCamPoint)).GetComponent<CokcpitCamPoint>().player = heli.transform;
+            var mount = Make("Flir_camera_mount", typeof(Flir_camera_script)).GetComponent<Flir_camera_script>();
+            (mount.helicopter, mount.origPosition) = (heli, Child(mount.gameObject, "origPosition"));
+
+            // The heading strip in FLIR turns with the FLIR camera; its camera is found by name.
+            Child(heli, "Camera_flirHeading", typeof(Camera));
+            var heading = Child(heli, "FLIR_cylinder", typeof(Renderer), typeof(FLIR_cylinder));
+            heading.GetComponent<Renderer>().material = new Material();
+            heading.GetComponent<FLIR_cylinder>().flirTex = new Texture2D(1, 1) { name = "heading_flir" };
+            var frame = Make("GUI_FLIR_heading_frame", typeof(GUITexture), typeof(GUI_FLIR_heading_frame));
+            frame.transform.position = new Vector3(0.5f, 0.5f, 0f);
+            frame.GetComponent<GUITexture>().texture = new Texture2D(200, 70) { name = "heading_frame" };
+            var cross = Make("GUI_cross", typeof(Image), typeof(GUI_cross)).GetComponent<GUI_cross>();
+            (cross.cross, cross.cross_DTV) = (new Sprite { name = "cross" }, new Sprite { name = "cross_dtv" });
+            var oldHot = Button("Bhot_BTN", new Vector3(0.1f, 0.5f, 0f), typeof(Bhot_script)).GetComponent<Bhot_script>();
+            (oldHot.B_tex, oldHot.W_tex) = (new Texture2D(80, 80) { name = "bhot_icon" }, new Texture2D(80, 80) { name = "whot_icon" });
+            // The gun camera's button sets its own place on the screen as it starts (bottom right).
+            var gunView = Button("Gun_camera_BTN", new Vector3(0.5f, 0.5f, 0f), typeof(Flir_script_gun)).GetComponent<Flir_script_gun>();
+            gunView.cameraBtn = new Texture2D(100, 100) { name = "gun_camera" };
+            gunView.GunCamera = Child(heli, "Gun_camera", typeof(Camera));
+            gunView.GunCamera.transform.localPosition = new Vector3(0f, -1f, 3f);
+            var sprite = Make("billboard", typeof(Renderer), typeof(CameraFacingBillboard));
+            sprite.transform.position = new Vector3(-20f, 5f, 40f);
+            sprite.GetComponent<CameraFacingBillboard>().m_Camera = mainCamera.GetComponent<Camera>();
+
+            if (new[] { "apache", "cobra", "kiowa", "tiger", "mi24", "ka50" }.Contains(vehicle))
+            {
+                var screen = heli.AddComponent<Flir_screen_activator>();
+                screen.flirScreen = Child(heli, "FLIR_screen", typeof(Renderer));
+                screen.flirScreenCamera = Child(heli, "FLIR_screen_camera", typeof(Camera));
+                screen.flirScreenCamera.transform.localPosition = flir.transform.localPosition;
+            }
+            if (vehicle == "apache")
+            {
+                var seats = cockpit.AddComponent<Apache_cockpitCam>();
+                (seats.origPosition, seats.gun_cam_point) = (Child(heli, "pilot_seat"), Child(heli, "gunner_seat"));
+                seats.gun_cam_point.transform.localPosition = new Vector3(0f, 0.6f, 3.5f);
+                Make("GUI_pilot_change", typeof(Image), typeof(GUI_pilot_change)).GetComponent<GUI_pilot_change>().pilot_change_tex = new Sprite { name = "pilot_change" };
+            }
+            else if (vehicle == "chinook")
+            {
+                var door = flir.AddComponent<Chinook_changeCam>();
+                (door.origPosition, door.gun_cam_point) = (Child(heli, "flir_point"), Child(heli, "door_gun_point"));
+                door.gun_cam_point.transform.localPosition = new Vector3(1.2f, 0f, 2f);
+                Button("GUI_flir_change", new Vector3(0.9f, 0.6f, 0f), typeof(GUI_flir_change)).GetComponent<GUI_flir_change>().tex = new Texture2D(80, 80) { name = "flir_change" };
+            }
+            else if (vehicle == "uh60")
+            {
+                // The FLIR view is the door gunner's: it sits on the left gun, or on the right one after the gunner change.
+                var guns = flir.AddComponent<Minigun_camera_script_HH60>();
+                (guns.origPosition, guns.minigunPointL, guns.minigunPointR) = (Child(heli, "minigun_origPosition"), Child(heli, "minigunPointL"), Child(heli, "minigunPointR"));
+                guns.minigunPointL.transform.localPosition = new Vector3(-1.2f, 0f, 1f);
+                guns.minigunPointR.transform.localPosition = new Vector3(1.2f, 0f, 1f);
+                Make("GUI_gunner_change", typeof(Image), typeof(GUI_gunner_change)).GetComponent<GUI_gunner_change>().pilot_change_tex = new Sprite { name = "gunner_change" };
+                var minigun = Make("Minigun_camera_mount", typeof(Minigun_camera_script)).GetComponent<Minigun_camera_script>();
+                (minigun.helicopter, minigun.origPosition) = (heli, Child(minigun.gameObject, "origPosition"));
+            }
+        }
+
+        /// <summary>What a crash leaves of the helicopter (the hull goes, the body model turns to its wreck, the broken rotors show with a sound),
+        /// and the pause's full-screen overlay, resume banner and, in a campaign level, the mission's objective.</summary>
+        static void FlightCrashAndPause(string level)
+        {
+            var model = Child(heli, "helicopter_model", typeof(MeshFilter), typeof(Renderer), typeof(Destroy_change_material));
+            model.GetComponent<MeshFilter>().mesh = new Mesh { name = "helicopter" };
+            model.GetComponent<Renderer>().material = new Material { mainTexture = new Texture2D(1, 1) { name = "helicopter" } };
+            var wreck = model.GetComponent<Destroy_change_material>();
+            wreck.VrakMesh = Child(prefabs, "vrak_model", typeof(MeshFilter)).GetComponent<MeshFilter>();
+            wreck.VrakMesh.mesh = new Mesh { name = "heli_wreck" };
+            wreck.Vrak_Mat = new Material { mainTexture = new Texture2D(1, 1) { name = "heli_wreck" } };
+            Child(heli, "hull", typeof(Renderer), typeof(Destroy_hull));
+            Sound(Child(heli, "main_Rotor_broken", typeof(Renderer), typeof(rotor_Up_crashed_instantiate)), "rotor_break", 2f);
+            Child(heli, "tail_Rotor_broken", typeof(Renderer), typeof(rotor_Down_crashed_instantiate));
+
+            var overlay = Make("PauseMenu", typeof(GUITexture), typeof(PauseMenu_script));
+            overlay.transform.position = new Vector3(0.5f, 0.5f, 0f);
+            overlay.GetComponent<PauseMenu_script>().guiResume = new Texture2D(1024, 768) { name = "pause_overlay" };
+            Make("PauseMenu_banner", typeof(GUITexture), typeof(PauseMenu_banner)).GetComponent<PauseMenu_banner>().guiResume = new Texture2D(256, 256) { name = "resume_banner" };
+            if (level.Contains("mission"))
+                Make("GUI_objective", typeof(GUITexture), typeof(GUI_objective)).GetComponent<GUI_objective>().objective = new Texture2D(512, 256) { name = "objective" };
+        }
+
+        /// <summary>The minimap with its button, zoom buttons and arrow, the sea as the map draws it, the Apache's cockpit map display,
+        /// and the radar with its blips for enemies and friendlies.</summary>
         static void FlightMapAndRadar(GameObject flir)
         {
             var minimap = Make("minimap", typeof(Camera), typeof(Map_camera_follow));
@@ -195,6 +342,10 @@ namespace Example
             Make("map_zoom_in", typeof(Image), typeof(map_zoom_in)).GetComponent<Image>().sprite = new Sprite { name = "zoom_in" };
             Make("map_zoom_out", typeof(Image), typeof(map_zoom_out)).GetComponent<Image>().sprite = new Sprite { name = "zoom_out" };
             Make("Sipka", typeof(Renderer), typeof(Sipka));
+            // The sea's plane for the map: drawn with the minimap or in the cockpit view.
+            var mapWater = Make("water_minimap", typeof(Renderer), typeof(Water_minimap_activator));
+            mapWater.transform.position = new Vector3(1050f, 0f, 0f);
+            if (PlayerPrefs.GetString("vehicle") == "apache") heli.AddComponent<Apache_MFD_map_enable>().mfd_map = Child(heli, "MFD_map", typeof(Renderer));
             var radar = Make("Radar", typeof(Radar_new)).GetComponent<Radar_new>();
             (radar.Flir_camera, radar.centerObject, radar.radarBG) = (flir, heli.transform, new Texture2D(150, 150) { name = "radar_bg" });
             radar.RadaObjects = new[]
@@ -204,7 +355,8 @@ namespace Example
             };
         }
 
-        /// <summary>The gear and ramp buttons (each removes itself from a vehicle without one) with the animated parts they find for the vehicle flown, and the gun pod.</summary>
+        /// <summary>The gear and ramp buttons (each removes itself from a vehicle without one) with the animated parts they find for the vehicle flown,
+        /// the wheels of a vehicle with retractable gear, and the gun pod.</summary>
         static void FlightGear()
         {
             string vehicle = PlayerPrefs.GetString("vehicle");
@@ -225,6 +377,17 @@ namespace Example
             Sprite rampDown = new Sprite { name = "ramp_down" }, rampUp = new Sprite { name = "ramp_up" };
             if (vehicle == "v22") (ramp.AddComponent<gate_v22>().gearOn, ramp.GetComponent<gate_v22>().gearOff) = (rampDown, rampUp);
             else (ramp.AddComponent<GearHatch>().gearOn, ramp.GetComponent<GearHatch>().gearOff) = (rampDown, rampUp);
+            if (new[] { "ka50", "mi24", "v22", "stealthhawk", "ch53" }.Contains(vehicle))
+            {
+                // The wheels turn near the ground and go with the gear when it is destroyed. They sit within the body's box,
+                // on the helicopter's layer, which passes through the trigger zones.
+                var wheels = Child(heli, "wheels_model", typeof(Renderer), typeof(WheelCollider), typeof(Gear_collision));
+                wheels.layer = RotorLayer;
+                wheels.transform.localPosition = new Vector3(0f, -0.6f, 0f);
+                wheels.transform.localScale = Vector3.one * 0.5f;
+                var wheel = wheels.GetComponent<Gear_collision>();
+                (wheel.collid, wheel.colls, wheel.wGraphics) = (wheels.GetComponent<WheelCollider>(), wheels.GetComponent<WheelCollider>(), wheels.transform);
+            }
             var pod = Child(heli, "gau17", typeof(Animator));
             pod.AddComponent<LandingGauge>().anim = pod.GetComponent<Animator>();
         }
@@ -263,8 +426,9 @@ namespace Example
             (landing.sound_Land_Hard, landing.sound_Land_Hard_Gear) = (hard, touchdown);
         }
 
-        /// <summary>The world around: achievements, the sea with its water switch and a boat pad, a river, rotor dust, smoke,
-        /// a model that FLIR repaints, the day or night ambient, a terrain tile with detail, and sand in the desert.</summary>
+        /// <summary>The world around: achievements, the sea with its water switch and a boat pad, a river, rotor dust kept level, smoke,
+        /// a model that FLIR repaints with a pulsing beacon and a turning dish, the canopy glass, the day or night ambient (at night the
+        /// smoke and a road turn green in the cockpit view), a terrain tile with detail, and sand in the desert.</summary>
         static void FlightSurroundings(string level)
         {
             RenderSettings.fog = true;
@@ -307,6 +471,7 @@ namespace Example
             heli.AddComponent<waterEffect_script>().waterEffect = Child(prefabs, "waterEffect", typeof(ParticleEmitter));
             var dust = Child(heli, "rotor_dust", typeof(ParticleEmitter));
             dust.AddComponent<Kour_vrtule>().kour = dust.GetComponent<ParticleEmitter>();
+            dust.AddComponent<NoRotation>();
             var smoke = Make("smoke", typeof(ParticleEmitter), typeof(Kour_script));
             smoke.GetComponent<Kour_script>().kour = smoke.GetComponent<ParticleEmitter>();
             smoke.transform.position = new Vector3(-40f, 0f, 170f);
@@ -316,9 +481,20 @@ namespace Example
             hangar.GetComponent<Renderer>().material = new Material { mainTexture = new Texture2D(1, 1) { name = "hangar" } };
             hangar.GetComponent<Texture_change>().whiteTex = new Texture2D(1, 1) { name = "white_hot" };
             hangar.transform.position = new Vector3(30f, 5f, 30f);
+            Child(hangar, "beacon", typeof(Light), typeof(Renderer), typeof(Light_Pulse_Script));
+            Child(hangar, "radar_dish", typeof(Renderer), typeof(Rotate_object));
+            Child(heli, "glass", typeof(Renderer), typeof(Glass_destroy));
             bool night = new[] { "mission13", "mission14", "mission27", "mission28" }.Any(n => level.EndsWith(n)) || PlayerPrefs.GetString("vehicle") == "stealthhawk";
             if (night) RenderSettings.skybox = new Material();
             Make("ambient", night ? typeof(Texture_change_ambient) : typeof(ambient_reset));
+            if (night)
+            {
+                // At night the smoke's particles and a road turn green in the cockpit view.
+                smoke.AddComponent<ParticleRenderer>().material = new Material { mainTexture = new Texture2D(1, 1) { name = "smoke" } };
+                smoke.AddComponent<_GreenColorTex>();
+                var road = Make("road", typeof(Renderer), typeof(_GreenColorTex_Road));
+                road.GetComponent<Renderer>().material = new Material { mainTexture = new Texture2D(1, 1) { name = "road" } };
+            }
 
             // A terrain tile north: its detail (children 2 to 4) shows when the helicopter's rays meet it near.
             heli.AddComponent<Teren_raycast>();
