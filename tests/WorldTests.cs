@@ -111,7 +111,7 @@ namespace Tests
         }
 
         [Fact]
-        public void GoingUnderWaterSetsTheFogAndSpawnsBubbles()
+        public void GoingUnderWaterSetsTheFogSpawnsBubblesAndLosesTheGlass()
         {
             PlayerPrefs.SetInt("water_land", 1);
             RenderSettings.fogDensity = 0.002f;
@@ -128,12 +128,15 @@ namespace Tests
             script.fogColor = Color.blue;
             script.gameObjects.bubble = bubble;
             script.gameObjects.waterPlanes.Add(water);
+            Child(heli, "glass", typeof(Glass_destroy));
             Engine.Run(10);
             Assert.False(more_collider.underwater);
+            Assert.NotNull(GameObject.Find("glass"));
             Assert.Equal(0.002f, RenderSettings.fogDensity);
 
             Engine.Run(60);
             Assert.True(more_collider.underwater);
+            Assert.Null(GameObject.Find("glass"));
             Assert.Equal(0.1f, RenderSettings.fogDensity);
             Assert.Equal(Color.blue, RenderSettings.fogColor);
             Assert.True(under.isPlaying);

@@ -12,8 +12,8 @@ public class Glass_destroy : MonoBehaviour {
 
     // Update is called once per frame
     public void Update () {
-        // Removes the glass once podVodou is set, checked every frame.
-        if (helicopter_script.podVodou) {
+        // Removes the glass once the water surface has marked the helicopter under water, checked every frame.
+        if (more_collider.underwater) {
         	Destroy(gameObject);
         }
     }
