@@ -44,10 +44,14 @@ namespace Example
             else if (mission == 5) MissionRescue(waypoints, guide, complete, failed);
             else if (mission == 9) MissionHoist(waypoints, guide, complete);
             else if (mission == 11) MissionCity(waypoints, guide, complete);
-            else if (mission == 15) MissionTroops(waypoints, guide, complete);
-            else if (mission == 20) MissionBoats(waypoints, guide, complete);
+            else if (mission == 15 || mission == 21) MissionTroops(mission, waypoints, guide, complete);
+            else if (mission >= 17 && mission <= 20) MissionBoats(mission, waypoints, guide, complete);
+            else if (mission == 22) MissionVehicles(waypoints, guide, complete);
+            else if (mission == 23) MissionVehiclesAndSoldiers(waypoints, guide, complete);
+            else if (mission == 24) MissionLaserMarks(waypoints, guide, complete);
+            else if (mission == 25) MissionMovers(waypoints, guide, complete);
             else if (mission == 26) MissionConvoy(waypoints, guide, complete, failed);
-            else if (mission == 28) MissionMarines(waypoints, guide, complete);
+            else if (mission == 27 || mission == 28) MissionMarines(mission, waypoints, guide, complete);
             Enemies(mission);
         }
 
@@ -177,51 +181,66 @@ namespace Example
             MissionRoute(waypoints, guide, new Vector3(0f, 0f, 200f));
         }
 
-        /// <summary>Mission 15: pick up seven soldiers, set them down at the landing zone, then land on the pad.</summary>
-        static void MissionTroops(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        /// <summary>Missions 15 and 21: pick up the soldiers (seven; four in 21), set them down at the landing zone, then land on the pad; they sit aboard, seen from outside, in between.</summary>
+        static void MissionTroops(int mission, Transform[] waypoints, target_waypoint guide, GameObject complete)
         {
-            var pickUp = MissionZone("trigger_landing_in", new Vector3(0f, 0f, 150f), 30f, typeof(AudioSource), typeof(trigger_landing_in));
-            var dropOff = MissionZone("trigger_landing", new Vector3(0f, 0f, 300f), 30f, typeof(AudioSource), typeof(trigger_landing));
-            var boarding = MissionFigures(pickUp, "soldier", 7);
-            var landed = MissionFigures(dropOff, "soldier", 7);
-            var pick = pickUp.GetComponent<trigger_landing_in>();
-            var drop = dropOff.GetComponent<trigger_landing>();
-            pick.soldier1 = boarding[0]; pick.soldier2 = boarding[1]; pick.soldier3 = boarding[2]; pick.soldier4 = boarding[3]; pick.soldier5 = boarding[4]; pick.soldier6 = boarding[5]; pick.soldier7 = boarding[6];
-            drop.soldier1 = landed[0]; drop.soldier2 = landed[1]; drop.soldier3 = landed[2]; drop.soldier4 = landed[3]; drop.soldier5 = landed[4]; drop.soldier6 = landed[5]; drop.soldier7 = landed[6];
-            complete.AddComponent<Complete_mission_15>().enemy = Enumerable.Range(0, 6).Select(i => Target(typeof(Destruction_terrorist), "terrorist" + (i + 1), new Vector3(10f * i - 25f, 0f, 340f))).ToArray();
+            Type pickType = mission == 15 ? typeof(trigger_landing_in) : typeof(trigger_landing_in_21);
+            Type dropType = mission == 15 ? typeof(trigger_landing) : typeof(trigger_landing_21);
+            int count = mission == 15 ? 7 : 4;
+            var pickUp = MissionZone(pickType.Name, new Vector3(0f, 0f, 150f), 30f, typeof(AudioSource), pickType);
+            var dropOff = MissionZone(dropType.Name, new Vector3(0f, 0f, 300f), 30f, typeof(AudioSource), dropType);
+            var boarding = MissionFigures(pickUp, "soldier", count);
+            var landed = MissionFigures(dropOff, "soldier", count);
+            for (int i = 0; i < count; i++)
+            {
+                pickType.GetField("soldier" + (i + 1)).SetValue(pickUp.GetComponent(pickType), boarding[i]);
+                dropType.GetField("soldier" + (i + 1)).SetValue(dropOff.GetComponent(dropType), landed[i]);
+            }
+            heli.AddComponent<Chinook_marines>().Marines_sit = Child(heli, "marines_sit", typeof(Renderer));
+            if (mission == 15) complete.AddComponent<Complete_mission_15>().enemy = Enumerable.Range(0, 6).Select(i => Target(typeof(Destruction_terrorist), "terrorist" + (i + 1), new Vector3(10f * i - 25f, 0f, 340f))).ToArray();
+            else complete.AddComponent<Complete_mission_21>();
             MissionRoute(waypoints, guide, pickUp.transform.position, dropOff.transform.position);
         }
 
-        /// <summary>Mission 20: hook each boat, carry it to its zone and set it down, then land on the pad; a boat hitting the ground hard is lost and fails it.</summary>
-        static void MissionBoats(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        /// <summary>Missions 17 to 20: hook the boat, carry it to its zone and set it down on the water there, then land on the pad (19: a waypoint before the hook; 20: a second boat after the first); a boat that hits something hard is lost and fails it.</summary>
+        static void MissionBoats(int mission, Transform[] waypoints, target_waypoint guide, GameObject complete)
         {
-            complete.AddComponent<Complete_mission_20>();
+            complete.AddComponent(mission == 17 ? typeof(Complete_mission_17) : mission == 18 ? typeof(Complete_mission_18) : mission == 19 ? typeof(Complete_mission_19) : typeof(Complete_mission_20));
             var hook1 = MissionZone("Boat_trigger_1", new Vector3(0f, 0f, 150f), 40f, typeof(Boat_trigger_1)).GetComponent<Boat_trigger_1>();
             var drop1 = MissionZone("Boat_trigger_2", new Vector3(0f, 0f, 300f), 30f, typeof(Boat_trigger_2)).GetComponent<Boat_trigger_2>();
+            var carried1 = MissionSling("boat_chopper", typeof(boat_collision));
+            hook1.coll = bodyCollider;
+            hook1.boat_chopper = drop1.boat_chopper = drop1.coll = carried1;
+            hook1.boat1 = Child(hook1.gameObject, "boat");
+            drop1.boat2 = Child(drop1.gameObject, "boat");
+            // The water in the first zone: solid for the slung boat, passable for the helicopter.
+            var water = Make("more_hladina", typeof(Collider), typeof(Renderer), typeof(more_hladina_boat)).GetComponent<more_hladina_boat>();
+            water.transform.position = new Vector3(0f, 0.25f, 300f);
+            water.transform.localScale = new Vector3(30f, 0.5f, 30f);
+            (water.boat_chopper, water.player) = (carried1, heli);
+            if (mission == 19) MissionRoute(waypoints, guide, new Vector3(0f, 0f, 75f), hook1.transform.position, drop1.transform.position);
+            if (mission == 17 || mission == 18) MissionRoute(waypoints, guide, hook1.transform.position, drop1.transform.position, drop1.transform.position);
+            if (mission < 20) return;
             var hook2 = MissionZone("Boat_trigger_3", new Vector3(0f, 0f, 450f), 40f, typeof(Boat_trigger_3)).GetComponent<Boat_trigger_3>();
             var drop2 = MissionZone("Boat_trigger_4", new Vector3(0f, 0f, 240f), 30f, typeof(Boat_trigger_4)).GetComponent<Boat_trigger_4>();
-            var carried1 = MissionSling("boat_chopper", typeof(boat_collision));
             var carried2 = MissionSling("boat_chopper_2", typeof(boat_collision1));
-            hook1.coll = hook2.coll = bodyCollider;
-            hook1.boat_chopper = drop1.boat_chopper = drop1.coll = carried1;
+            hook2.coll = bodyCollider;
             hook2.boat_chopper = drop2.boat_chopper = drop2.coll = carried2;
-            hook1.boat1 = Child(hook1.gameObject, "boat");
             hook2.boat1 = Child(hook2.gameObject, "boat");
-            drop1.boat2 = Child(drop1.gameObject, "boat");
             drop2.boat2 = Child(drop2.gameObject, "boat");
             MissionRoute(waypoints, guide, hook1.transform.position, drop1.transform.position, hook2.transform.position);
             guide.target4 = drop2.transform;
         }
 
-        /// <summary>A boat slung under the helicopter: hidden until hooked, held by its joint to the helicopter's body, on the boats' layer 22 that meets the triggers only while hooked.</summary>
+        /// <summary>A boat slung under the helicopter on its ropes: hidden until hooked, held by its joint to the helicopter's body, on the boats' layer 22 (which mission 20's goal lets meet the triggers only while hooked).</summary>
         static GameObject MissionSling(string name, Type collision)
         {
-            var boat = Child(heli, name, typeof(Collider), typeof(Rigidbody), typeof(HingeJoint));
+            var boat = Child(heli, name, typeof(Collider), typeof(Renderer), typeof(Rigidbody), typeof(HingeJoint));
             boat.layer = 22;
             boat.transform.localPosition = new Vector3(0f, -6f, 0f);
             boat.transform.localScale = new Vector3(3f, 2f, 6f);
             boat.GetComponent<HingeJoint>().connectedBody = heli.GetComponent<Rigidbody>();
-            collision.GetField("ropes").SetValue(boat.AddComponent(collision), Child(heli, name + "_ropes"));
+            collision.GetField("ropes").SetValue(boat.AddComponent(collision), Child(boat, name + "_ropes", typeof(Renderer)));
             return boat;
         }
 
@@ -247,23 +266,100 @@ namespace Example
             MissionRoute(waypoints, guide, final.transform.position, final.transform.position);
         }
 
-        /// <summary>Mission 28: fly low (under radar), hover over the drop zone while the marines rope down, land by them to take them aboard, then land on the pad; climbing above 120 ft in the radar's reach fails it.</summary>
-        static void MissionMarines(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        /// <summary>Missions 27 and 28: hover 5 s over the drop zone while the marines rope down, land by them to take them aboard, then land on the pad.
+        /// 28: fly low (under radar); climbing above 120 ft in the radar's reach fails it. 27 (at night): the marines come back to the landing zone 150 s
+        /// after roping down, with smoke, as the AI MH-60 waiting there is blown up; the landing zone opens then.</summary>
+        static void MissionMarines(int mission, Transform[] waypoints, target_waypoint guide, GameObject complete)
         {
-            complete.AddComponent<Complete_mission_28>();
             var rope = MissionZone("Rope_trigger", new Vector3(0f, 0f, 150f), 40f, typeof(AudioSource), typeof(Rope_trigger)).GetComponent<Rope_trigger>();
             Sound(rope.gameObject, "rope_beep", 1f);
             rope.player_collider = bodyCollider;
             rope.ropes = Child(heli, "ropes");
             var pickUp = MissionZone("trigger_landing_vip", new Vector3(0f, 0f, 300f), 30f, typeof(AudioSource), typeof(trigger_landing_vip));
-            var marines = Make("marines", typeof(marine_triger_out)).GetComponent<marine_triger_out>();
+            Type kind = mission == 28 ? typeof(marine_triger_out) : typeof(marine_triger_in);
+            var marines = Make("marines", kind).GetComponent(kind);
             var seated = MissionFigures(heli, "marine", 6);
-            var back = MissionFigures(heli, "marine_back", 6);
-            marines.soldier1 = seated[0]; marines.soldier2 = seated[1]; marines.soldier3 = seated[2]; marines.soldier4 = seated[3]; marines.soldier5 = seated[4]; marines.soldier6 = seated[5];
-            marines.wait_soldier1 = back[0]; marines.wait_soldier2 = back[1]; marines.wait_soldier3 = back[2]; marines.wait_soldier4 = back[3]; marines.wait_soldier5 = back[4]; marines.wait_soldier6 = back[5];
-            var radar = MissionZone("radar_trigger", new Vector3(0f, 100f, 200f), 1f, typeof(radar_trigger));
-            radar.transform.localScale = new Vector3(600f, 200f, 800f);
-            MissionRoute(waypoints, guide, rope.transform.position, pickUp.transform.position);
+            // 28: the marines back aboard; 27: the marines waiting at the landing zone, who board.
+            var control = mission == 27 ? Make("marine_control", typeof(marine_control)).GetComponent<marine_control>() : null;
+            var back = mission == 28 ? MissionFigures(heli, "marine_back", 6) : MissionFigures(control.marines_rev = Make("marines_rev"), "marine_waiting", 6);
+            for (int i = 0; i < 6; i++)
+            {
+                kind.GetField("soldier" + (i + 1)).SetValue(marines, seated[i]);
+                kind.GetField("wait_soldier" + (i + 1)).SetValue(marines, back[i]);
+            }
+            if (mission == 28)
+            {
+                complete.AddComponent<Complete_mission_28>();
+                var radar = MissionZone("radar_trigger", new Vector3(0f, 100f, 200f), 1f, typeof(radar_trigger));
+                radar.transform.localScale = new Vector3(600f, 200f, 800f);
+                MissionRoute(waypoints, guide, rope.transform.position, pickUp.transform.position);
+                return;
+            }
+            complete.AddComponent<Complete_mission_27>();
+            control.marines_forward = Make("marines_forward", typeof(Renderer));
+            control.marines_forward.transform.position = rope.transform.position;
+            control.marines_rev.transform.position = pickUp.transform.position;
+            control.smoke = Make("marines_smoke", typeof(ParticleEmitter));
+            control.smoke.transform.position = pickUp.transform.position;
+            control.landing_trigger_vip = pickUp;
+            Vector3 aside = pickUp.transform.position + new Vector3(30f, 0f, 0f);
+            control.mh60_ai = Make("mh60_ai", typeof(Renderer));
+            control.mh60_ai_vrak = Make("mh60_ai_vrak", typeof(Renderer));
+            control.explosion = CombatPrefab("mh60_explosion", typeof(ParticleEmitter));
+            control.mh60_ai.transform.position = control.mh60_ai_vrak.transform.position = control.explosion.transform.position = aside;
+            MissionRoute(waypoints, guide, rope.transform.position, pickUp.transform.position, pickUp.transform.position);
+        }
+
+        /// <summary>A line of targets straight ahead of the pad, from the given distance on, the given metres apart, with the given destruction script.</summary>
+        static GameObject[] MissionLine(Type destruction, string name, int count, float from, float apart = 15f)
+        {
+            return Enumerable.Range(0, count).Select(i => Target(destruction, name + (i + 1), new Vector3(0f, 0f, from + apart * i))).ToArray();
+        }
+
+        /// <summary>Mission 22: six vehicles ahead of the pad, in the gun's reach from it, to destroy, then land on the pad.</summary>
+        static void MissionVehicles(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        {
+            complete.AddComponent<Complete_mission_22>().enemy = MissionLine(typeof(Destruct), "vehicle", 6, 30f);
+            MissionRoute(waypoints, guide, new Vector3(0f, 40f, 60f), new Vector3(0f, 40f, 60f));
+        }
+
+        /// <summary>Mission 23: six vehicles ahead of the pad, in the gun's reach from it, to destroy, and seven soldiers walking on beyond them to kill, then land on the pad.</summary>
+        static void MissionVehiclesAndSoldiers(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        {
+            var goal = complete.AddComponent<Complete_mission_23>();
+            goal.enemy = MissionLine(typeof(Destruct), "vehicle", 6, 30f);
+            // Soldiers 10 m apart, walking away from the pad: a dead soldier's sense must meet nothing but projectiles.
+            goal.terrorist = MissionLine(typeof(Destruct_soldier), "soldier", 7, 130f, 10f);
+            // The markers' zones hang above the vehicles, out of the soldiers' way.
+            MissionRoute(waypoints, guide, new Vector3(0f, 40f, 60f), new Vector3(0f, 40f, 60f), new Vector3(0f, 40f, 60f));
+            guide.target4 = built.First(go => go.name == "soldier1_path").transform.GetChild(0);
+        }
+
+        /// <summary>Mission 24: three buildings ahead of the pad, 20 m high, to mark with the laser in the FLIR view from a hover (the marks show there), then land on the pad.</summary>
+        static void MissionLaserMarks(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        {
+            complete.AddComponent<Complete_mission_24>();
+            var marks = Make("target_laser_mark", typeof(target_laser_mark)).GetComponent<target_laser_mark>();
+            (marks.FlirCamera, marks.cTexture, marks.Laser_only) = (heli.transform.Find("Flir_camera").GetComponent<Camera>(), new Texture2D(100, 100) { name = "laser_mark" }, true);
+            var targets = Enumerable.Range(0, 3).Select(i => Make("target" + (i + 1), typeof(Collider), typeof(Renderer)).transform).ToArray();
+            for (int i = 0; i < 3; i++)
+            {
+                targets[i].position = new Vector3(40f * i - 40f, 10f, 150f);
+                targets[i].localScale = new Vector3(10f, 20f, 10f);
+            }
+            (marks.targetPos1, marks.targetPos2, marks.targetPos3) = (targets[0], targets[1], targets[2]);
+            MissionRoute(waypoints, guide, targets[0].position, targets[1].position, targets[2].position);
+        }
+
+        /// <summary>Mission 25: three vehicles ahead of the pad, in the gun's reach from it, to destroy; then two far beyond them drive into that reach, to destroy too; then land on the pad.</summary>
+        static void MissionMovers(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        {
+            var enemy = MissionLine(typeof(Destruct), "vehicle", 3, 30f).Concat(MissionLine(typeof(Destruct), "vehicle_far", 2, 300f)).ToArray();
+            var mover = CombatMover(enemy[3], new Vector3(0f, 1f, 75f), typeof(Start_move_iMove));
+            CombatMover(enemy[4], new Vector3(0f, 1f, 90f), typeof(Start_move_iMove2));
+            complete.AddComponent<Complete_mission_25>().enemy = enemy;
+            MissionRoute(waypoints, guide, new Vector3(0f, 40f, 45f), new Vector3(0f, 40f, 45f), new Vector3(0f, 40f, 45f));
+            guide.target4 = mover.pathContainer.transform.GetChild(0);
         }
     }
 }
