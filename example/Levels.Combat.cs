@@ -28,17 +28,33 @@ namespace Example
             bullet.transform.localScale = Vector3.one * 0.2f;
             bullet.GetComponent<Rigidbody>().mass = 0.1f;
             bullet.GetComponent<machine_gun_bullet_collision>().explosionImpact = CombatPrefab("bullet_impact");
+            // The ground is terrain ("teren"): a bullet that hits it leaves a mark there, which fades.
+            built.First(go => go.name == "Terrain").tag = "teren";
+            var decal = CombatPrefab("decal", typeof(Renderer), typeof(Decal));
+            decal.GetComponent<Renderer>().material = new Material { mainTexture = new Texture2D(1, 1) { name = "bullet_hole" } };
+            bullet.GetComponent<machine_gun_bullet_collision>().decal_prefab = decal;
+            CombatEffect("explosion");
             var muzzle = CombatPrefab("machine_gun_effect").transform;
             if (attack || vehicle == "oh6")
             {
                 var button = Make("GUI_gun", typeof(GUI_gun)).GetComponent<GUI_gun>();
                 button.gun_BTN = Child(button.gameObject, "gun_BTN", typeof(Image));
                 button.gun_BTN.GetComponent<Image>().sprite = new Sprite { name = "gun" };
+                // The oh6's guns are fixed forward: its gun button goes in FLIR.
+                if (vehicle == "oh6") Make("Gun_disable", typeof(Gun_disable)).GetComponent<Gun_disable>().Gun_icon = button.gun_BTN;
             }
             if (attack)
             {
                 CombatPoint("spawnPointOutFlir", 0f, 0.5f, 4f);
-                CombatPoint("spawnPoint", 0f, -0.5f, 4f);
+                var flirPoint = CombatPoint("spawnPoint", 0f, -0.5f, 4f);
+                if (vehicle == "apache")
+                {
+                    // The apache's FLIR gun point keeps beside the helicopter, aimed as the FLIR camera, which it finds as it starts:
+                    // it is on the FLIR camera's rig, so it starts (and works) when FLIR is on. It marks the helicopter's place on the helicopter itself.
+                    flirPoint.transform.SetParent(heli.transform.Find("Flir_camera"), false);
+                    var point = flirPoint.AddComponent<Apache_spawnPoint_rotation_gun>();
+                    point.helicopter = point.origPosition = heli;
+                }
                 CombatPoint("spawnPoint_Cockpit", 0f, -0.5f, 4f);
                 var gun = CombatMount("apache_gun", typeof(AudioSource), typeof(apache_gun)).GetComponent<apache_gun>();
                 gun.bulletPrefab = bullet.transform;
@@ -46,6 +62,7 @@ namespace Example
                 gun.weapon_Fire_Delay = 0.1f;
                 Make("Text_gun", typeof(Text_gun)).GetComponent<Text_gun>().gunText = Readout("GUN");
                 CombatRockets();
+                Make("Text_rockets", typeof(Text_rockets)).GetComponent<Text_rockets>().rocketText = Readout("ROCKETS");
                 CombatMissiles(vehicle);
             }
             else if (vehicle == "oh6")
@@ -66,6 +83,14 @@ namespace Example
                 var gun = CombatMount(vehicle + "_gun", typeof(AudioSource));
                 if (vehicle == "uh60") { var g = gun.AddComponent<uh60_gun>(); g.bulletPrefab = bullet.transform; g.machine_gun_effect = muzzle; }
                 else { var g = gun.AddComponent<hh60_gun>(); g.bulletPrefab = bullet.transform; g.machine_gun_effect = muzzle; }
+                // The gunner's minigun, which the gun shows in FLIR: its barrels spin while it fires.
+                Child(Child(gun, "minigun", typeof(Renderer)), "barrels", typeof(Renderer), typeof(Gun_rotation));
+                if (vehicle == "uh60")
+                {
+                    // The door gun as seen from outside, in the third view only.
+                    var outside = CombatMount("Gun_orbitView", typeof(Gun_orbitView_enable));
+                    outside.GetComponent<Gun_orbitView_enable>().gunOrbitView_model = Child(outside, "minigun_orbitView", typeof(Renderer));
+                }
                 Make("Text_gun_uh60", typeof(Text_gun_uh60)).GetComponent<Text_gun_uh60>().gunText = Readout("GUN");
             }
             else
@@ -74,6 +99,25 @@ namespace Example
                 var rifle = CombatPoint("Sniper_gun", 0f, 0f, 3.5f).AddComponent<Sniper_gun>();
                 rifle.sniper_gun_icon = Make("sniper_icon", typeof(Image));
                 rifle.sniper_gun_icon.GetComponent<Image>().sprite = new Sprite { name = "sniper_ready" };
+                if (vehicle == "uh1")
+                {
+                    // The uh1 carries rocket pods too, with its own readout.
+                    CombatRockets();
+                    var readout = CombatMount("Text_rockets_uh1", typeof(TextMesh), typeof(Renderer), typeof(Text_rockets_uh1));
+                    readout.transform.localPosition = new Vector3(0f, 1f, 2f);
+                    readout.GetComponent<Text_rockets_uh1>().Text = readout.GetComponent<TextMesh>();
+                    readout.GetComponent<Renderer>().material = new Material();
+                }
+                if (vehicle == "chinook")
+                {
+                    // The door guns: both seen from outside in the third view; in FLIR, the door gunner's view, the gun he holds shows and the fixed one goes.
+                    var guns = CombatMount("door_guns", typeof(Gun_orbitView_enable_BOTH), typeof(gun_Flir), typeof(gun_Pevny));
+                    var both = guns.GetComponent<Gun_orbitView_enable_BOTH>();
+                    both.gunOrbitView_model_L = Child(guns, "door_gun_L", typeof(Renderer));
+                    both.gunOrbitView_model_R = Child(guns, "door_gun_R", typeof(Renderer));
+                    guns.GetComponent<gun_Flir>().gun = Child(guns, "door_gun_flir", typeof(Renderer));
+                    guns.GetComponent<gun_Pevny>().gun = Child(guns, "door_gun_fixed", typeof(Renderer));
+                }
             }
         }
 
@@ -93,7 +137,7 @@ namespace Example
             return point;
         }
 
-        /// <summary>The rocket pods with their button and readout.</summary>
+        /// <summary>The rocket pods with their button.</summary>
         static void CombatRockets()
         {
             var button = Make("GUI_rockets", typeof(Image), typeof(GUI_rockets)).GetComponent<GUI_rockets>();
@@ -101,12 +145,11 @@ namespace Example
             button.rockets_none = new Sprite { name = "rockets_none" };
             var hydra = CombatPrefab("hydra", typeof(Rigidbody), typeof(Collider), typeof(Renderer), typeof(hydra_collision));
             hydra.transform.localScale = Vector3.one * 0.3f;
-            hydra.GetComponent<hydra_collision>().explosionImpact = CombatPrefab("hydra_explosion");
+            hydra.GetComponent<hydra_collision>().explosionImpact = CombatEffect("hydra_explosion");
             var pods = CombatMount("apache_rockets", typeof(apache_rockets)).GetComponent<apache_rockets>();
             pods.bulletPrefab = hydra.transform;
             pods.rocket_spawnPointL = CombatPoint("rocket_spawnPointL", -1f, 0f, 2f);
             pods.rocket_spawnPointR = CombatPoint("rocket_spawnPointR", 1f, 0f, 2f);
-            Make("Text_rockets", typeof(Text_rockets)).GetComponent<Text_rockets>().rocketText = Readout("ROCKETS");
         }
 
         /// <summary>The target lock, the missiles with their pylons, the artillery, and their buttons and readouts.</summary>
@@ -129,6 +172,15 @@ namespace Example
             lockButton.target_unlock = Child(lockButton.gameObject, "target_unlock", typeof(Image));
             lockButton.target_unlock.GetComponent<Image>().sprite = new Sprite { name = "unlock" };
             Make("cross_active", typeof(Image), typeof(cross_active)).GetComponent<cross_active>().cross_active_tex = new Sprite { name = "cross_active" };
+            // The FLIR sight's centre cross while nothing is locked, its lock cross while a target is.
+            foreach (var cross in new[] { typeof(GUI_cross_center), typeof(GUI_cross_TA) })
+            {
+                var sight = Make(cross.Name, typeof(GUITexture), cross);
+                sight.transform.position = new Vector3(0.5f, 0.5f, 0f);
+                sight.GetComponent<GUITexture>().pixelInset = new Rect(-32f, -32f, 64f, 64f);
+                var texture = new Texture2D(64, 64) { name = cross == typeof(GUI_cross_TA) ? "cross_locked" : "cross_center" };
+                cross.GetField("cross").SetValue(sight.GetComponent(cross), sight.GetComponent<GUITexture>().texture = texture);
+            }
 
             // The missile and the shell are long: they fly some metres a frame.
             var missile = CombatPrefab("missile", typeof(Rigidbody), typeof(Collider), typeof(Homing));
@@ -138,7 +190,7 @@ namespace Example
             var homing = missile.GetComponent<Homing>();
             homing.Speed = 200f;
             homing.Turn = 2f;
-            homing.explosionPrefab = CombatPrefab("missile_explosion");
+            homing.explosionPrefab = CombatEffect("missile_explosion");
             var launcher = Make("GUI_Helfire", typeof(AudioSource), typeof(Create_missile)).GetComponent<Create_missile>();
             launcher.projectile = missile;
             launcher.hellfire = Child(launcher.gameObject, "hellfire", typeof(Image));
@@ -146,12 +198,16 @@ namespace Example
             launcher.hellfire_none = Child(launcher.gameObject, "hellfire_none", typeof(Image));
             launcher.hellfire_none.GetComponent<Image>().sprite = new Sprite { name = "hellfire_none" };
             Make("Text_hellfire", typeof(Text_hellfire)).GetComponent<Text_hellfire>().hellText = Readout("MISSILES");
-            // The pylons' missiles go one by one: eight on the apache's and cobra's racks, two on the kiowa's.
+            // The pylons' missiles go one by one: eight on the apache's and cobra's racks, two on the kiowa's; the apache's
+            // second rack of eight goes with the first, a missile of each at a launch.
             Type[] pylons = vehicle == "kiowa" ? new[] { typeof(Hellfire_destroy_kiowa), typeof(Hellfire_destroy_kiowa_1) }
                 : vehicle == "apache" || vehicle == "cobra" ? new[] { typeof(Hellfire_destroy), typeof(Hellfire_destroy_1), typeof(Hellfire_destroy_2), typeof(Hellfire_destroy_3),
                     typeof(Hellfire_destroy_4), typeof(Hellfire_destroy_5), typeof(Hellfire_destroy_6), typeof(Hellfire_destroy_7) } : new Type[0];
+            if (vehicle == "apache")
+                pylons = pylons.Concat(new[] { typeof(Hellfire_destroy_8), typeof(Hellfire_destroy_9), typeof(Hellfire_destroy_10), typeof(Hellfire_destroy_11),
+                    typeof(Hellfire_destroy_12), typeof(Hellfire_destroy_13), typeof(Hellfire_destroy_14), typeof(Hellfire_destroy_15) }).ToArray();
             for (int i = 0; i < pylons.Length; i++)
-                CombatMount("hellfire_" + (i + 1), typeof(Renderer), pylons[i]).transform.localPosition = new Vector3(i % 2 == 0 ? -2f : 2f, -0.5f, 1f);
+                CombatMount("hellfire_" + (i + 1), typeof(Renderer), pylons[i]).transform.localPosition = new Vector3(i % 2 == 0 ? -2f - i / 8 : 2f + i / 8, -0.5f, 1f);
 
             var round = CombatPrefab("missile_artillery", typeof(Rigidbody), typeof(Collider), typeof(Homing_artillery));
             round.transform.localScale = new Vector3(0.5f, 15f, 0.5f);
@@ -160,12 +216,20 @@ namespace Example
             var shell = round.GetComponent<Homing_artillery>();
             shell.Speed = 300f;
             shell.Turn = 2f;
-            shell.explosionPrefab = CombatPrefab("artillery_explosion");
+            shell.explosionPrefab = CombatEffect("artillery_explosion");
             var artillery = Make("GUI_Helfire_Artillery", typeof(AudioSource), typeof(Image), typeof(Create_missile_artillery)).GetComponent<Create_missile_artillery>();
             artillery.projectile = round;
             artillery.helfireBtn = new Sprite { name = "artillery" };
             artillery.helfireBtn_none = new Sprite { name = "artillery_none" };
             Make("Text_laser", typeof(Text_laser)).GetComponent<Text_laser>().hellText = Readout("LASER");
+        }
+
+        /// <summary>An effect prefab (an explosion, an impact): its particles, which its Destructor removes after its timeOut.</summary>
+        static GameObject CombatEffect(string name)
+        {
+            var effect = CombatPrefab(name, typeof(ParticleEmitter), typeof(Destructor));
+            if (effect.GetComponent<Destructor>() == null) { effect.AddComponent<ParticleEmitter>(); effect.AddComponent<Destructor>(); }
+            return effect;
         }
 
         /// <summary>A prefab of the level's prefab holder, made once and shared.</summary>
