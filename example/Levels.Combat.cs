@@ -281,63 +281,95 @@ namespace Example
             if (soldier) ((Destruction_terrorist)script).coll = target.GetComponent<Collider>();
             else
             {
-                destruction.GetField("explosion_Prefab").SetValue(script, CombatPrefab("explosion"));
-                (destruction.GetField("vrak_Prefab") ?? destruction.GetField("vrak")).SetValue(script, CombatPrefab("vrak", typeof(Renderer)));
+                destruction.GetField("explosion_Prefab").SetValue(script, CombatEffect("explosion"));
+                (destruction.GetField("vrak_Prefab") ?? destruction.GetField("vrak")).SetValue(script, CombatPrefab("vrak", typeof(Renderer), typeof(Prefab_destroy)));
             }
             return target;
         }
 
-        /// <summary>An enemy that fires at the player: kind "gun" (a machine gun with its radius trigger, firing bullets with bullet_shot) or "launcher" (a rocket launcher with its radius trigger, firing homing rockets), or "short launcher" (its rockets take the rotors' health).</summary>
+        /// <summary>An enemy that fires: kind "gun", "gun 2", "gun 3" (machine_gun, _2, _3 with their radius triggers, firing bullets with
+        /// bullet_shot at the player), "ground gun" (machine_gun_ground_1, whose own trigger is its range, firing at the nearest friendly
+        /// bullets that burst on what they hit), "launcher" (a rocket launcher with its radius trigger, firing homing rockets), "ai launcher"
+        /// (raketomet_rotation_ai: the caller gives its target; it fires while the player is in a launcher's radius), "short launcher",
+        /// "short launcher 2" (raketomet_rotation_short, _2 with their radius triggers; their rockets take the rotors' health).</summary>
         static GameObject Shooter(string kind, string name, Vector3 position)
         {
             GameObject shooter;
-            if (kind == "gun")
+            if (kind.StartsWith("gun"))
             {
-                shooter = Make(name, typeof(AudioSource), typeof(machine_gun));
-                Child(shooter, "GUNspawnPoint").transform.localPosition = new Vector3(0f, 0f, 1f);
+                int n = kind == "gun" ? 0 : int.Parse(kind.Substring(4)) - 1;
+                Type script = new[] { typeof(machine_gun), typeof(machine_gun_2), typeof(machine_gun_3) }[n];
+                shooter = Make(name, typeof(AudioSource), script);
+                Sound(shooter, "machine_gun", 0.5f);
+                // They fire from these points, found by name.
+                Child(shooter, new[] { "GUNspawnPoint", "GUNspawnPoint_2", "spawnPoint_3" }[n]).transform.localPosition = new Vector3(0f, 0f, 1f);
                 var bullet = CombatPrefab("enemy_machine_gun_bullet", typeof(Collider), typeof(Rigidbody), typeof(AudioSource), typeof(bullet_shot));
                 bullet.transform.localScale = Vector3.one * 0.2f;
                 bullet.GetComponent<Collider>().isTrigger = true;
                 bullet.GetComponent<Rigidbody>().useGravity = false;
-                var gun = shooter.GetComponent<machine_gun>();
+                var gun = shooter.GetComponent(script);
+                script.GetField("rocketPrefab").SetValue(gun, bullet.transform);
+                script.GetField("machine_gun_effect").SetValue(gun, CombatPrefab("machine_gun_effect").transform);
+                // machine_gun finds the player by name as it wakes; the second and third are given him.
+                script.GetField("player").SetValue(gun, heli);
+                ShooterRadius(shooter, new[] { typeof(machine_gun_radius), typeof(machine_gun_radius_2), typeof(machine_gun_radius_3) }[n], 300f);
+            }
+            else if (kind == "ground gun")
+            {
+                shooter = Make(name, typeof(Collider), typeof(AudioSource), typeof(machine_gun_ground_1));
+                Sound(shooter, "machine_gun", 0.5f);
+                shooter.layer = TriggerLayer;
+                shooter.GetComponent<Collider>().isTrigger = true;
+                shooter.transform.localScale = Vector3.one * 60f;
+                // Its bullets are solid: they burst on what they hit and wear down the vehicles (Destruct) they hit.
+                var bullet = CombatPrefab("enemy_bullet", typeof(Collider), typeof(Rigidbody), typeof(enemy_machine_gun_bullet_collision));
+                bullet.transform.localScale = Vector3.one * 0.2f;
+                bullet.GetComponent<Rigidbody>().mass = 2f;
+                bullet.GetComponent<enemy_machine_gun_bullet_collision>().explosionImpact = CombatEffect("enemy_bullet_impact");
+                var gun = shooter.GetComponent<machine_gun_ground_1>();
                 gun.rocketPrefab = bullet.transform;
                 gun.machine_gun_effect = CombatPrefab("machine_gun_effect").transform;
-                ShooterRadius(shooter, typeof(machine_gun_radius), 300f);
             }
-            else if (kind == "launcher")
+            else if (kind == "launcher" || kind == "ai launcher")
             {
                 // The launcher turns to the nearest object tagged Player: the helicopter, or a flare nearer to it.
-                shooter = Make(name, typeof(raketomet_rotation));
+                shooter = Make(name, kind == "launcher" ? typeof(raketomet_rotation) : typeof(raketomet_rotation_ai));
                 Child(shooter, "spawnPoint").transform.localPosition = new Vector3(0f, 2f, 0f);
-                var rocket = CombatPrefab("rocket", typeof(Collider), typeof(rocket_destroy));
+                var rocket = CombatPrefab("rocket", typeof(Collider), typeof(Renderer), typeof(rocket_destroy));
                 rocket.transform.localScale = Vector3.one * 0.3f;
                 rocket.GetComponent<Collider>().isTrigger = true;
                 var homing = rocket.GetComponent<rocket_destroy>();
                 homing.Speed = 40f;
                 homing.Turn = 3f;
-                homing.incomingPrefab = CombatPrefab("incoming_sound", typeof(AudioSource));
-                shooter.GetComponent<raketomet_rotation>().rocketPrefab = rocket.transform;
-                ShooterRadius(shooter, typeof(rocket_radius), 600f);
+                homing.incomingPrefab = CombatIncoming();
+                if (kind == "launcher")
+                {
+                    shooter.GetComponent<raketomet_rotation>().rocketPrefab = rocket.transform;
+                    ShooterRadius(shooter, typeof(rocket_radius), 600f);
+                }
+                else shooter.GetComponent<raketomet_rotation_ai>().rocketPrefab = rocket.transform;
             }
             else
             {
-                // "short launcher": its rocket flies at the helicopter and, on the body or a rotor, takes all the rotors' health.
-                shooter = Make(name, typeof(raketomet_rotation_short));
-                Child(shooter, "spawnPoint_short").transform.localPosition = new Vector3(0f, 2f, 0f);
+                // "short launcher", "short launcher 2": its rocket flies at the helicopter and, on the body or a rotor, takes all the rotors' health.
+                bool second = kind.EndsWith("2");
+                Type script = second ? typeof(raketomet_rotation_short_2) : typeof(raketomet_rotation_short);
+                shooter = Make(name, script);
+                Child(shooter, second ? "spawnPoint_short_2" : "spawnPoint_short").transform.localPosition = new Vector3(0f, 2f, 0f);
                 var rocket = CombatPrefab("rocket better aim short", typeof(Collider), typeof(rocket_destroy_short));
                 rocket.transform.localScale = Vector3.one * 0.3f;
                 rocket.GetComponent<Collider>().isTrigger = true;
                 var homing = rocket.GetComponent<rocket_destroy_short>();
                 homing.Speed = 50f;
                 homing.Turn = 3f;
-                homing.incomingPrefab = CombatPrefab("incoming_sound", typeof(AudioSource));
-                homing.explosion = CombatPrefab("rocket_explosion");
-                var launcher = shooter.GetComponent<raketomet_rotation_short>();
-                launcher.rocketPrefab = rocket.transform;
-                launcher.target = heli.transform;
-                ShooterRadius(shooter, typeof(rocket_radius_short), 400f);
+                homing.incomingPrefab = CombatIncoming();
+                homing.explosion = CombatEffect("rocket_explosion");
+                var launcher = shooter.GetComponent(script);
+                script.GetField("rocketPrefab").SetValue(launcher, rocket.transform);
+                script.GetField("target").SetValue(launcher, heli.transform);
+                ShooterRadius(shooter, second ? typeof(rocket_radius_short_2) : typeof(rocket_radius_short), 400f);
             }
-            if (kind != "gun" && !built.Any(go => go != null && go.name == "incoming"))
+            if (kind.Contains("launcher") && !built.Any(go => go != null && go.name == "incoming"))
             {
                 var warning = Make("incoming", typeof(GUITexture), typeof(incoming_missile));
                 warning.transform.position = new Vector3(0.5f, 0.6f, 0f);
@@ -346,6 +378,16 @@ namespace Example
             }
             shooter.transform.position = position;
             return shooter;
+        }
+
+        /// <summary>The prefab that an enemy rocket makes as it is fired: the incoming-missile picture, shown for its timeOut.</summary>
+        static GameObject CombatIncoming()
+        {
+            var incoming = CombatPrefab("incoming_sound", typeof(AudioSource), typeof(GUITexture), typeof(incoming_note));
+            incoming.transform.position = new Vector3(0.5f, 0.4f, 0f);
+            incoming.GetComponent<GUITexture>().pixelInset = new Rect(-64f, -64f, 128f, 128f);
+            incoming.GetComponent<incoming_note>().incoming_tex = new Texture2D(128, 128) { name = "incoming_note" };
+            return incoming;
         }
 
         /// <summary>A shooter's range: a trigger around it that the player's helicopter enters.</summary>
@@ -358,12 +400,19 @@ namespace Example
             radius.GetField("player").SetValue(zone.GetComponent(radius), heli);
         }
 
-        /// <summary>The enemies and targets of the missions that show them: mission 5 (uh1, the sniper's) a terrorist ahead of the pad; mission 16 (apache) a soldier, a truck, a building, an AI helicopter, a machine gun, a rocket launcher, a convoy humvee and a civil car.</summary>
+        /// <summary>The enemies and targets of the missions that show them: mission 5 (uh1, the sniper's) a terrorist with his machine gun ahead
+        /// of the pad; mission 16 (apache) a soldier, a truck, a building, a tank, an AI helicopter, machine guns, rocket launchers (one aimed
+        /// at the wingman Apache_2), three convoy humvees and a civil car.</summary>
         static void Enemies(int mission)
         {
             if (mission == 5)
             {
-                Target(typeof(Destruction_terrorist), "terrorist", new Vector3(0f, 0f, 60f));
+                // His body is a rigid one until he dies; his machine gun goes with it.
+                var terrorist = Target(typeof(Destruction_terrorist), "terrorist", new Vector3(0f, 0f, 60f));
+                terrorist.AddComponent<Rigidbody>();
+                var kulomet = Make("kulomet", typeof(Renderer), typeof(terrorist_kulomet_destroy));
+                kulomet.transform.position = new Vector3(0.8f, 1f, 59.5f);
+                kulomet.GetComponent<terrorist_kulomet_destroy>().ter = terrorist;
                 return;
             }
             if (mission != 16) return;
@@ -376,13 +425,39 @@ namespace Example
             flight.waypoint = Make("enemy_chopper_waypoint").transform;
             flight.waypoint.position = new Vector3(20f, 30f, 200f);
             flight.speed = 8f;
+            // The tank has a rigid body: hit, it hides until respawnTime, and every wreck goes then (Prefab_destroy); its own wreck
+            // is thrown down smoking, and the smoke goes once it rests.
+            var tank = Target(typeof(Destruct), "enemy_tank", new Vector3(25f, 0f, 45f));
+            tank.AddComponent<Rigidbody>();
+            tank.AddComponent<Renderer>();
+            var wreck = CombatPrefab("vrak_tank", typeof(Rigidbody), typeof(Collider), typeof(Renderer), typeof(Prefab_destroy), typeof(tank_particle_stop));
+            wreck.transform.localScale = new Vector3(3f, 1f, 5f);
+            wreck.GetComponent<tank_particle_stop>().particle = Child(wreck, "tank_smoke", typeof(ParticleEmitter));
+            tank.GetComponent<Destruct>().vrak_Prefab = wreck;
             Shooter("gun", "enemy_gun", new Vector3(40f, 0f, 250f));
+            // The wingman: launcher rockets that touch it are gone. The AI launcher, aimed at it, wakes first, so it fires as the
+            // player comes into the launcher's radius, as the launcher turns its rocket to the Player nearest it, the wingman.
+            var wingman = Make("Apache_2", typeof(Collider), typeof(Rigidbody), typeof(Renderer), typeof(Apache_2_collider));
+            wingman.tag = "Player";
+            wingman.transform.position = new Vector3(-150f, 30f, 450f);
+            wingman.transform.localScale = new Vector3(3f, 3f, 12f);
+            wingman.GetComponent<Collider>().isTrigger = true;
+            wingman.GetComponent<Rigidbody>().isKinematic = true;
+            Shooter("ai launcher", "enemy_launcher_ai", new Vector3(-120f, 0f, 350f)).GetComponent<raketomet_rotation_ai>().target = wingman.transform;
             Shooter("launcher", "enemy_launcher", new Vector3(-40f, 0f, 450f));
             Shooter("short launcher", "enemy_launcher_short", new Vector3(-60f, 0f, 400f));
+            // Behind the pad, the second and third machine guns (which the wingman also sets off) and the second short launcher.
+            Shooter("gun 2", "enemy_gun_2", new Vector3(40f, 0f, -300f)).transform.Find("enemy_gun_2_radius").GetComponent<machine_gun_radius_2>().wingman = wingman;
+            Shooter("gun 3", "enemy_gun_3", new Vector3(-40f, 0f, -350f)).transform.Find("enemy_gun_3_radius").GetComponent<machine_gun_radius_3>().wingman = wingman;
+            Shooter("short launcher 2", "enemy_launcher_short_2", new Vector3(0f, 0f, -600f));
+            // A ground gun by the friendly convoy's way fires at it.
+            Shooter("ground gun", "enemy_ground_gun", new Vector3(-60f, 0f, 140f));
 
-            // The convoy's humvee drives off when the player passes the trigger; the civil car waits and then drives.
+            // The convoy's humvees (movers 1, 3 and 4) drive off when the player passes the trigger; the civil car waits and then drives.
             var humvee = Target(typeof(Destruct), "enemy_humvee", new Vector3(0f, 0f, 80f));
             CombatMover(humvee, new Vector3(0f, 1f, 300f), typeof(Start_move_iMove));
+            CombatMover(Target(typeof(Destruct), "enemy_humvee_3", new Vector3(10f, 0f, 80f)), new Vector3(10f, 1f, 300f), typeof(Start_move_iMove3));
+            CombatMover(Target(typeof(Destruct), "enemy_humvee_4", new Vector3(-10f, 0f, 80f)), new Vector3(-10f, 1f, 300f), typeof(Start_move_iMove4));
             var start = Make("humvee_startMove_trigger", typeof(Collider), typeof(humvee_startMove_trigger));
             start.layer = TriggerLayer;
             start.GetComponent<Collider>().isTrigger = true;
