@@ -342,12 +342,9 @@ namespace Example
                 homing.Speed = 40f;
                 homing.Turn = 3f;
                 homing.incomingPrefab = CombatIncoming();
-                if (kind == "launcher")
-                {
-                    shooter.GetComponent<raketomet_rotation>().rocketPrefab = rocket.transform;
-                    ShooterRadius(shooter, typeof(rocket_radius), 600f);
-                }
+                if (kind == "launcher") shooter.GetComponent<raketomet_rotation>().rocketPrefab = rocket.transform;
                 else shooter.GetComponent<raketomet_rotation_ai>().rocketPrefab = rocket.transform;
+                ShooterRadius(shooter, typeof(rocket_radius), 600f);
             }
             else
             {
@@ -415,6 +412,19 @@ namespace Example
                 kulomet.GetComponent<terrorist_kulomet_destroy>().ter = terrorist;
                 return;
             }
+            if (mission == 13)
+            {
+                // The wingman: launcher rockets that touch it are gone. The AI launcher, aimed at it, fires once the player is in its
+                // radius. It shares the plain launcher's one "fired" flag, which only the plain launcher clears: they are not in one level.
+                var wingman = Make("Apache_2", typeof(Collider), typeof(Rigidbody), typeof(Renderer), typeof(Apache_2_collider));
+                wingman.tag = "Player";
+                wingman.transform.position = new Vector3(-150f, 30f, 450f);
+                wingman.transform.localScale = new Vector3(3f, 3f, 12f);
+                wingman.GetComponent<Collider>().isTrigger = true;
+                wingman.GetComponent<Rigidbody>().isKinematic = true;
+                Shooter("ai launcher", "enemy_launcher_ai", new Vector3(-120f, 0f, 350f)).GetComponent<raketomet_rotation_ai>().target = wingman.transform;
+                return;
+            }
             if (mission != 16) return;
             // This soldier flees along his escape path (east) when fire lands near him, rather than taking cover.
             var runner = Target(typeof(Destruct_soldier), "enemy_soldier", new Vector3(0f, 0f, 20f));
@@ -439,20 +449,11 @@ namespace Example
             wreck.GetComponent<tank_particle_stop>().particle = Child(wreck, "tank_smoke", typeof(ParticleEmitter));
             tank.GetComponent<Destruct>().vrak_Prefab = wreck;
             Shooter("gun", "enemy_gun", new Vector3(40f, 0f, 250f));
-            // The wingman: launcher rockets that touch it are gone. The AI launcher, aimed at it, wakes first, so it fires as the
-            // player comes into the launcher's radius, as the launcher turns its rocket to the Player nearest it, the wingman.
-            var wingman = Make("Apache_2", typeof(Collider), typeof(Rigidbody), typeof(Renderer), typeof(Apache_2_collider));
-            wingman.tag = "Player";
-            wingman.transform.position = new Vector3(-150f, 30f, 450f);
-            wingman.transform.localScale = new Vector3(3f, 3f, 12f);
-            wingman.GetComponent<Collider>().isTrigger = true;
-            wingman.GetComponent<Rigidbody>().isKinematic = true;
-            Shooter("ai launcher", "enemy_launcher_ai", new Vector3(-120f, 0f, 350f)).GetComponent<raketomet_rotation_ai>().target = wingman.transform;
             Shooter("launcher", "enemy_launcher", new Vector3(-40f, 0f, 450f));
             Shooter("short launcher", "enemy_launcher_short", new Vector3(-60f, 0f, 400f));
-            // Behind the pad, the second and third machine guns (which the wingman also sets off) and the second short launcher.
-            Shooter("gun 2", "enemy_gun_2", new Vector3(40f, 0f, -300f)).transform.Find("enemy_gun_2_radius").GetComponent<machine_gun_radius_2>().wingman = wingman;
-            Shooter("gun 3", "enemy_gun_3", new Vector3(-40f, 0f, -350f)).transform.Find("enemy_gun_3_radius").GetComponent<machine_gun_radius_3>().wingman = wingman;
+            // Behind the pad, the second and third machine guns and the second short launcher.
+            Shooter("gun 2", "enemy_gun_2", new Vector3(40f, 0f, -300f));
+            Shooter("gun 3", "enemy_gun_3", new Vector3(-40f, 0f, -350f));
             Shooter("short launcher 2", "enemy_launcher_short_2", new Vector3(0f, 0f, -600f));
             // A ground gun by the friendly convoy's way fires at it.
             Shooter("ground gun", "enemy_ground_gun", new Vector3(-60f, 0f, 140f));
