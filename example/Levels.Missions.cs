@@ -36,19 +36,29 @@ namespace Example
             var notice = Button("Return_to_base", new Vector3(0.5f, 0.75f, 0f), typeof(AudioSource), typeof(Return_to_base)).GetComponent<Return_to_base>();
             notice.tex = new Texture2D(400, 100) { name = "return_to_base" };
             notice.tex_2 = new Texture2D(400, 100) { name = "return_to_base_2" };
+            // The enemies first: a goal over them reads them.
+            Enemies(mission);
             // The mission's own goal and what it and the mission's failure read, for the missions built in full.
             if (mission == 0) complete.AddComponent<Complete_mission_0>();
+            else if (mission == 1) MissionDrop(waypoints, guide, complete);
             else if (mission == 2) MissionVipCar(waypoints, guide, complete, failed);
             else if (mission == 3) MissionBridge(waypoints, guide, complete, failed);
             else if (mission == 4) MissionShip(waypoints, guide, complete, failed);
             else if (mission == 5) MissionRescue(waypoints, guide, complete, failed);
+            else if (mission == 6) MissionCapture(waypoints, guide, complete);
+            else if (mission == 7) MissionColumn(waypoints, guide, complete);
+            else if (mission == 8) MissionTrucks(waypoints, guide, complete);
             else if (mission == 9) MissionHoist(waypoints, guide, complete);
+            else if (mission == 10) MissionVipStrike(waypoints, guide, complete);
             else if (mission == 11) MissionCity(waypoints, guide, complete);
+            else if (mission == 12) MissionCamp(waypoints, guide, complete);
+            else if (mission == 13) MissionPatrols(waypoints, guide, complete);
+            else if (mission == 14) MissionNightCamp(waypoints, guide, complete);
             else if (mission == 15) MissionTroops(waypoints, guide, complete);
+            else if (mission == 16) MissionBattle(waypoints, guide, complete);
             else if (mission == 20) MissionBoats(waypoints, guide, complete);
             else if (mission == 26) MissionConvoy(waypoints, guide, complete, failed);
             else if (mission == 28) MissionMarines(waypoints, guide, complete);
-            Enemies(mission);
         }
 
         /// <summary>A trigger zone on the ground that the player flies into, on TriggerLayer, with the given scripts.</summary>
@@ -98,9 +108,7 @@ namespace Example
             drive.moveOnStart = true;
             drive.speed = 1f;
             failed.GetComponent<Mission_failed>().target = car;
-            var capture = Button("Land_capture", new Vector3(0.5f, 0.75f, 0f), typeof(AudioSource), typeof(Land_capture));
-            capture.GetComponent<GUITexture>().texture = new Texture2D(400, 100) { name = "land_capture" };
-            var land = capture.GetComponent<Land_capture>();
+            var land = MissionCaptureNotice();
             land.uaz1 = escort[0]; land.uaz2 = escort[1]; land.uaz3 = escort[2]; land.vip_car = car;
             var vip = MissionZone("trigger_landing_vip", new Vector3(0f, 0f, 240f), 40f, typeof(AudioSource), typeof(trigger_landing_vip));
             MissionRoute(waypoints, guide, escort[0].transform.position, vip.transform.position, vip.transform.position);
@@ -177,19 +185,130 @@ namespace Example
             MissionRoute(waypoints, guide, new Vector3(0f, 0f, 200f));
         }
 
+        /// <summary>Mission 1: fly the seven soldiers aboard to the landing zone 300 m ahead, where they step out, then land on the pad.</summary>
+        static void MissionDrop(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        {
+            complete.AddComponent<Complete_mission_1>();
+            MissionRoute(waypoints, guide, MissionDropOff(new Vector3(0f, 0f, 300f)).transform.position);
+        }
+
+        /// <summary>Mission 6: two cars and five soldiers ahead of the pad (with all down the capture notice shows), and the troops of mission 15: pick up seven soldiers, set them down, then land on the pad.</summary>
+        static void MissionCapture(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        {
+            var zones = MissionTroopZones();
+            var cars = MissionLine(typeof(Destruct), "uaz", 2, new Vector3(0f, 0f, 25f), new Vector3(0f, 0f, 7f));
+            var terrorists = MissionLine(typeof(Destruct_soldier), "terrorist", 5, new Vector3(0f, 0f, 45f), new Vector3(0f, 0f, 10f));
+            complete.AddComponent<Complete_mission_6>().enemy = terrorists.Concat(cars).ToArray();
+            var land = MissionCaptureNotice();
+            (land.uaz1, land.uaz2, land.terrorist) = (cars[0], cars[1], terrorists);
+            MissionRoute(waypoints, guide, zones[0].transform.position, zones[1].transform.position, zones[1].transform.position);
+        }
+
+        /// <summary>Mission 7: a column of sixteen vehicles ahead of the pad to destroy, then back to the pad.</summary>
+        static void MissionColumn(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        {
+            complete.AddComponent<Complete_mission_7>().enemy = MissionLine(typeof(Destruct), "vehicle", 16, new Vector3(0f, 0f, 20f), new Vector3(0f, 0f, 6f));
+            MissionRoute(waypoints, guide, new Vector3(0f, 0f, 65f), new Vector3(0f, 0f, 65f));
+        }
+
+        /// <summary>Mission 8: three trucks ahead of the pad, each with the tween that drives it (stopped when one is hit), to destroy, then back to the pad.</summary>
+        static void MissionTrucks(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        {
+            var trucks = MissionLine(typeof(Destruct), "truck", 3, new Vector3(0f, 0f, 40f), new Vector3(0f, 0f, 15f));
+            foreach (var truck in trucks) truck.AddComponent<iTween>();
+            complete.AddComponent<Complete_mission_8>().enemy = trucks;
+            MissionRoute(waypoints, guide, trucks[1].transform.position, trucks[1].transform.position, trucks[1].transform.position);
+        }
+
+        /// <summary>Mission 10: fly into the VIP's zone 100 m ahead to take him aboard, destroy the two vehicles beyond it, then land on the pad.</summary>
+        static void MissionVipStrike(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        {
+            var vip = MissionZone("trigger_landing_vip", new Vector3(0f, 0f, 100f), 30f, typeof(AudioSource), typeof(trigger_landing_vip));
+            var enemy = MissionLine(typeof(Destruct), "vehicle", 2, new Vector3(0f, 0f, 180f), new Vector3(0f, 0f, 7f));
+            complete.AddComponent<Complete_mission_10>().enemy = enemy;
+            MissionRoute(waypoints, guide, vip.transform.position, enemy[0].transform.position, enemy[0].transform.position);
+        }
+
+        /// <summary>Mission 12: nine soldiers on the oh6's left gun line and two vehicles on its right one, ahead of the pad, to kill and destroy, then back to the pad.</summary>
+        static void MissionCamp(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        {
+            var soldiers = MissionLine(typeof(Destruct_soldier), "soldier", 9, new Vector3(-1.5f, 0f, 35f), new Vector3(0f, 0f, 10f));
+            var vehicles = MissionLine(typeof(Destruct), "vehicle", 2, new Vector3(1.5f, 0f, 15f), new Vector3(0f, 0f, 7f));
+            complete.AddComponent<Complete_mission_12>().enemy = soldiers.Concat(vehicles).ToArray();
+            // The marker's zone hangs above them: a dead soldier's sense meeting it would remove him.
+            MissionRoute(waypoints, guide, new Vector3(0f, 40f, 60f));
+        }
+
+        /// <summary>Mission 13 (night): six soldiers ahead of the pad, then eight further on, to kill, then back to the pad.</summary>
+        static void MissionPatrols(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        {
+            var near = MissionLine(typeof(Destruct_soldier), "soldier", 6, new Vector3(0f, 0f, 30f), new Vector3(0f, 0f, 10f));
+            var far = MissionLine(typeof(Destruct_soldier), "patrol", 8, new Vector3(0f, 0f, 200f), new Vector3(0f, 0f, 10f));
+            complete.AddComponent<Complete_mission_13>().enemy = near.Concat(far).ToArray();
+            MissionRoute(waypoints, guide, new Vector3(0f, 40f, 55f), new Vector3(0f, 40f, 55f), new Vector3(0f, 40f, 235f));
+        }
+
+        /// <summary>Mission 14 (night): two vehicles and twelve soldiers beyond them, ahead of the pad, to destroy and kill, then back to the pad.</summary>
+        static void MissionNightCamp(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        {
+            var vehicles = MissionLine(typeof(Destruct), "vehicle", 2, new Vector3(0f, 0f, 20f), new Vector3(0f, 0f, 7f));
+            var soldiers = MissionLine(typeof(Destruct_soldier), "soldier", 12, new Vector3(0f, 0f, 40f), new Vector3(0f, 0f, 10f));
+            complete.AddComponent<Complete_mission_14>().enemy = soldiers.Concat(vehicles).ToArray();
+            var over = new Vector3(0f, 40f, 80f);
+            MissionRoute(waypoints, guide, over, over, over);
+        }
+
+        /// <summary>Mission 16: the enemies ahead of the pad (Enemies) with sixteen more soldiers and three more vehicles, to kill and destroy, then back to the pad.</summary>
+        static void MissionBattle(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        {
+            GameObject Existing(string name) => built.First(go => go.name == name);
+            var soldiers = new[] { Existing("enemy_soldier") }.Concat(MissionLine(typeof(Destruct_soldier), "soldier", 16, new Vector3(0f, 0f, 100f), new Vector3(0f, 0f, 10f)));
+            var destroyed = new[] { Existing("enemy_truck"), Existing("enemy_building"), Existing("enemy_humvee") }.Concat(MissionLine(typeof(Destruct), "vehicle", 4, new Vector3(10f, 0f, 30f), new Vector3(0f, 0f, 10f)));
+            complete.AddComponent<Complete_mission_16>().enemy = soldiers.Concat(destroyed).ToArray();
+            var over = new Vector3(0f, 40f, 80f);
+            MissionRoute(waypoints, guide, over, over);
+        }
+
+        /// <summary>Targets in a line, count of them from first, step apart, named name1, name2...: soldiers (Destruct_soldier) or vehicles (Destruct).</summary>
+        static GameObject[] MissionLine(Type destruction, string name, int count, Vector3 first, Vector3 step)
+        {
+            return Enumerable.Range(0, count).Select(i => Target(destruction, name + (i + 1), first + step * i)).ToArray();
+        }
+
+        /// <summary>The capture notice over the screen's upper middle, shown once its mission's targets are down (missions 2 and 6).</summary>
+        static Land_capture MissionCaptureNotice()
+        {
+            var capture = Button("Land_capture", new Vector3(0.5f, 0.75f, 0f), typeof(AudioSource), typeof(Land_capture));
+            capture.GetComponent<GUITexture>().texture = new Texture2D(400, 100) { name = "land_capture" };
+            return capture.GetComponent<Land_capture>();
+        }
+
         /// <summary>Mission 15: pick up seven soldiers, set them down at the landing zone, then land on the pad.</summary>
         static void MissionTroops(Transform[] waypoints, target_waypoint guide, GameObject complete)
         {
-            var pickUp = MissionZone("trigger_landing_in", new Vector3(0f, 0f, 150f), 30f, typeof(AudioSource), typeof(trigger_landing_in));
-            var dropOff = MissionZone("trigger_landing", new Vector3(0f, 0f, 300f), 30f, typeof(AudioSource), typeof(trigger_landing));
-            var boarding = MissionFigures(pickUp, "soldier", 7);
-            var landed = MissionFigures(dropOff, "soldier", 7);
-            var pick = pickUp.GetComponent<trigger_landing_in>();
-            var drop = dropOff.GetComponent<trigger_landing>();
-            pick.soldier1 = boarding[0]; pick.soldier2 = boarding[1]; pick.soldier3 = boarding[2]; pick.soldier4 = boarding[3]; pick.soldier5 = boarding[4]; pick.soldier6 = boarding[5]; pick.soldier7 = boarding[6];
-            drop.soldier1 = landed[0]; drop.soldier2 = landed[1]; drop.soldier3 = landed[2]; drop.soldier4 = landed[3]; drop.soldier5 = landed[4]; drop.soldier6 = landed[5]; drop.soldier7 = landed[6];
+            var zones = MissionTroopZones();
             complete.AddComponent<Complete_mission_15>().enemy = Enumerable.Range(0, 6).Select(i => Target(typeof(Destruction_terrorist), "terrorist" + (i + 1), new Vector3(10f * i - 25f, 0f, 340f))).ToArray();
-            MissionRoute(waypoints, guide, pickUp.transform.position, dropOff.transform.position);
+            MissionRoute(waypoints, guide, zones[0].transform.position, zones[1].transform.position);
+        }
+
+        /// <summary>The pick-up zone 150 m ahead, where seven soldiers board, and the landing zone 300 m ahead, where they step out (missions 6 and 15).</summary>
+        static GameObject[] MissionTroopZones()
+        {
+            var pickUp = MissionZone("trigger_landing_in", new Vector3(0f, 0f, 150f), 30f, typeof(AudioSource), typeof(trigger_landing_in));
+            var boarding = MissionFigures(pickUp, "soldier", 7);
+            var pick = pickUp.GetComponent<trigger_landing_in>();
+            pick.soldier1 = boarding[0]; pick.soldier2 = boarding[1]; pick.soldier3 = boarding[2]; pick.soldier4 = boarding[3]; pick.soldier5 = boarding[4]; pick.soldier6 = boarding[5]; pick.soldier7 = boarding[6];
+            return new[] { pickUp, MissionDropOff(new Vector3(0f, 0f, 300f)) };
+        }
+
+        /// <summary>A landing zone (trigger_landing) where seven soldiers, hidden till then, step out (missions 1, 6 and 15).</summary>
+        static GameObject MissionDropOff(Vector3 position)
+        {
+            var dropOff = MissionZone("trigger_landing", position, 30f, typeof(AudioSource), typeof(trigger_landing));
+            var landed = MissionFigures(dropOff, "soldier", 7);
+            var drop = dropOff.GetComponent<trigger_landing>();
+            drop.soldier1 = landed[0]; drop.soldier2 = landed[1]; drop.soldier3 = landed[2]; drop.soldier4 = landed[3]; drop.soldier5 = landed[4]; drop.soldier6 = landed[5]; drop.soldier7 = landed[6];
+            return dropOff;
         }
 
         /// <summary>Mission 20: hook each boat, carry it to its zone and set it down, then land on the pad; a boat hitting the ground hard is lost and fails it.</summary>
