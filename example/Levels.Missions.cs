@@ -232,11 +232,12 @@ namespace Example
         /// <summary>Mission 12: nine soldiers on the oh6's left gun line and two vehicles on its right one, ahead of the pad, to kill and destroy, then back to the pad.</summary>
         static void MissionCamp(Transform[] waypoints, target_waypoint guide, GameObject complete)
         {
-            var soldiers = MissionLine(typeof(Destruct_soldier), "soldier", 9, new Vector3(-1.5f, 0f, 35f), new Vector3(0f, 0f, 10f));
-            var vehicles = MissionLine(typeof(Destruct), "vehicle", 2, new Vector3(1.5f, 0f, 15f), new Vector3(0f, 0f, 7f));
+            // A dead soldier's sense removes any soldier that walks into it: the soldiers walk in step, 12 m apart, and fall nearest first.
+            var soldiers = MissionLine(typeof(Destruct_soldier), "soldier", 9, new Vector3(-1.5f, 0f, 27.5f), new Vector3(0f, 0f, 12f));
+            var vehicles = MissionLine(typeof(Destruct), "vehicle", 2, new Vector3(1.5f, 0f, 12f), new Vector3(0f, 0f, 7f));
             complete.AddComponent<Complete_mission_12>().enemy = soldiers.Concat(vehicles).ToArray();
             // The marker's zone hangs above them: a dead soldier's sense meeting it would remove him.
-            MissionRoute(waypoints, guide, new Vector3(0f, 40f, 60f));
+            MissionRoute(waypoints, guide, new Vector3(0f, 40f, 90f));
         }
 
         /// <summary>Mission 13 (night): six soldiers ahead of the pad, then eight further on, to kill, then back to the pad.</summary>
