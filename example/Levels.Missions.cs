@@ -253,7 +253,7 @@ namespace Example
         static void MissionNightCamp(Transform[] waypoints, target_waypoint guide, GameObject complete)
         {
             var vehicles = MissionLine(typeof(Destruct), "vehicle", 2, new Vector3(0f, 0f, 20f), new Vector3(0f, 0f, 7f));
-            var soldiers = MissionLine(typeof(Destruct_soldier), "soldier", 12, new Vector3(0f, 0f, 40f), new Vector3(0f, 0f, 10f));
+            var soldiers = MissionLine(typeof(Destruct_soldier), "soldier", 12, new Vector3(0f, 0f, 40f), new Vector3(0f, 0f, 12f));
             complete.AddComponent<Complete_mission_14>().enemy = soldiers.Concat(vehicles).ToArray();
             var over = new Vector3(0f, 40f, 80f);
             MissionRoute(waypoints, guide, over, over, over);
