@@ -243,10 +243,10 @@ namespace Example
         /// <summary>Mission 13 (night): six soldiers ahead of the pad, then eight further on, to kill, then back to the pad.</summary>
         static void MissionPatrols(Transform[] waypoints, target_waypoint guide, GameObject complete)
         {
-            var near = MissionLine(typeof(Destruct_soldier), "soldier", 6, new Vector3(0f, 0f, 30f), new Vector3(0f, 0f, 10f));
-            var far = MissionLine(typeof(Destruct_soldier), "patrol", 8, new Vector3(0f, 0f, 200f), new Vector3(0f, 0f, 10f));
+            var near = MissionLine(typeof(Destruct_soldier), "soldier", 6, new Vector3(0f, 0f, 32f), new Vector3(0f, 0f, 12f));
+            var far = MissionLine(typeof(Destruct_soldier), "patrol", 8, new Vector3(0f, 0f, 200f), new Vector3(0f, 0f, 12f));
             complete.AddComponent<Complete_mission_13>().enemy = near.Concat(far).ToArray();
-            MissionRoute(waypoints, guide, new Vector3(0f, 40f, 55f), new Vector3(0f, 40f, 55f), new Vector3(0f, 40f, 235f));
+            MissionRoute(waypoints, guide, new Vector3(0f, 40f, 62f), new Vector3(0f, 40f, 62f), new Vector3(0f, 40f, 242f));
         }
 
         /// <summary>Mission 14 (night): two vehicles and twelve soldiers beyond them, ahead of the pad, to destroy and kill, then back to the pad.</summary>
@@ -255,18 +255,27 @@ namespace Example
             var vehicles = MissionLine(typeof(Destruct), "vehicle", 2, new Vector3(0f, 0f, 20f), new Vector3(0f, 0f, 7f));
             var soldiers = MissionLine(typeof(Destruct_soldier), "soldier", 12, new Vector3(0f, 0f, 40f), new Vector3(0f, 0f, 12f));
             complete.AddComponent<Complete_mission_14>().enemy = soldiers.Concat(vehicles).ToArray();
-            var over = new Vector3(0f, 40f, 80f);
+            var over = new Vector3(0f, 40f, 100f);
             MissionRoute(waypoints, guide, over, over, over);
         }
 
-        /// <summary>Mission 16: the enemies ahead of the pad (Enemies) with sixteen more soldiers and three more vehicles, to kill and destroy, then back to the pad.</summary>
+        /// <summary>Mission 16: the enemies ahead of the pad (Enemies), four more vehicles in their line and sixteen guards standing in two files beside it, to kill and destroy, then back to the pad.</summary>
         static void MissionBattle(Transform[] waypoints, target_waypoint guide, GameObject complete)
         {
             GameObject Existing(string name) => built.First(go => go.name == name);
-            var soldiers = new[] { Existing("enemy_soldier") }.Concat(MissionLine(typeof(Destruct_soldier), "soldier", 16, new Vector3(0f, 0f, 100f), new Vector3(0f, 0f, 10f)));
-            var destroyed = new[] { Existing("enemy_truck"), Existing("enemy_building"), Existing("enemy_humvee") }.Concat(MissionLine(typeof(Destruct), "vehicle", 4, new Vector3(10f, 0f, 30f), new Vector3(0f, 0f, 10f)));
-            complete.AddComponent<Complete_mission_16>().enemy = soldiers.Concat(destroyed).ToArray();
-            var over = new Vector3(0f, 40f, 80f);
+            // The guards stand (no walk, their path mover off) in two files beside the line, 9 m apart, short of the enemy gun's reach (100 m on).
+            var guards = MissionLine(typeof(Destruct_soldier), "guard", 8, new Vector3(-15f, 0f, 20f), new Vector3(0f, 0f, 9f))
+                .Concat(MissionLine(typeof(Destruct_soldier), "sentry", 8, new Vector3(20f, 0f, 30f), new Vector3(0f, 0f, 9f))).ToArray();
+            foreach (var guard in guards)
+            {
+                guard.GetComponent<iMove>().enabled = false;
+                var stand = guard.transform.Find("body").GetComponent<Destruct_soldier>();
+                (stand.walk, stand.stojici_fire) = (false, true);
+            }
+            var vehicles = new[] { 66f, 72f, 87f, 94f }.Select((z, i) => Target(typeof(Destruct), "vehicle" + (i + 1), new Vector3(0f, 0f, z)));
+            var destroyed = new[] { Existing("enemy_truck"), Existing("enemy_building"), Existing("enemy_humvee") }.Concat(vehicles);
+            complete.AddComponent<Complete_mission_16>().enemy = new[] { Existing("enemy_soldier") }.Concat(guards).Concat(destroyed).ToArray();
+            var over = new Vector3(0f, 40f, 60f);
             MissionRoute(waypoints, guide, over, over);
         }
 
