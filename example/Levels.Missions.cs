@@ -272,7 +272,7 @@ namespace Example
                 var stand = guard.transform.Find("body").GetComponent<Destruct_soldier>();
                 (stand.walk, stand.stojici_fire) = (false, true);
             }
-            var vehicles = new[] { 66f, 72f, 87f, 94f }.Select((z, i) => Target(typeof(Destruct), "vehicle" + (i + 1), new Vector3(0f, 0f, z)));
+            var vehicles = new[] { 87f, 94f, 101f, 108f }.Select((z, i) => Target(typeof(Destruct), "vehicle" + (i + 1), new Vector3(0f, 0f, z)));
             var destroyed = new[] { Existing("enemy_truck"), Existing("enemy_building"), Existing("enemy_humvee") }.Concat(vehicles);
             complete.AddComponent<Complete_mission_16>().enemy = new[] { Existing("enemy_soldier") }.Concat(guards).Concat(destroyed).ToArray();
             var over = new Vector3(0f, 40f, 60f);
