@@ -243,6 +243,7 @@ namespace Example
         /// <summary>Mission 13 (night): six soldiers ahead of the pad, then eight further on, to kill, then back to the pad.</summary>
         static void MissionPatrols(Transform[] waypoints, target_waypoint guide, GameObject complete)
         {
+            // Soldiers 12 m apart walk in step with the gun's rounds (4 m a frame): they fall nearest first, none walking into a dead one's sense.
             var near = MissionLine(typeof(Destruct_soldier), "soldier", 6, new Vector3(0f, 0f, 32f), new Vector3(0f, 0f, 12f));
             var far = MissionLine(typeof(Destruct_soldier), "patrol", 8, new Vector3(0f, 0f, 200f), new Vector3(0f, 0f, 12f));
             complete.AddComponent<Complete_mission_13>().enemy = near.Concat(far).ToArray();
@@ -253,6 +254,7 @@ namespace Example
         static void MissionNightCamp(Transform[] waypoints, target_waypoint guide, GameObject complete)
         {
             var vehicles = MissionLine(typeof(Destruct), "vehicle", 2, new Vector3(0f, 0f, 20f), new Vector3(0f, 0f, 7f));
+            // As in mission 13, 12 m apart: they fall nearest first.
             var soldiers = MissionLine(typeof(Destruct_soldier), "soldier", 12, new Vector3(0f, 0f, 40f), new Vector3(0f, 0f, 12f));
             complete.AddComponent<Complete_mission_14>().enemy = soldiers.Concat(vehicles).ToArray();
             var over = new Vector3(0f, 40f, 100f);
