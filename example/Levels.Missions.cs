@@ -36,15 +36,26 @@ namespace Example
             var notice = Button("Return_to_base", new Vector3(0.5f, 0.75f, 0f), typeof(AudioSource), typeof(Return_to_base)).GetComponent<Return_to_base>();
             notice.tex = new Texture2D(400, 100) { name = "return_to_base" };
             notice.tex_2 = new Texture2D(400, 100) { name = "return_to_base_2" };
+            // The enemies first: a goal over them reads them.
+            Enemies(mission);
             // The mission's own goal and what it and the mission's failure read, for the missions built in full.
             if (mission == 0) complete.AddComponent<Complete_mission_0>();
+            else if (mission == 1) MissionDrop(waypoints, guide, complete);
             else if (mission == 2) MissionVipCar(waypoints, guide, complete, failed);
             else if (mission == 3) MissionBridge(waypoints, guide, complete, failed);
             else if (mission == 4) MissionShip(waypoints, guide, complete, failed);
             else if (mission == 5) MissionRescue(waypoints, guide, complete, failed);
+            else if (mission == 6) MissionCapture(waypoints, guide, complete);
+            else if (mission == 7) MissionColumn(waypoints, guide, complete);
+            else if (mission == 8) MissionTrucks(waypoints, guide, complete);
             else if (mission == 9) MissionHoist(waypoints, guide, complete);
+            else if (mission == 10) MissionVipStrike(waypoints, guide, complete);
             else if (mission == 11) MissionCity(waypoints, guide, complete);
+            else if (mission == 12) MissionCamp(waypoints, guide, complete);
+            else if (mission == 13) MissionPatrols(waypoints, guide, complete);
+            else if (mission == 14) MissionNightCamp(waypoints, guide, complete);
             else if (mission == 15 || mission == 21) MissionTroops(mission, waypoints, guide, complete);
+            else if (mission == 16) MissionBattle(waypoints, guide, complete);
             else if (mission >= 17 && mission <= 20) MissionBoats(mission, waypoints, guide, complete);
             else if (mission == 22) MissionVehicles(waypoints, guide, complete);
             else if (mission == 23) MissionVehiclesAndSoldiers(waypoints, guide, complete);
@@ -52,7 +63,6 @@ namespace Example
             else if (mission == 25) MissionMovers(waypoints, guide, complete);
             else if (mission == 26) MissionConvoy(waypoints, guide, complete, failed);
             else if (mission == 27 || mission == 28) MissionMarines(mission, waypoints, guide, complete);
-            Enemies(mission);
             MissionHighlights(guide, mission == 9 ? 2 : mission == 16 || mission == 22 ? 3 : new[] { 20, 23, 25, 26 }.Contains(mission) ? 5 : 4);
         }
 
@@ -112,9 +122,7 @@ namespace Example
             drive.moveOnStart = true;
             drive.speed = 1f;
             failed.GetComponent<Mission_failed>().target = car;
-            var capture = Button("Land_capture", new Vector3(0.5f, 0.75f, 0f), typeof(AudioSource), typeof(Land_capture));
-            capture.GetComponent<GUITexture>().texture = new Texture2D(400, 100) { name = "land_capture" };
-            var land = capture.GetComponent<Land_capture>();
+            var land = MissionCaptureNotice();
             land.uaz1 = escort[0]; land.uaz2 = escort[1]; land.uaz3 = escort[2]; land.vip_car = car;
             var vip = MissionZone("trigger_landing_vip", new Vector3(0f, 0f, 240f), 40f, typeof(AudioSource), typeof(trigger_landing_vip));
             MissionRoute(waypoints, guide, escort[0].transform.position, vip.transform.position, vip.transform.position);
@@ -199,32 +207,151 @@ namespace Example
             MissionRoute(waypoints, guide, new Vector3(0f, 0f, 200f));
         }
 
+        /// <summary>Mission 1: fly the seven soldiers aboard to the landing zone 300 m ahead, where they step out, then land on the pad.</summary>
+        static void MissionDrop(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        {
+            complete.AddComponent<Complete_mission_1>();
+            MissionRoute(waypoints, guide, MissionDropOff(1, new Vector3(0f, 0f, 300f)).transform.position);
+        }
+
+        /// <summary>Mission 6: two cars and five soldiers ahead of the pad (with all down the capture notice shows), and the troops of mission 15: pick up seven soldiers, set them down, then land on the pad.</summary>
+        static void MissionCapture(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        {
+            var zones = MissionTroopZones(6);
+            var cars = MissionLine(typeof(Destruct), "uaz", 2, new Vector3(0f, 0f, 25f), new Vector3(0f, 0f, 7f));
+            var terrorists = MissionLine(typeof(Destruct_soldier), "terrorist", 5, new Vector3(0f, 0f, 45f), new Vector3(0f, 0f, 10f));
+            complete.AddComponent<Complete_mission_6>().enemy = terrorists.Concat(cars).ToArray();
+            var land = MissionCaptureNotice();
+            (land.uaz1, land.uaz2, land.terrorist) = (cars[0], cars[1], terrorists);
+            MissionRoute(waypoints, guide, zones[0].transform.position, zones[1].transform.position, zones[1].transform.position);
+        }
+
+        /// <summary>Mission 7: a column of sixteen vehicles ahead of the pad to destroy, then back to the pad.</summary>
+        static void MissionColumn(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        {
+            complete.AddComponent<Complete_mission_7>().enemy = MissionLine(typeof(Destruct), "vehicle", 16, new Vector3(0f, 0f, 20f), new Vector3(0f, 0f, 6f));
+            MissionRoute(waypoints, guide, new Vector3(0f, 0f, 65f), new Vector3(0f, 0f, 65f));
+        }
+
+        /// <summary>Mission 8: three trucks ahead of the pad, each with the tween that drives it (stopped when one is hit), to destroy, then back to the pad.</summary>
+        static void MissionTrucks(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        {
+            var trucks = MissionLine(typeof(Destruct), "truck", 3, new Vector3(0f, 0f, 40f), new Vector3(0f, 0f, 15f));
+            foreach (var truck in trucks) truck.AddComponent<iTween>();
+            complete.AddComponent<Complete_mission_8>().enemy = trucks;
+            MissionRoute(waypoints, guide, trucks[1].transform.position, trucks[1].transform.position, trucks[1].transform.position);
+        }
+
+        /// <summary>Mission 10: fly into the VIP's zone 100 m ahead to take him aboard, destroy the two vehicles beyond it, then land on the pad.</summary>
+        static void MissionVipStrike(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        {
+            var vip = MissionZone("trigger_landing_vip", new Vector3(0f, 0f, 100f), 30f, typeof(AudioSource), typeof(trigger_landing_vip));
+            var enemy = MissionLine(typeof(Destruct), "vehicle", 2, new Vector3(0f, 0f, 180f), new Vector3(0f, 0f, 7f));
+            complete.AddComponent<Complete_mission_10>().enemy = enemy;
+            MissionRoute(waypoints, guide, vip.transform.position, enemy[0].transform.position, enemy[0].transform.position);
+        }
+
+        /// <summary>Mission 12: nine soldiers on the oh6's left gun line and two vehicles on its right one, ahead of the pad, to kill and destroy, then back to the pad.</summary>
+        static void MissionCamp(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        {
+            // A dead soldier's sense removes any soldier that walks into it: the soldiers walk in step, 12 m apart, and fall nearest first.
+            var soldiers = MissionLine(typeof(Destruct_soldier), "soldier", 9, new Vector3(-1.5f, 0f, 27.5f), new Vector3(0f, 0f, 12f));
+            var vehicles = MissionLine(typeof(Destruct), "vehicle", 2, new Vector3(1.5f, 0f, 12f), new Vector3(0f, 0f, 7f));
+            complete.AddComponent<Complete_mission_12>().enemy = soldiers.Concat(vehicles).ToArray();
+            // The marker's zone hangs above them: a dead soldier's sense meeting it would remove him.
+            MissionRoute(waypoints, guide, new Vector3(0f, 40f, 90f));
+        }
+
+        /// <summary>Mission 13 (night): six soldiers ahead of the pad, then eight further on, to kill, then back to the pad.</summary>
+        static void MissionPatrols(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        {
+            // Soldiers 12 m apart walk in step with the gun's rounds (4 m a frame): they fall nearest first, none walking into a dead one's sense.
+            var near = MissionLine(typeof(Destruct_soldier), "soldier", 6, new Vector3(0f, 0f, 32f), new Vector3(0f, 0f, 12f));
+            var far = MissionLine(typeof(Destruct_soldier), "patrol", 8, new Vector3(0f, 0f, 200f), new Vector3(0f, 0f, 12f));
+            complete.AddComponent<Complete_mission_13>().enemy = near.Concat(far).ToArray();
+            MissionRoute(waypoints, guide, new Vector3(0f, 40f, 62f), new Vector3(0f, 40f, 62f), new Vector3(0f, 40f, 242f));
+        }
+
+        /// <summary>Mission 14 (night): two vehicles and twelve soldiers beyond them, ahead of the pad, to destroy and kill, then back to the pad.</summary>
+        static void MissionNightCamp(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        {
+            var vehicles = MissionLine(typeof(Destruct), "vehicle", 2, new Vector3(0f, 0f, 20f), new Vector3(0f, 0f, 7f));
+            // As in mission 13, 12 m apart: they fall nearest first.
+            var soldiers = MissionLine(typeof(Destruct_soldier), "soldier", 12, new Vector3(0f, 0f, 40f), new Vector3(0f, 0f, 12f));
+            complete.AddComponent<Complete_mission_14>().enemy = soldiers.Concat(vehicles).ToArray();
+            var over = new Vector3(0f, 40f, 100f);
+            MissionRoute(waypoints, guide, over, over, over);
+        }
+
+        /// <summary>Mission 16: the enemies ahead of the pad (Enemies), four more vehicles in their line and sixteen guards standing in two files beside it, to kill and destroy, then back to the pad.</summary>
+        static void MissionBattle(Transform[] waypoints, target_waypoint guide, GameObject complete)
+        {
+            GameObject Existing(string name) => built.First(go => go.name == name);
+            // The guards stand (no walk, their path mover off) in two files beside the line, 9 m apart, short of the enemy gun's reach (100 m on).
+            var guards = MissionLine(typeof(Destruct_soldier), "guard", 8, new Vector3(-15f, 0f, 20f), new Vector3(0f, 0f, 9f))
+                .Concat(MissionLine(typeof(Destruct_soldier), "sentry", 8, new Vector3(20f, 0f, 30f), new Vector3(0f, 0f, 9f))).ToArray();
+            foreach (var guard in guards)
+            {
+                guard.GetComponent<iMove>().enabled = false;
+                var stand = guard.transform.Find("body").GetComponent<Destruct_soldier>();
+                (stand.walk, stand.stojici_fire) = (false, true);
+            }
+            var vehicles = new[] { 87f, 94f, 101f, 108f }.Select((z, i) => Target(typeof(Destruct), "vehicle" + (i + 1), new Vector3(0f, 0f, z)));
+            var destroyed = new[] { Existing("enemy_truck"), Existing("enemy_building"), Existing("enemy_humvee") }.Concat(vehicles);
+            complete.AddComponent<Complete_mission_16>().enemy = new[] { Existing("enemy_soldier") }.Concat(guards).Concat(destroyed).ToArray();
+            var over = new Vector3(0f, 40f, 60f);
+            MissionRoute(waypoints, guide, over, over);
+        }
+
+        /// <summary>Targets in a line, count of them from first, step apart, named name1, name2...: soldiers (Destruct_soldier) or vehicles (Destruct).</summary>
+        static GameObject[] MissionLine(Type destruction, string name, int count, Vector3 first, Vector3 step)
+        {
+            return Enumerable.Range(0, count).Select(i => Target(destruction, name + (i + 1), first + step * i)).ToArray();
+        }
+
+        /// <summary>The capture notice over the screen's upper middle, shown once its mission's targets are down (missions 2 and 6).</summary>
+        static Land_capture MissionCaptureNotice()
+        {
+            var capture = Button("Land_capture", new Vector3(0.5f, 0.75f, 0f), typeof(AudioSource), typeof(Land_capture));
+            capture.GetComponent<GUITexture>().texture = new Texture2D(400, 100) { name = "land_capture" };
+            return capture.GetComponent<Land_capture>();
+        }
+
         /// <summary>Missions 15 and 21: pick up the soldiers (seven; four in 21), set them down at the landing zone, then land on the pad; they sit aboard, seen from outside, in between.</summary>
         static void MissionTroops(int mission, Transform[] waypoints, target_waypoint guide, GameObject complete)
         {
-            Type pickType = mission == 15 ? typeof(trigger_landing_in) : typeof(trigger_landing_in_21);
-            Type dropType = mission == 15 ? typeof(trigger_landing) : typeof(trigger_landing_21);
-            int count = mission == 15 ? 7 : 4;
-            var pickUp = MissionZone(pickType.Name, new Vector3(0f, 0f, 150f), 30f, typeof(AudioSource), pickType);
-            var dropOff = MissionZone(dropType.Name, new Vector3(0f, 0f, 300f), 30f, typeof(AudioSource), dropType);
-            var boarding = MissionFigures(pickUp, "soldier", count);
-            var landed = MissionFigures(dropOff, "soldier", count);
-            for (int i = 0; i < count; i++)
-            {
-                pickType.GetField("soldier" + (i + 1)).SetValue(pickUp.GetComponent(pickType), boarding[i]);
-                dropType.GetField("soldier" + (i + 1)).SetValue(dropOff.GetComponent(dropType), landed[i]);
-            }
+            var zones = MissionTroopZones(mission);
             heli.AddComponent<Chinook_marines>().Marines_sit = Child(heli, "marines_sit", typeof(Renderer));
-            if (mission == 15) complete.AddComponent<Complete_mission_15>().enemy = Enumerable.Range(0, 6).Select(i => Target(typeof(Destruction_terrorist), "terrorist" + (i + 1), new Vector3(10f * i - 25f, 0f, 340f))).ToArray();
-            else complete.AddComponent<Complete_mission_21>();
-            if (mission == 15)
+            if (mission == 21) complete.AddComponent<Complete_mission_21>();
+            else
             {
+                complete.AddComponent<Complete_mission_15>().enemy = Enumerable.Range(0, 6).Select(i => Target(typeof(Destruction_terrorist), "terrorist" + (i + 1), new Vector3(10f * i - 25f, 0f, 340f))).ToArray();
                 // A hummer carried in the hold, inside the body: its collider turns solid on its first contact.
                 var hummer = Child(heli, "hummer", typeof(Collider), typeof(Renderer), typeof(Chinook_hummer_collision));
                 hummer.transform.localPosition = new Vector3(0f, 0f, -1f);
                 hummer.transform.localScale = new Vector3(1.6f, 1.4f, 3f);
             }
-            MissionRoute(waypoints, guide, pickUp.transform.position, dropOff.transform.position);
+            MissionRoute(waypoints, guide, zones[0].transform.position, zones[1].transform.position);
+        }
+
+        /// <summary>The pick-up zone 150 m ahead, where the soldiers board, and the landing zone 300 m ahead, where they step out (missions 6, 15 and 21).</summary>
+        static GameObject[] MissionTroopZones(int mission)
+        {
+            Type pick = mission == 21 ? typeof(trigger_landing_in_21) : typeof(trigger_landing_in);
+            var pickUp = MissionZone(pick.Name, new Vector3(0f, 0f, 150f), 30f, typeof(AudioSource), pick);
+            var boarding = MissionFigures(pickUp, "soldier", mission == 21 ? 4 : 7);
+            for (int i = 0; i < boarding.Length; i++) pick.GetField("soldier" + (i + 1)).SetValue(pickUp.GetComponent(pick), boarding[i]);
+            return new[] { pickUp, MissionDropOff(mission, new Vector3(0f, 0f, 300f)) };
+        }
+
+        /// <summary>A landing zone where the soldiers aboard, hidden till then, step out: seven (trigger_landing; missions 1, 6 and 15), four in mission 21 (trigger_landing_21).</summary>
+        static GameObject MissionDropOff(int mission, Vector3 position)
+        {
+            Type drop = mission == 21 ? typeof(trigger_landing_21) : typeof(trigger_landing);
+            var dropOff = MissionZone(drop.Name, position, 30f, typeof(AudioSource), drop);
+            var landed = MissionFigures(dropOff, "soldier", mission == 21 ? 4 : 7);
+            for (int i = 0; i < landed.Length; i++) drop.GetField("soldier" + (i + 1)).SetValue(dropOff.GetComponent(drop), landed[i]);
+            return dropOff;
         }
 
         /// <summary>Missions 17 to 20: hook the boat, carry it to its zone and set it down on the water there, then land on the pad (19: a waypoint before the hook; 20: a second boat after the first); a boat that hits something hard is lost and fails it.</summary>
@@ -351,16 +478,10 @@ namespace Example
             MissionRoute(waypoints, guide, rope.transform.position, pickUp.transform.position, pickUp.transform.position);
         }
 
-        /// <summary>A line of targets straight ahead of the pad, from the given distance on, the given metres apart, with the given destruction script.</summary>
-        static GameObject[] MissionLine(Type destruction, string name, int count, float from, float apart = 15f)
-        {
-            return Enumerable.Range(0, count).Select(i => Target(destruction, name + (i + 1), new Vector3(0f, 0f, from + apart * i))).ToArray();
-        }
-
         /// <summary>Mission 22: six vehicles ahead of the pad, in the gun's reach from it, to destroy, then land on the pad.</summary>
         static void MissionVehicles(Transform[] waypoints, target_waypoint guide, GameObject complete)
         {
-            complete.AddComponent<Complete_mission_22>().enemy = MissionLine(typeof(Destruct), "vehicle", 6, 30f);
+            complete.AddComponent<Complete_mission_22>().enemy = MissionLine(typeof(Destruct), "vehicle", 6, new Vector3(0f, 0f, 30f), new Vector3(0f, 0f, 15f));
             MissionRoute(waypoints, guide, new Vector3(0f, 40f, 60f), new Vector3(0f, 40f, 60f));
         }
 
@@ -368,9 +489,9 @@ namespace Example
         static void MissionVehiclesAndSoldiers(Transform[] waypoints, target_waypoint guide, GameObject complete)
         {
             var goal = complete.AddComponent<Complete_mission_23>();
-            goal.enemy = MissionLine(typeof(Destruct), "vehicle", 6, 30f);
+            goal.enemy = MissionLine(typeof(Destruct), "vehicle", 6, new Vector3(0f, 0f, 30f), new Vector3(0f, 0f, 15f));
             // Soldiers 10 m apart, walking away from the pad: a dead soldier's sense must meet nothing but projectiles.
-            goal.terrorist = MissionLine(typeof(Destruct_soldier), "soldier", 7, 130f, 10f);
+            goal.terrorist = MissionLine(typeof(Destruct_soldier), "soldier", 7, new Vector3(0f, 0f, 130f), new Vector3(0f, 0f, 10f));
             // The markers' zones hang above the vehicles, out of the soldiers' way.
             MissionRoute(waypoints, guide, new Vector3(0f, 40f, 60f), new Vector3(0f, 40f, 60f), new Vector3(0f, 40f, 60f));
             guide.target4 = built.First(go => go.name == "soldier1_path").transform.GetChild(0);
@@ -395,7 +516,7 @@ namespace Example
         /// <summary>Mission 25: three vehicles ahead of the pad, in the gun's reach from it, to destroy; then two far beyond them drive into that reach, to destroy too; then land on the pad.</summary>
         static void MissionMovers(Transform[] waypoints, target_waypoint guide, GameObject complete)
         {
-            var enemy = MissionLine(typeof(Destruct), "vehicle", 3, 30f).Concat(MissionLine(typeof(Destruct), "vehicle_far", 2, 300f)).ToArray();
+            var enemy = MissionLine(typeof(Destruct), "vehicle", 3, new Vector3(0f, 0f, 30f), new Vector3(0f, 0f, 15f)).Concat(MissionLine(typeof(Destruct), "vehicle_far", 2, new Vector3(0f, 0f, 300f), new Vector3(0f, 0f, 15f))).ToArray();
             var mover = CombatMover(enemy[3], new Vector3(0f, 1f, 75f), typeof(Start_move_iMove));
             CombatMover(enemy[4], new Vector3(0f, 1f, 90f), typeof(Start_move_iMove2));
             complete.AddComponent<Complete_mission_25>().enemy = enemy;
