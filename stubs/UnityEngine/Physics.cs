@@ -13,8 +13,12 @@ namespace UnityEngine
         FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
     }
 
+    public enum CollisionDetectionMode { Discrete = 0, Continuous = 1, ContinuousDynamic = 2 }
+
     public class Rigidbody : Component
     {
+        /// <summary>A scene setting: a body that is not Discrete does not pass through a solid collider within one step.</summary>
+        public CollisionDetectionMode collisionDetectionMode;
         public Vector3 velocity;
         public Vector3 angularVelocity;
         public float mass = 1f;
@@ -131,6 +135,7 @@ namespace UnityEngine
                 rb.force = rb.torque = Vector3.zero;
                 rb.moved = v * dt;
                 go.transform.position += rb.moved;
+                if (rb.collisionDetectionMode != CollisionDetectionMode.Discrete) Sweep(rb);
                 if (w.sqrMagnitude > 0f)
                     go.transform.rotation = Quaternion.AngleAxis(w.magnitude * dt * Mathf.Rad2Deg, w.normalized) * go.transform.rotation;
             }
@@ -144,6 +149,48 @@ namespace UnityEngine
                 go.transform.position = carrier.position + joint.offset;
             }
             Contacts();
+        }
+
+        /// <summary>Sets a continuous body back to where its box first meets a solid collider on this step's move, just inside it, so
+        /// that the contact follows; boxes it was already inside are left to the contact step.</summary>
+        static void Sweep(Rigidbody rb)
+        {
+            Collider own = rb.GetComponent<Collider>();
+            if (own == null || own.isTrigger || rb.moved.sqrMagnitude == 0f) return;
+            Vector3 half = (own.Max - own.Min) * 0.5f, start = own.transform.position - rb.moved;
+            float first = 1f;
+            foreach (var col in Colliders())
+            {
+                if (col.isTrigger || col.attachedRigidbody == rb || Ignored(own, col)) continue;
+                // The path of the box's centre against the other box grown by half the box.
+                if (Slab(start, rb.moved, col.Min - half, col.Max + half, out float t, out _) && t > 0f && t < first) first = t;
+            }
+            if (first < 1f) rb.transform.position = start + rb.moved * Math.Min(1f, first + 0.01f);
+        }
+
+        static bool Ignored(Collider a, Collider b)
+        {
+            return ignored.Contains((Math.Min(a.gameObject.layer, b.gameObject.layer), Math.Max(a.gameObject.layer, b.gameObject.layer)));
+        }
+
+        /// <summary>Where the line origin + t * d enters the box (t may be negative), and on which axis; false if it misses.</summary>
+        static bool Slab(Vector3 origin, Vector3 d, Vector3 min, Vector3 max, out float tNear, out int axis)
+        {
+            tNear = float.NegativeInfinity;
+            axis = -1;
+            float tFar = float.PositiveInfinity;
+            for (int k = 0; k < 3; k++)
+            {
+                float o = k == 0 ? origin.x : k == 1 ? origin.y : origin.z;
+                float dir = k == 0 ? d.x : k == 1 ? d.y : d.z;
+                float lo = k == 0 ? min.x : k == 1 ? min.y : min.z, hi = k == 0 ? max.x : k == 1 ? max.y : max.z;
+                if (Math.Abs(dir) < 1e-9f) { if (o < lo || o > hi) return false; continue; }
+                float t1 = (lo - o) / dir, t2 = (hi - o) / dir;
+                if (t1 > t2) { float s = t1; t1 = t2; t2 = s; }
+                if (t1 > tNear) { tNear = t1; axis = k; }
+                tFar = Math.Min(tFar, t2);
+            }
+            return tNear <= tFar;
         }
 
         static HingeJoint Held(GameObject go)
@@ -169,7 +216,7 @@ namespace UnityEngine
                     Collider a = all[i], b = all[j];
                     Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
                     if (ra == null && rb == null || ra == rb) continue;
-                    if (ignored.Contains((Math.Min(a.gameObject.layer, b.gameObject.layer), Math.Max(a.gameObject.layer, b.gameObject.layer)))) continue;
+                    if (Ignored(a, b)) continue;
                     if (!Overlap(a, b)) continue;
                     var key = (a, b);
                     now.Add(key);
@@ -241,7 +288,7 @@ namespace UnityEngine
         {
             return Raycast(origin, direction, out hitInfo, maxDistance, DefaultRaycastLayers);
         }
-        /// <summary>The nearest collider box the ray meets; a box the ray starts inside is not met, as in Unity.</summary>
+        /// <summary>The nearest collider box the ray meets; a box the ray starts inside (or on) is not met, as in Unity.</summary>
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             hitInfo = default(RaycastHit);
@@ -251,22 +298,7 @@ namespace UnityEngine
             foreach (var col in Colliders())
             {
                 if ((layerMask & (1 << col.gameObject.layer)) == 0) continue;
-                Vector3 min = col.Min, max = col.Max;
-                float tNear = float.NegativeInfinity, tFar = float.PositiveInfinity;
-                int axis = -1;
-                bool miss = false;
-                for (int k = 0; k < 3; k++)
-                {
-                    float o = k == 0 ? origin.x : k == 1 ? origin.y : origin.z;
-                    float dir = k == 0 ? d.x : k == 1 ? d.y : d.z;
-                    float lo = k == 0 ? min.x : k == 1 ? min.y : min.z, hi = k == 0 ? max.x : k == 1 ? max.y : max.z;
-                    if (Math.Abs(dir) < 1e-9f) { if (o < lo || o > hi) { miss = true; break; } continue; }
-                    float t1 = (lo - o) / dir, t2 = (hi - o) / dir;
-                    if (t1 > t2) { float s = t1; t1 = t2; t2 = s; }
-                    if (t1 > tNear) { tNear = t1; axis = k; }
-                    tFar = Math.Min(tFar, t2);
-                }
-                if (miss || tNear > tFar || tNear < 0f || tNear > best) continue;
+                if (!Slab(origin, d, col.Min, col.Max, out float tNear, out int axis) || tNear <= 0f || tNear > best) continue;
                 best = tNear;
                 found = true;
                 Vector3 n = Vector3.zero;
