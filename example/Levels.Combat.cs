@@ -27,6 +27,9 @@ namespace Example
             var bullet = CombatPrefab("machine_gun_bullet", typeof(Rigidbody), typeof(Collider), typeof(machine_gun_bullet_collision));
             bullet.transform.localScale = Vector3.one * 0.2f;
             bullet.GetComponent<Rigidbody>().mass = 0.1f;
+            // A round flies 4 m or more a frame: the prefab's body detects its contacts continuously.
+            bullet.GetComponent<Rigidbody>().collisionDetectionMode = CollisionDetectionMode.Continuous;
+            bullet.layer = RoundLayer;
             bullet.GetComponent<machine_gun_bullet_collision>().explosionImpact = CombatPrefab("bullet_impact");
             // The ground is terrain ("teren"): a bullet that hits it leaves a mark there, which fades.
             built.First(go => go.name == "Terrain").tag = "teren";
@@ -415,14 +418,15 @@ namespace Example
             if (mission == 13)
             {
                 // The wingman: launcher rockets that touch it are gone. The AI launcher, aimed at it, fires once the player is in its
-                // radius. It shares the plain launcher's one "fired" flag, which only the plain launcher clears: they are not in one level.
+                // radius (west of the pad, clear of the soldiers' senses). It shares the plain launcher's one "fired" flag, which only the plain
+                // launcher clears: they are not in one level.
                 var wingman = Make("Apache_2", typeof(Collider), typeof(Rigidbody), typeof(Renderer), typeof(Apache_2_collider));
                 wingman.tag = "Player";
-                wingman.transform.position = new Vector3(-150f, 30f, 450f);
+                wingman.transform.position = new Vector3(-450f, 30f, 150f);
                 wingman.transform.localScale = new Vector3(3f, 3f, 12f);
                 wingman.GetComponent<Collider>().isTrigger = true;
                 wingman.GetComponent<Rigidbody>().isKinematic = true;
-                Shooter("ai launcher", "enemy_launcher_ai", new Vector3(-120f, 0f, 350f)).GetComponent<raketomet_rotation_ai>().target = wingman.transform;
+                Shooter("ai launcher", "enemy_launcher_ai", new Vector3(-400f, 0f, 0f)).GetComponent<raketomet_rotation_ai>().target = wingman.transform;
                 return;
             }
             if (mission != 16) return;
@@ -448,9 +452,10 @@ namespace Example
             wreck.transform.localScale = new Vector3(3f, 1f, 5f);
             wreck.GetComponent<tank_particle_stop>().particle = Child(wreck, "tank_smoke", typeof(ParticleEmitter));
             tank.GetComponent<Destruct>().vrak_Prefab = wreck;
-            Shooter("gun", "enemy_gun", new Vector3(40f, 0f, 250f));
-            Shooter("launcher", "enemy_launcher", new Vector3(-40f, 0f, 450f));
-            Shooter("short launcher", "enemy_launcher_short", new Vector3(-60f, 0f, 400f));
+            // The shooters' ranges begin 300 m ahead, beyond the guards that mission 16's goal lines up.
+            Shooter("gun", "enemy_gun", new Vector3(40f, 0f, 450f));
+            Shooter("launcher", "enemy_launcher", new Vector3(-40f, 0f, 650f));
+            Shooter("short launcher", "enemy_launcher_short", new Vector3(-60f, 0f, 600f));
             // Behind the pad, the second and third machine guns and the second short launcher.
             Shooter("gun 2", "enemy_gun_2", new Vector3(40f, 0f, -300f));
             Shooter("gun 3", "enemy_gun_3", new Vector3(-40f, 0f, -350f));
@@ -466,7 +471,7 @@ namespace Example
             var start = Make("humvee_startMove_trigger", typeof(Collider), typeof(humvee_startMove_trigger));
             start.layer = TriggerLayer;
             start.GetComponent<Collider>().isTrigger = true;
-            start.transform.position = new Vector3(0f, 30f, 200f);
+            start.transform.position = new Vector3(0f, 60f, 200f);
             start.transform.localScale = Vector3.one * 60f;
             start.GetComponent<humvee_startMove_trigger>().body_Collider = bodyCollider;
             var car = Make("civil_car", typeof(Collider));

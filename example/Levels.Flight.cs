@@ -12,12 +12,14 @@ namespace Example
     {
         /// <summary>A flight level: ground, the player helicopter with its controls, instruments, views, refuel pad and the pause and game-over screens.</summary>
         static GameObject heli, bodyCollider, prefabs, mainCamera, pad;
-        /// <summary>The project's layer collision matrix: the rotors (layer 8) pass through the triggers on Ignore Raycast (layer 2), pads and waypoints, and crash on anything else.</summary>
-        const int RotorLayer = 8, TriggerLayer = 2;
+        /// <summary>The project's layer collision matrix: the rotors (layer 8) pass through the triggers on Ignore Raycast (layer 2), pads and waypoints, and crash on anything else;
+        /// the player's rounds (layer 10) pass one another.</summary>
+        const int RotorLayer = 8, TriggerLayer = 2, RoundLayer = 10;
 
         static void Flight(string level)
         {
             Physics.IgnoreLayerCollision(RotorLayer, TriggerLayer);
+            Physics.IgnoreLayerCollision(RoundLayer, RoundLayer);
             var ground = Make("Terrain", typeof(Collider));
             ground.transform.position = new Vector3(0f, -5f, 0f);
             ground.transform.localScale = new Vector3(4000f, 10f, 4000f);

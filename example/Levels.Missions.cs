@@ -151,7 +151,7 @@ namespace Example
             // of the senses (8 m boxes) that meet and remove both once one of them has fallen.
             var enemy = Enumerable.Range(0, 4).Select(i => Target(typeof(Destruct_soldier), "soldier" + (i + 1), new Vector3(i % 2 == 0 ? 1.5f : -1.5f, 0f, 30f + 50f * i))).ToArray();
             Make("lod_vip", typeof(lod_vip)).GetComponent<lod_vip>().enemy = enemy;
-            failed.GetComponent<Mission_failed>().target = Target(typeof(Destruct_building), "building", new Vector3(0f, 0f, 300f));
+            failed.GetComponent<Mission_failed>().target = Target(typeof(Destruct_building), "building", new Vector3(0f, 0f, 400f));
             MissionRoute(waypoints, guide, new Vector3(200f, 30f, 0f));
         }
 
@@ -254,8 +254,8 @@ namespace Example
         /// <summary>Mission 12: nine soldiers on the oh6's left gun line and two vehicles on its right one, ahead of the pad, to kill and destroy, then back to the pad.</summary>
         static void MissionCamp(Transform[] waypoints, target_waypoint guide, GameObject complete)
         {
-            // A dead soldier's sense removes any soldier that walks into it: the soldiers walk in step, 12 m apart, and fall nearest first.
-            var soldiers = MissionLine(typeof(Destruct_soldier), "soldier", 9, new Vector3(-1.5f, 0f, 27.5f), new Vector3(0f, 0f, 12f));
+            // A dead soldier's sense removes any soldier that walks into it: the soldiers walk in step, 9 m apart, and fall nearest first.
+            var soldiers = MissionLine(typeof(Destruct_soldier), "soldier", 9, new Vector3(-1.5f, 0f, 27.5f), new Vector3(0f, 0f, 9f));
             var vehicles = MissionLine(typeof(Destruct), "vehicle", 2, new Vector3(1.5f, 0f, 12f), new Vector3(0f, 0f, 7f));
             complete.AddComponent<Complete_mission_12>().enemy = soldiers.Concat(vehicles).ToArray();
             // The marker's zone hangs above them: a dead soldier's sense meeting it would remove him.
@@ -283,20 +283,20 @@ namespace Example
             MissionRoute(waypoints, guide, over, over, over);
         }
 
-        /// <summary>Mission 16: the enemies ahead of the pad (Enemies), four more vehicles in their line and sixteen guards standing in two files beside it, to kill and destroy, then back to the pad.</summary>
+        /// <summary>Mission 16: the enemies ahead of the pad (Enemies) with four more vehicles in their line, then sixteen guards standing beyond them, to kill and destroy, then back to the pad.</summary>
         static void MissionBattle(Transform[] waypoints, target_waypoint guide, GameObject complete)
         {
             GameObject Existing(string name) => built.First(go => go.name == name);
-            // The guards stand (no walk, their path mover off) in two files beside the line, 9 m apart, short of the enemy gun's reach (100 m on).
-            var guards = MissionLine(typeof(Destruct_soldier), "guard", 8, new Vector3(-15f, 0f, 20f), new Vector3(0f, 0f, 9f))
-                .Concat(MissionLine(typeof(Destruct_soldier), "sentry", 8, new Vector3(20f, 0f, 30f), new Vector3(0f, 0f, 9f))).ToArray();
+            // The guards stand (no walk, their path mover off) in the line from 100 m on, 9 m apart: a fallen guard's sense (8 m) meets no
+            // other guard, and no range trigger lies on the line before 300 m.
+            var guards = MissionLine(typeof(Destruct_soldier), "guard", 16, new Vector3(0f, 0f, 100f), new Vector3(0f, 0f, 9f));
             foreach (var guard in guards)
             {
                 guard.GetComponent<iMove>().enabled = false;
                 var stand = guard.transform.Find("body").GetComponent<Destruct_soldier>();
                 (stand.walk, stand.stojici_fire) = (false, true);
             }
-            var vehicles = new[] { 87f, 94f, 101f, 108f }.Select((z, i) => Target(typeof(Destruct), "vehicle" + (i + 1), new Vector3(0f, 0f, z)));
+            var vehicles = new[] { 66f, 72f, 86f, 92f }.Select((z, i) => Target(typeof(Destruct), "vehicle" + (i + 1), new Vector3(0f, 0f, z)));
             var destroyed = new[] { Existing("enemy_truck"), Existing("enemy_building"), Existing("enemy_humvee") }.Concat(vehicles);
             complete.AddComponent<Complete_mission_16>().enemy = new[] { Existing("enemy_soldier") }.Concat(guards).Concat(destroyed).ToArray();
             var over = new Vector3(0f, 40f, 60f);
