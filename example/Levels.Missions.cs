@@ -265,7 +265,7 @@ namespace Example
         /// <summary>Mission 13 (night): six soldiers ahead of the pad, then eight further on, to kill, then back to the pad.</summary>
         static void MissionPatrols(Transform[] waypoints, target_waypoint guide, GameObject complete)
         {
-            // Soldiers 12 m apart walk in step with the gun's rounds (4 m a frame): they fall nearest first, none walking into a dead one's sense.
+            // Soldiers 12 m apart walk in step: the rounds stop at the nearest, so they fall nearest first, none walking into a dead one's sense.
             var near = MissionLine(typeof(Destruct_soldier), "soldier", 6, new Vector3(0f, 0f, 32f), new Vector3(0f, 0f, 12f));
             var far = MissionLine(typeof(Destruct_soldier), "patrol", 8, new Vector3(0f, 0f, 200f), new Vector3(0f, 0f, 12f));
             complete.AddComponent<Complete_mission_13>().enemy = near.Concat(far).ToArray();
