@@ -10,11 +10,14 @@ namespace Example
 {
     static partial class Levels
     {
+        /// <summary>The vehicles that carry the chin gun, rockets and missiles, and whose cockpits read them.</summary>
+        static readonly string[] AttackHelicopters = { "apache", "cobra", "kiowa", "tiger", "mi24", "ka50" };
+
         /// <summary>The weapons of the vehicle flown (PlayerPrefs "vehicle"): the attack helicopters carry the chin gun, rockets, missiles with the target lock and the artillery; the oh6 its guns; the uh60 and pavehawk a door gun; the others a sniper at the door. All carry flares.</summary>
         static void Weapons()
         {
             string vehicle = PlayerPrefs.GetString("vehicle");
-            bool attack = new[] { "apache", "cobra", "kiowa", "tiger", "mi24", "ka50" }.Contains(vehicle);
+            bool attack = AttackHelicopters.Contains(vehicle);
             var flares = Make("GUI_flares", typeof(Image), typeof(Flare_script)).GetComponent<Flare_script>();
             flares.GetComponent<Image>().sprite = new Sprite { name = "flares" };
             flares.flare_prefab_left = CombatPrefab("flare_left", typeof(ParticleEmitter), typeof(Flares_left));

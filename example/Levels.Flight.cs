@@ -191,7 +191,7 @@ namespace Example
             Child(cockpitModel, "text_rychlost_cockpit", typeof(TextMesh), typeof(text_rychlost_cockpit));
             Child(cockpitModel, "text_fuel_cockpit", typeof(TextMesh), typeof(text_fuel_cockpit));
             string vehicle = PlayerPrefs.GetString("vehicle");
-            if (new[] { "apache", "cobra", "kiowa", "tiger", "mi24", "ka50" }.Contains(vehicle))
+            if (AttackHelicopters.Contains(vehicle))
                 foreach (var readout in new[] { typeof(text_gun_cockpit), typeof(text_hellfire_cockpit), typeof(text_rockets_cockpit) })
                     Child(cockpitModel, readout.Name, typeof(TextMesh), readout);
             if (new[] { "apache", "mi24", "ka50", "kiowa", "tiger" }.Contains(vehicle)) Child(cockpitModel, "text_laser_cockpit", typeof(TextMesh), typeof(text_laser_cockpit));
@@ -274,7 +274,7 @@ namespace Example
             sprite.transform.position = new Vector3(-20f, 5f, 40f);
             sprite.GetComponent<CameraFacingBillboard>().m_Camera = mainCamera.GetComponent<Camera>();
 
-            if (new[] { "apache", "cobra", "kiowa", "tiger", "mi24", "ka50" }.Contains(vehicle))
+            if (AttackHelicopters.Contains(vehicle))
             {
                 var screen = heli.AddComponent<Flir_screen_activator>();
                 screen.flirScreen = Child(heli, "FLIR_screen", typeof(Renderer));
