@@ -77,7 +77,8 @@ namespace Example
             mainCamera.tag = "MainCamera";
             mainCamera.transform.localPosition = new Vector3(0f, 9f, -30f);
             var cockpit = Child(heli, "Cockpit_camera", typeof(Camera), typeof(Cockpit_Look));
-            cockpit.transform.localPosition = new Vector3(0f, 1f, 2f);
+            // Seated inside the body, as a cockpit is: its rays (the cockpit lock's) start inside the body's box and do not meet it.
+            cockpit.transform.localPosition = new Vector3(0f, 0.9f, 2f);
             var flir = Child(heli, "Flir_camera", typeof(Camera), typeof(GrayscaleEffect), typeof(Animation), typeof(MouseLook));
             flir.transform.localPosition = new Vector3(0f, -0.5f, 3f);
             var cockpitModel = Child(heli, "Cockpit_camera_model");

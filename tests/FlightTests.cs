@@ -60,6 +60,26 @@ namespace Tests
             Assert.True(Dashboard_Gauges_Script.vyskaInt > 60);
         }
 
+        // J9, J7: set down at a walk on a ship's deck above the sea, the helicopter stops there and reads 0 ft over the deck.
+        [Fact]
+        public void TouchdownOnADeckReadsZeroAltitudeAndStops()
+        {
+            var heli = PlayerHelicopter();
+            var deck = new GameObject("lod");
+            deck.transform.position = new Vector3(0f, 5f, 30f);
+            deck.transform.localScale = new Vector3(40f, 10f, 40f);
+            deck.AddComponent<Collider>();
+            Engine.Step();
+            heli.transform.position = new Vector3(0f, 11.2f, 30f);
+            heli.GetComponent<Rigidbody>().velocity = new Vector3(0f, -1f, 2f);
+            Engine.Run(100);
+            Assert.Equal(0, Dashboard_Gauges_Script.vyskaInt);
+            Assert.Equal(0, Dashboard_Gauges_Script.rychlostInt);
+            float z = heli.transform.position.z;
+            Engine.Run(100);
+            Assert.Equal(z, heli.transform.position.z);
+        }
+
         // J10: fly off the pad and burn, land back on it with the rotor slow, press refuel.
         [Fact]
         public void BurnThenRefuelOnThePadFillsTheTankAmmunitionAndRotor()

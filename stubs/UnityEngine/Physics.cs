@@ -94,6 +94,10 @@ namespace UnityEngine
     {
         public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);
         public const int DefaultRaycastLayers = ~(1 << 2);
+        /// <summary>Unity's default physic material's friction, static and dynamic.</summary>
+        const float Friction = 0.6f;
+        /// <summary>How far inside a box a ray may start and still be on its face (a body resting on it).</summary>
+        const float OnFace = 1e-3f;
         static readonly HashSet<(int, int)> ignored = new HashSet<(int, int)>();
         static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
@@ -243,7 +247,8 @@ namespace UnityEngine
 
         /// <summary>The body that moved into the other (of two, the one that moved further this step) stops along the contact normal:
         /// pushed back out of the side it came in by (the axis it reached last), or, if it was inside already, on the axis of least
-        /// overlap; its velocity on that axis taken away.</summary>
+        /// overlap; its velocity on that axis taken away, and its sliding velocity along the contact slowed by friction, as by
+        /// Unity's default material (0.6, static and dynamic): by up to 0.6 times the velocity taken away, so a resting body stops.</summary>
         static void Separate(Collider a, Collider b, Rigidbody ra, Rigidbody rb)
         {
             bool movesA = ra != null && !ra.isKinematic, movesB = rb != null && !rb.isKinematic;
@@ -268,9 +273,10 @@ namespace UnityEngine
                 for (int k = 1; k < 6; k++) if (Math.Abs(push[k]) < Math.Abs(push[best])) best = k;
             }
             Vector3 shift = Vector3.zero, v = mover.velocity;
+            float stopped = Math.Abs(best < 2 ? v.x : best < 4 ? v.y : v.z);
             if (best < 2) { shift.x = push[best]; v.x = 0f; } else if (best < 4) { shift.y = push[best]; v.y = 0f; } else { shift.z = push[best]; v.z = 0f; }
             mover.transform.position += shift;
-            mover.velocity = v;
+            mover.velocity = v.magnitude <= Friction * stopped ? Vector3.zero : v - v.normalized * (Friction * stopped);
         }
 
         static void Send(Collider receiver, Collider other, string message, object arg)
@@ -288,7 +294,8 @@ namespace UnityEngine
         {
             return Raycast(origin, direction, out hitInfo, maxDistance, DefaultRaycastLayers);
         }
-        /// <summary>The nearest collider box the ray meets; a box the ray starts inside (or on) is not met, as in Unity.</summary>
+        /// <summary>The nearest collider box the ray meets; a box the ray starts inside is not met, as in Unity; one it starts on
+        /// (within a millimetre, as from a body resting on it) and goes into is met at distance 0.</summary>
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             hitInfo = default(RaycastHit);
@@ -298,7 +305,8 @@ namespace UnityEngine
             foreach (var col in Colliders())
             {
                 if ((layerMask & (1 << col.gameObject.layer)) == 0) continue;
-                if (!Slab(origin, d, col.Min, col.Max, out float tNear, out int axis) || tNear <= 0f || tNear > best) continue;
+                if (!Slab(origin, d, col.Min, col.Max, out float tNear, out int axis) || tNear < -OnFace || tNear > best) continue;
+                tNear = Math.Max(0f, tNear);
                 best = tNear;
                 found = true;
                 Vector3 n = Vector3.zero;
