@@ -446,10 +446,10 @@ namespace Example
             flight.waypoint = Make("enemy_chopper_waypoint").transform;
             flight.waypoint.position = new Vector3(20f, 30f, 200f);
             flight.speed = 8f;
-            // The tank has a rigid body: hit, it hides until respawnTime, and every wreck goes then (Prefab_destroy); its own wreck
-            // is thrown down smoking, and the smoke goes once it rests.
+            // The tank has a rigid body (kinematic, so that hidden, a trigger, it stays where it stood): hit, it hides until respawnTime,
+            // and every wreck goes then (Prefab_destroy); its own wreck is thrown down smoking, and the smoke goes once it rests.
             var tank = Target(typeof(Destruct), "enemy_tank", new Vector3(25f, 0f, 45f));
-            tank.AddComponent<Rigidbody>();
+            tank.AddComponent<Rigidbody>().isKinematic = true;
             tank.AddComponent<Renderer>();
             var wreck = CombatPrefab("vrak_tank", typeof(Rigidbody), typeof(Collider), typeof(Renderer), typeof(Prefab_destroy), typeof(tank_particle_stop));
             wreck.transform.localScale = new Vector3(3f, 1f, 5f);

@@ -109,14 +109,15 @@ namespace Example
             var escort = new GameObject[3];
             for (int i = 0; i < 3; i++)
             {
-                // A car with a Rigidbody is hidden, not removed, when it is hit.
+                // A car with a Rigidbody is hidden, not removed, when it is hit; the body is kinematic, as a driven car's, so that
+                // hidden (a trigger) it stays where it stood.
                 escort[i] = Target(typeof(Destruct), "uaz" + (i + 1), new Vector3(0f, 0f, 150f + 8f * i));
                 escort[i].AddComponent<Renderer>();
-                escort[i].AddComponent<Rigidbody>();
+                escort[i].AddComponent<Rigidbody>().isKinematic = true;
             }
             var car = Target(typeof(Destruct), "vip_car", new Vector3(0f, 0f, 185f));
             car.AddComponent<Renderer>();
-            car.AddComponent<Rigidbody>();
+            car.AddComponent<Rigidbody>().isKinematic = true;
             var drive = car.AddComponent<iMove>();
             drive.pathContainer = road;
             drive.moveOnStart = true;
