@@ -119,7 +119,7 @@ namespace Tests
             water.transform.localScale = new Vector3(100f, 1f, 100f);
             water.transform.position = new Vector3(0f, -0.5f, 0f);
             var cam = Make("main_Camera", typeof(Camera));
-            var bubble = Make("bubble", typeof(AQUAS_BubbleBehaviour));
+            var bubble = Make("bubble", typeof(Renderer), typeof(AQUAS_BubbleBehaviour));
             var heli = Make("player_Helicopter", typeof(Collider), typeof(Rigidbody));
             heli.transform.position = new Vector3(0f, 3f, 0f);
             var under = heli.AddComponent<AudioSource>();
@@ -134,8 +134,11 @@ namespace Tests
             Assert.NotNull(GameObject.Find("glass"));
             Assert.Equal(0.002f, RenderSettings.fogDensity);
 
-            Engine.Run(60);
+            for (int i = 0; i < 100 && !more_collider.underwater; i++) Engine.Step();
             Assert.True(more_collider.underwater);
+            // The dive starts with a burst of bubbles, about one a frame, before the slower long-dive ones.
+            Engine.Run(20);
+            Assert.True(Engine.Shown.FindAll(s => s == "Renderer bubble(Clone)").Count >= 10);
             Assert.Null(GameObject.Find("glass"));
             Assert.Equal(0.1f, RenderSettings.fogDensity);
             Assert.Equal(Color.blue, RenderSettings.fogColor);
@@ -246,10 +249,12 @@ namespace Tests
             gear.GearBTN();
             Engine.Step();
             Assert.True(wheels.GetComponent<Animation>().isPlaying);
+            Assert.Contains("Animation wheels zasunuti", Engine.Shown);
             Assert.True(anim.sound_GearUp.isPlaying);
             Assert.False(anim.sound_GearDown.isPlaying);
             gear.GearBTN();
             Engine.Step();
+            Assert.Contains("Animation wheels vysunuti", Engine.Shown);
             Assert.True(anim.sound_GearDown.isPlaying);
         }
 

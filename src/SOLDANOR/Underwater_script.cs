@@ -54,7 +54,7 @@ namespace SOLDANOR {
             //fog setup
             default_fogDensity = RenderSettings.fogDensity;
             // Scene fog is cached before any change so ChangeFog can tell whether it has been
-            // altered yet.
+            // altered yet, and Update can put it back above the water.
             default_fogColor = RenderSettings.fogColor;
 
             // Replaces any inspector-assigned audioUnderwater with the AudioSource on this object.
@@ -65,11 +65,12 @@ namespace SOLDANOR {
             ponoren = false;
             t2 = 0f;
             bubbleSpawnTimer = 0f;
+            maxBubbleCount = UnityEngine.Random.Range(bubbleSpawnCriteria.minBubbleCount, bubbleSpawnCriteria.maxBubbleCount);
         }
 
         public void Update()
         {
-            // Nothing runs while more_collider.underwater is false.
+            // The dive effects run only while more_collider.underwater is true.
             if (more_collider.underwater)
             {
                 UnderwaterBlend = 0f;
@@ -79,12 +80,19 @@ namespace SOLDANOR {
                 ChangeFog();
                 BubbleSpawner();            
             }
+            else if (ponoren)
+            {
+                // Back above the water: the scene's fog returns, and the next dive changes it again.
+                RenderSettings.fogDensity = default_fogDensity;
+                RenderSettings.fogColor = default_fogColor;
+                ponoren = false;
+            }
         }
 
         private void ChangeFog()
         {
-            // ponoren latches after the first switch, and fog is only replaced while its density
-            // still equals the value cached in Start.
+            // ponoren holds from the switch until Update clears it above the water, and fog is only
+            // replaced while its density still equals the value cached in Start.
             if (ponoren == false && RenderSettings.fogDensity == default_fogDensity)
             {
                 RenderSettings.fogDensity = fogDensity;

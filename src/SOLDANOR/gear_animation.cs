@@ -41,7 +41,7 @@ public class gear_animation : MonoBehaviour {
     /// Clearing the flag makes each request play once. sound_GearDown must be assigned.
     /// </summary>
     public void Vysunout (){
-   		gameObject.GetComponent<Animation>().Play();
+   		gameObject.GetComponent<Animation>().Play("vysunuti");
    		sound_GearDown.Play();
    		
    		LandingGear.goDown = false;
@@ -51,7 +51,7 @@ public class gear_animation : MonoBehaviour {
     /// Clearing the flag makes each request play once. sound_GearUp must be assigned.
     /// </summary>
     public void Zasunout (){
-    	gameObject.GetComponent<Animation>().Play();
+    	gameObject.GetComponent<Animation>().Play("zasunuti");
     	sound_GearUp.Play();
     	
     	LandingGear.goUp = false;
