@@ -9,6 +9,7 @@ public class Rescue_trigger : MonoBehaviour {
 	public static bool rescued;
 	public static bool rescuing;
 	public float t;
+	bool beeping;
 	// Use this for initialization
 	public void Start () {
 		rescued = false;
@@ -45,9 +46,12 @@ public class Rescue_trigger : MonoBehaviour {
 			if (t > 10){
 				rescued = true;
 				rescuing = false;
-			} else if (!GetComponent<AudioSource>().isPlaying) {
+			} else if (!GetComponent<AudioSource>().isPlaying && !beeping) {
+				// One wait at a time: a wait started every physics step would restart the clip each frame.
+				beeping = true;
 				yield return new WaitForSeconds(GetComponent<AudioSource>().clip.length);
 				GetComponent<AudioSource>().Play();
+				beeping = false;
 			}
 		}
 	}

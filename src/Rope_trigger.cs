@@ -12,6 +12,7 @@ public class Rope_trigger : MonoBehaviour
 	public GameObject rescue_target;
 	public GameObject ropes;
 	public float t;
+	bool beeping;
 
 	public void Start ()
 	{
@@ -64,10 +65,13 @@ public class Rope_trigger : MonoBehaviour
 			}
             else
             {
-				if(!gameObject.GetComponent<AudioSource>().isPlaying)
+				if(!gameObject.GetComponent<AudioSource>().isPlaying && !beeping)
                 {
+					// One wait at a time: a wait started every physics step would restart the clip each frame.
+					beeping = true;
 					yield return new WaitForSeconds(gameObject.GetComponent<AudioSource>().clip.length);
 					gameObject.GetComponent<AudioSource>().Play();                 
+					beeping = false;
                 }			
             }
 		}

@@ -64,7 +64,14 @@ namespace Tests
             Assert.True(survivor == null);
             Assert.True(rope.transform.localPosition.y < 0f);
 
-            Engine.Run(450);
+            // The hoist's beep comes a clip's length after the last and plays through, not restarted each frame.
+            var beep = zone.GetComponent<AudioSource>();
+            int frames = 0;
+            for (; frames < 100 && !beep.isPlaying; frames++) Engine.Step();
+            Engine.Run(25);
+            Assert.True(beep.isPlaying);
+            Assert.InRange(beep.time, 0.4f, 0.6f);
+            Engine.Run(450 - 25 - frames);
             Assert.False(Rescue_trigger.rescued);
             Assert.Equal(1, target_waypoint.waypoint_nr);
             Engine.Run(60);
@@ -272,6 +279,80 @@ namespace Tests
             Engine.Run(6);
             Assert.Contains("GUITexture " + notice + " notice", Engine.Shown);
             Assert.False(Mission_failed.missionFailed);
+        }
+
+        // J19: in mission 27 the rope's beep plays through while the marines rope down; 150 s after they go the AI MH-60 blows up, its explosion seen.
+        [Fact]
+        public void MissionTwentySevensRopeBeepPlaysThroughAndTheAiHelicopterBlowsUpLater()
+        {
+            Rope_trigger rope = null;
+            marine_control control = null;
+            var level = LoadMission("mission27", l =>
+            {
+                rope = Zone("Rope_trigger", new Vector3(200f, 0f, 300f), 30f).AddComponent<Rope_trigger>();
+                rope.player_collider = l.body;
+                rope.ropes = Child(l.heli, "ropes");
+                control = new GameObject("marine_control").AddComponent<marine_control>();
+                control.marines_forward = new GameObject("marines_forward");
+                control.marines_rev = new GameObject("marines_rev");
+                control.smoke = new GameObject("smoke");
+                control.landing_trigger_vip = Zone("trigger_landing_vip", new Vector3(-200f, 0f, 300f));
+                control.mh60_ai = new GameObject("mh60_ai");
+                control.mh60_ai_vrak = new GameObject("mh60_ai_vrak");
+                control.explosion = new GameObject("explosion");
+                control.explosion.AddComponent<ParticleEmitter>();
+            });
+            Engine.Run(3);
+            FlyInto(level, rope.transform.position, () => Rope_trigger.rescuing);
+            var beep = rope.GetComponent<AudioSource>();
+            for (int i = 0; i < 100 && !beep.isPlaying; i++) Engine.Step();
+            Engine.Run(25);
+            Assert.True(beep.isPlaying);
+            Assert.InRange(beep.time, 0.4f, 0.6f);
+
+            for (int i = 0; i < 300 && !Rope_trigger.rescued; i++) Engine.Step();
+            Assert.True(Rope_trigger.rescued);
+            Engine.Step();
+            Assert.True(control.marines_forward.activeSelf);
+            for (int i = 0; i < 8000 && control.mh60_ai != null; i++) Engine.Step();
+            Assert.True(control.mh60_ai == null);
+            Assert.True(control.mh60_ai_vrak.activeSelf);
+            Assert.Contains("ParticleEmitter explosion(Clone)", Engine.Shown);
+        }
+
+        // J19 / J20: in mission 10 the VIP landing counts once (flying back into its zone after the strike leaves the route on the pad),
+        // and the strike's notice, coming while the landing's is still up, shows its full time.
+        [Fact]
+        public void MissionTensVipLandingCountsOnceAndTheSecondNoticeShowsItsFullTime()
+        {
+            GameObject vip = null;
+            GameObject[] enemy = null;
+            var level = LoadMission("mission10", l =>
+            {
+                l.complete.AddComponent<Complete_mission_10>().enemy = enemy = Objects(2);
+                vip = Zone("trigger_landing_vip", new Vector3(200f, 0f, 300f));
+                vip.AddComponent<trigger_landing_vip>();
+                Banner("Return_to_base", typeof(Return_to_base), c => { ((Return_to_base)c).tex = Tex("notice"); ((Return_to_base)c).tex_2 = Tex("notice_2"); });
+            });
+            Engine.Run(3);
+            FlyInto(level, vip.transform.position, () => trigger_landing_vip.splneno);
+            float landed = Time.time;
+            Assert.Equal(2, target_waypoint.waypoint_nr);
+            Engine.Run(250);
+            foreach (var e in enemy) UnityEngine.Object.Destroy(e);
+            Engine.Run(2);
+            Assert.Equal(4, target_waypoint.waypoint_nr);
+
+            Vector3 away = vip.transform.position + new Vector3(0f, 0f, 60f);
+            FlyInto(level, away, () => (level.heli.transform.position - away).magnitude < 1f);
+            FlyInto(level, vip.transform.position, () => (level.heli.transform.position - vip.transform.position).magnitude < 1f);
+            Engine.Step();
+            Assert.Equal(4, target_waypoint.waypoint_nr);
+
+            while (Time.time < landed + 19f) Engine.Step();
+            Assert.Contains("GUITexture Return_to_base notice_2", Engine.Shown);
+            while (Time.time < landed + 23f) Engine.Step();
+            Assert.DoesNotContain(Engine.Shown, s => s.StartsWith("GUITexture Return_to_base"));
         }
 
         // Boat_trigger_1: after a mission whose hooked boat was lost, the boat missions can be flown again: the next boat is hooked.

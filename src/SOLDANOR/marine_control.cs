@@ -41,7 +41,7 @@ namespace SOLDANOR {
 			marines_rev.active = true;
 			smoke.active = true;
 			landing_trigger_vip.active = true;
-			Instantiate(explosion);
+			Instantiate(explosion).active = true;
 			Destroy(mh60_ai); 
 			mh60_ai_vrak.active = true;
 			yield return null;

@@ -15,6 +15,7 @@ namespace SOLDANOR
         public Texture2D tex;
         public Texture2D tex_2;
         public bool show2;
+        int notices;
 
         /// <summary>
         /// Both flags start false so each notice can fire once. The texture is hidden until Delay
@@ -465,6 +466,7 @@ namespace SOLDANOR
         public IEnumerator Delay()
         {
 
+            notices++;
             yield return new WaitForSeconds(2f);
             GetComponent<AudioSource>().Play();
             GetComponent<GUITexture>().enabled = true;
@@ -473,10 +475,13 @@ namespace SOLDANOR
             yield return null;
 
             yield return new WaitForSeconds(7);
-            GetComponent<GUITexture>().enabled = false;
-            // Resets the mission_complete preference after every notice, including a first-stage
-            // one.
-            PlayerPrefs.SetInt("mission_complete", 0);
+            // Only the last notice still running hides the texture and resets the mission_complete
+            // preference, so a first-stage notice does not cut a second one short.
+            if (--notices == 0)
+            {
+                GetComponent<GUITexture>().enabled = false;
+                PlayerPrefs.SetInt("mission_complete", 0);
+            }
             yield return null;
         }
 

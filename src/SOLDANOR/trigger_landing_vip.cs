@@ -12,8 +12,8 @@ public class trigger_landing_vip : MonoBehaviour {
 	}
 	
     void OnTriggerEnter(Collider other) {
-        // Reacts to any object named exactly "Collider".
-        if (other.gameObject.name == "Collider") {
+        // Reacts to any object named exactly "Collider", once.
+        if (other.gameObject.name == "Collider" && !splneno) {
 
             // In these missions the landing counts as the third waypoint. In all others it counts
             // as the first.
