@@ -192,7 +192,7 @@ public class Radar : MonoBehaviour
 				// Uses full 3D distance, so height difference also counts against the range.
 				if (dist <= radarRadius)
 				{	
-					Rect blipR = new Rect(_radarCenter.x - deltaX - 1.5f, _radarCenter.y + deltaZ - 1.5f, 6.0f, 6.0f);
+					Rect blipR = new Rect(_radarCenter.x - deltaX - 3.0f, _radarCenter.y + deltaZ - 3.0f, 6.0f, 6.0f);
 					GUI.DrawTexture(blipR, blipTexture);
 				}
 		    }

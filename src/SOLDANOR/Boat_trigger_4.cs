@@ -26,8 +26,8 @@ public class Boat_trigger_4 : MonoBehaviour {
 		if (other.gameObject  == coll)
 		{
 			splneno = true;
-			// Stops the rotor sand effect while a load is hanging.
-			Sand_Effect.bez_nakladu = false;
+			// The load is set down, so the rotor sand effect may come back.
+			Sand_Effect.bez_nakladu = true;
 			if (target_waypoint.missionNr == 20) 
 			{
 				target_waypoint.waypoint4_reached = true;

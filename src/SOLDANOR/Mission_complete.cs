@@ -471,12 +471,12 @@ public class Mission_complete : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// On quit after completion, stores the current mission number under mission_complete; numbers
-	/// outside 0–35 write nothing.
+	/// On quit while the banner shows after completion, stores the current mission number under
+	/// mission_complete; numbers outside 0–35 write nothing.
 	/// </summary>
 	void OnApplicationQuit ()
 	{
-		if (missionComplete)
+		if (missionComplete && showGUI)
 		{
 			switch (target_waypoint.missionNr)
 			{

@@ -22,9 +22,9 @@ public class Sand_Effect : MonoBehaviour {
 		{
 		
 			Physics.Raycast (transform.position - Vector3.up, -Vector3.up, out groundHit);
-			// Needs third-person view, rotor above 0.2 and ground within 10 units; a new effect is
-			// spawned every such frame.
-			if (Flir_script.inThird && helicopter_script.rotor_Velocity > 0.2f && groundHit.distance < 10 &&
+			// Needs a ground hit, third-person view, rotor above 0.2 and ground within 10 units; a new
+			// effect is spawned every such frame.
+			if (groundHit.collider != null && Flir_script.inThird && helicopter_script.rotor_Velocity > 0.2f && groundHit.distance < 10 &&
 			    !helicopter_script.crashedHelicopter)
 			{
 				Instantiate(sandEffect, groundHit.point , transform.rotation);
