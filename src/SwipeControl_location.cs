@@ -41,6 +41,9 @@ public class SwipeControl_location : MonoBehaviour {
 	
 	float lastSmoothValue;
 	
+	// Set by Setup: until then the saved location is not yet read, so Update does not write over it.
+	bool setupDone;
+	
 	float realtimeStamp;
 
 	float[] prevSmoothValue = new float[20];
@@ -144,6 +147,7 @@ public class SwipeControl_location : MonoBehaviour {
 			matrix = Matrix4x4.identity.inverse;
 		}
 		
+		setupDone = true;
 	}
 	
 	public void SetMouseRect (Rect myRect) {
@@ -286,12 +290,13 @@ public class SwipeControl_location : MonoBehaviour {
 						prevSmoothValue[0] = smoothValue;
 					}
 
-	                // The swipe sound is skipped while index 2 is selected.
+	                // The swipe sound is skipped while index 2 is selected, and while it still plays: this
+	                // runs on every frame of the press, and a new Play would restart it.
 	                if (mouseRect.Contains(tPos))
 	                {
 	                    if ( (currentValue > GetAvgValue(prevSmoothValue) || currentValue < GetAvgValue(prevSmoothValue)))
 	                    {
-	                        if (currentValue != 2)
+	                        if (currentValue != 2 && !GetComponent<AudioSource>().isPlaying)
 	                        {
 	                            GetComponent<AudioSource>().Play();
 	                        }
@@ -379,8 +384,9 @@ public class SwipeControl_location : MonoBehaviour {
 
 	    }
 
-        // This runs even when input is disabled, so the saved name and Fly_control.location always
-        // follow currentValue. The names must match those read in Setup.
+        // This runs even when input is disabled, once Setup has read the saved name, so the saved
+        // name and Fly_control.location always follow currentValue. The names must match those read in Setup.
+        if (!setupDone) return;
         if (currentValue == 0)
         {
             PlayerPrefs.SetString("location", "tropical");

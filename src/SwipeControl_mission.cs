@@ -41,6 +41,7 @@ public class SwipeControl_mission : MonoBehaviour {
 	private float smoothDragOffset=0.2f;										// the distance from currentValue in which the smoothValue can range (currentValue-x.x to currentValue+x.x)
 	private float smoothStartPos;												// the drag offset until the current frame (for smoothness)
 	private float lastSmoothValue;
+	private bool setupDone;														// set by Setup: until then the saved pick is not yet read, so it is not written over
 	
 	public Matrix4x4 matrix=Matrix4x4.identity;									// matrix for defining the moused rect	
 											
@@ -87,8 +88,8 @@ public class SwipeControl_mission : MonoBehaviour {
 		// the old index and eases to the new one once input is live.
 		smoothValue=currentValue;
 		
-		// Maps the saved string "0" to "28" to a start index. Any other string (none saved,
-		// "0000", or "29" and up) leaves startValue at its inspector value.
+		// Maps the saved string "0" to "28", and "0000" (what Update saves for index 29), to a start
+		// index. Any other string (none saved, or "29" and up) leaves startValue at its inspector value.
 		if(PlayerPrefs.GetString("mission")== "0"){
 
 		startValue=0;
@@ -243,6 +244,12 @@ public class SwipeControl_mission : MonoBehaviour {
 		startValue=28;
 		
 		}
+		
+		if(PlayerPrefs.GetString("mission")== "0000"){
+		
+		startValue=29;
+		
+		}
 
 		// Restores the saved pick as the live index; Update writes it back to the pref on the next
 		// frame.
@@ -256,6 +263,7 @@ public class SwipeControl_mission : MonoBehaviour {
 		// The identity matrix is its own inverse, so a matrix left at all zeros just becomes
 		// identity.
 		if(matrix==Matrix4x4.zero) matrix=Matrix4x4.identity.inverse;	// if matrix wasn't defined, use identity.inverse
+		setupDone=true;
 	}
 	
 	
@@ -314,8 +322,8 @@ public class SwipeControl_mission : MonoBehaviour {
 
 
 	/// <summary>
-	/// Input is read only while no flight or tutorial has started, but the index is written to the
-	/// prefs every frame no matter what.
+	/// Input is read only while no flight or tutorial has started, but once Setup has run the index
+	/// is written to the prefs every frame no matter what.
 	/// </summary>
 	public void Update () {
 		if(controlEnabled && simulation_btn.flySimulation == false && ControlsInfo.flyTutorial == false)
@@ -379,9 +387,10 @@ public class SwipeControl_mission : MonoBehaviour {
 				}
 					
 				if(mouseRect.Contains(tPos)){	// play a sound if the swiper is inside mouseRect
-					// The sound is skipped at index 2.
+					// The sound is skipped at index 2, and while it still plays: this runs on every frame
+					// of the press, and a new Play would restart it.
 					if(currentValue>GetAvgValue(prevSmoothValue) || currentValue<GetAvgValue(prevSmoothValue)){	// if the swiper has moved a bit more
-						if(currentValue != 2){
+						if(currentValue != 2 && !GetComponent<AudioSource>().isPlaying){
 						GetComponent<AudioSource>().Play();						// play audio source
 						}
 					}
@@ -454,6 +463,7 @@ public class SwipeControl_mission : MonoBehaviour {
 		
 		realtimeStamp=Time.realtimeSinceStartup;													// this is needed for the smoothing
 		}
+			if(!setupDone) return;
 			// Index n is saved as the string "n", and the mission becomes 10+n written as digits
 			// ("1" then n): 0 to 9 give 10 to 19, and 10 to 29 give 110 to 129.
 			if(currentValue == 0){

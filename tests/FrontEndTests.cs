@@ -116,6 +116,56 @@ namespace Tests
             StepUntilLoaded("Level_10_apache");
         }
 
+        // A new launch of the app: the strips open at the mission and location saved in the last one.
+        [Fact]
+        public void StripsOpenAtThePicksSavedInTheLastLaunch()
+        {
+            ResetMenuStatics();
+            PlayerPrefs.SetString("mission", "5");
+            PlayerPrefs.SetString("location", "desert");
+            Engine.LevelLoaded = level =>
+            {
+                if (level == "Main_menu") BuildMainMenuLevel();
+                if (level == "missions") BuildMissionsLevel();
+            };
+            Application.LoadLevel("Main_menu");
+            StepUntilLoaded("Main_menu");
+            Engine.Run(15);
+            Assert.Equal(3, SwipeControl_location.currentValue);
+            Assert.Equal("desert", PlayerPrefs.GetString("location"));
+
+            GameObject.Find("missions_btn").GetComponent<missions_btn>().Campaign();
+            StepUntilLoaded("missions");
+            Engine.Run(15);
+            Assert.Equal(5, SwipeControl_mission.currentValue);
+            Assert.Equal("5", PlayerPrefs.GetString("mission"));
+        }
+
+        // Held on the mission strip, the swipe sound plays on to its end: it is not started again each frame.
+        [Fact]
+        public void MissionStripSwipeSoundIsNotRestartedWhileTheDragIsHeld()
+        {
+            ResetMenuStatics();
+            Application.LoadLevel("missions");
+            Engine.LevelLoaded = level => { if (level == "missions") BuildMissionsLevel(); };
+            StepUntilLoaded("missions");
+            var sound = GameObject.Find("SwipeControl_mission").GetComponent<AudioSource>();
+            sound.clip = new AudioClip { length = 0.5f };
+            Engine.Run(15);
+
+            Engine.Press(new Vector2(600f, 384f));
+            Engine.Step();
+            for (int i = 1; i <= 15; i++)
+            {
+                Input.mousePosition = new Vector3(600f - 20f * i, 384f, 0f);
+                Engine.Step();
+            }
+            Assert.True(sound.isPlaying);
+            Assert.True(sound.time > 0.2f);
+            Engine.Release();
+            Engine.Step();
+        }
+
         // The pick saved by the strip, through simulation_btn's codes and Menu_controls' table.
         [Theory]
         [InlineData("0", "mission0", "uh60")]
@@ -194,9 +244,9 @@ namespace Tests
         {
             ResetMenuStatics();
             PlayerPrefs.SetString("vehicle", vehicle);
-            SwipeControl_location.currentValue = slot;
             var strip = Make("SwipeControl_location", typeof(AudioSource), typeof(SwipeControl_location));
-            strip.GetComponent<SwipeControl_location>().skipAutoSetup = true;
+            strip.GetComponent<SwipeControl_location>().startValue = slot;
+            Engine.Run(15);                       // the strip sets itself up after 0.2 s
             StartFreeFlight();
             Assert.Equal(location, PlayerPrefs.GetString("location"));
             Assert.Equal(level, Menu_controls.temp_load);
