@@ -10,8 +10,9 @@ public class GUI_pause_note : MonoBehaviour {
     public void  Awake (){
     	useGUILayout = false;
     	
-    	// Only on these four Nevada1 scenes: freezes time and shows the note.
-    	if (Application.loadedLevelName == "Nevada1" || Application.loadedLevelName == "Nevada1_arcade" || Application.loadedLevelName == "LO_Nevada1"    ||    Application.loadedLevelName == "LO_Nevada1_arcade"){
+    	// Only on these four Nevada1 scenes, and only with the tutorial on (its click is what ends
+    	// the pause): freezes time and shows the note.
+    	if ((Application.loadedLevelName == "Nevada1" || Application.loadedLevelName == "Nevada1_arcade" || Application.loadedLevelName == "LO_Nevada1"    ||    Application.loadedLevelName == "LO_Nevada1_arcade") && Tutorial.tutorialOn){
 			guiPauseNotePaused = true;
 			GetComponent<GUITexture>().enabled = true;
 	        GetComponent<GUITexture>().texture = guiPauseNote;
@@ -27,8 +28,8 @@ public class GUI_pause_note : MonoBehaviour {
 
     // Update is called once per frame
     public void Update () {
-		// A click dismisses only during the tutorial. Otherwise the texture hides but timeScale
-		// and the paused flag stay as they are.
+		// A click dismisses only during the tutorial. Otherwise the texture hides (Awake froze
+		// nothing then).
 		if(Tutorial.tutorialOn){
 		    if (guiPauseNotePaused && Input.GetMouseButtonDown(0)){
 		        Time.timeScale = 1;

@@ -190,6 +190,52 @@ namespace Tests
             Assert.True(GUI_rotor_note.guiRotor_note_cancel);
         }
 
+        // The pause note's level with the tutorial switched off in the menu: the game runs on.
+        [Fact]
+        public void PauseNoteLevelWithTheTutorialOffDoesNotFreezeTheGame()
+        {
+            TutorialButton();
+            Engine.Step();
+            Tap(ScreenPoint(0.5f, 0.5f));
+            Assert.False(Tutorial.tutorialOn);
+
+            Engine.LevelLoaded = level => Make("GUI_pause_note", typeof(GUITexture), typeof(GUI_pause_note));
+            Application.LoadLevel("Nevada1");
+            StepUntilLoaded("Nevada1");
+            Engine.Run(300);
+            Assert.Equal(1f, Time.timeScale);
+            Assert.False(GUI_pause_note.guiPauseNotePaused);
+        }
+
+        // Mission 28's note on crossing into the zone: 2 s later it shows and fades out over 8 s, then goes.
+        [Fact]
+        public void EnteringNoteFadesOutOnceAfterTheZoneIsEntered()
+        {
+            Complete_mission_28.splneno = false;
+            var zone = Make("entering_trigger", typeof(Collider), typeof(entering_trigger));
+            zone.GetComponent<Collider>().isTrigger = true;
+            var note = Make("entering_note", typeof(GUITexture), typeof(entering_note));
+            note.GetComponent<entering_note>().tex = Tex("entering");
+            var heli = Make("Collider", typeof(Rigidbody), typeof(Collider));
+            heli.GetComponent<Rigidbody>().useGravity = false;
+            heli.transform.position = new Vector3(0f, 0f, -10f);
+            Engine.Run(5);
+            heli.transform.position = Vector3.zero;               // into the zone
+            Engine.Step();
+            heli.transform.position = new Vector3(0f, 0f, 10f);
+            var tex = note.GetComponent<GUITexture>();
+
+            Engine.Run(400);                                    // 8 s: 2 s on, three quarters of the fade
+            Assert.True(tex.enabled);
+            Assert.InRange(tex.color.a, 0.1f, 0.4f);
+            Engine.Run(125);                                    // 10.5 s: faded out
+            Assert.True(tex.color.a < 0.05f);
+            Engine.Run(100);                                    // 12.5 s: gone
+            Assert.False(tex.enabled);
+            Engine.Run(500);
+            Assert.False(tex.enabled);
+        }
+
         // ---------- J5 Menu extras ----------
 
         [Fact]
@@ -213,7 +259,8 @@ namespace Tests
         [Fact]
         public void LinkButtonsOpenTheirAddresses()
         {
-            Application.productName = "com.example.heli";
+            Application.productName = "Heli Sim";            // the display title; the store knows the package id
+            Application.identifier = "com.example.heli";
             Place(Make("Base", typeof(GUITexture)), 0.1f, 0.1f).AddComponent<Base>();
             Engine.Step();
             Tap(ScreenPoint(0.5f, 0.5f));

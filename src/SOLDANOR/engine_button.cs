@@ -250,6 +250,7 @@ public void Update()
 {
 if (entering_trigger.show_note == true)
 {
+entering_trigger.show_note = false;
 if (Complete_mission_28.splneno == true)
 {StartCoroutine(Delay_out());}
 else{StartCoroutine(Delay());}
@@ -263,7 +264,7 @@ public IEnumerator Delay()
        ((GUITexture)GetComponent<GUITexture>()).enabled = true;
        yield return StartCoroutine(Fade(1f, 0f, 2f));
         yield return null;
-        // show_note is cleared only after the fade ends.
+        // Update cleared show_note as it started this; it is cleared again after the fade.
         entering_trigger.show_note = false;
         yield return new WaitForSeconds(2f);
         ((GUITexture)GetComponent<GUITexture>()).enabled = false;

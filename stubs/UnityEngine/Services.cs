@@ -80,6 +80,7 @@ namespace UnityEngine
     {
         public static string loadedLevelName { get; internal set; } = "";
         public static string productName { get; set; } = "";
+        public static string identifier { get; set; } = "";
         /// <summary>The engine's anti-tamper check: no stand-in passes it.</summary>
         public static bool genuine { get { return false; } }
         public static void LoadLevel(string name) { Engine.RequestLoad(name, null); }
