@@ -79,7 +79,7 @@ namespace SOLDANOR
 
 		// Does not wait for the fade-in; reaching the speed first cuts the hint straight to fading
 		// out and destruction.
-		if (Dashboard_Gauges_Script.rychlostInt > 50 && NOTE_pedals.pedals_gone)
+		if (Dashboard_Gauges_Script.rychlostInt > 50 && NOTE_pedals.pedals_gone && !controls_gone)
 		{  
 	 		// Setting controls_gone is what lets NOTE_views appear.
 	 		controls_gone = true;

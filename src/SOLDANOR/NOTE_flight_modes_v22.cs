@@ -64,9 +64,10 @@ namespace SOLDANOR
 		}
 		
 		public void Update(){
-			// While paka_gone stays true, new Fade and Wait coroutines start every frame.
-			if(NOTE_paka_v22.paka_gone == true)
+			// Once paka_gone is true, Fade and Wait start once (show keeps them from starting every frame).
+			if(NOTE_paka_v22.paka_gone == true && !show)
 			{
+				show = true;
 				// Fading 1 to 0 from transparent flashes the hint fully opaque before it fades.
 				StartCoroutine (Fade (1.0f , 0.0f, 2.0f));
 				StartCoroutine (Wait());

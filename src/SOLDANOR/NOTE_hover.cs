@@ -58,9 +58,9 @@ namespace SOLDANOR
 				StartCoroutine(Fade (0f, 1f, 2.0f));	
 				show = true;
 			}
-			// This runs on every frame while hover is on, so each frame starts a new fade-out and
-			// a new Wait. The first Wait to finish destroys the object.
-			if(Hover.hoverIsOn){
+			// This runs once hover is on (hover_gone then keeps it from starting a new fade-out and
+			// Wait each frame); the Wait destroys the object.
+			if(Hover.hoverIsOn && !hover_gone){
 				hover_gone = true;
 				StartCoroutine(Fade (1f, 0f, 2.0f));	
 				StartCoroutine(Wait ());

@@ -99,9 +99,9 @@ namespace SOLDANOR
 	     		StartCoroutine(Delay());
 	     	}
 
-			// Once delayed is true this block runs every frame until destruction, starting more
-			// fade coroutines each time.
-			if (delayed == true)
+			// Once delayed is true this block runs once: refuel_gone keeps it from starting more
+			// fade coroutines each frame until destruction.
+			if (delayed == true && !refuel_gone)
 			{
 		 		refuel_gone = true;
 		 		StartCoroutine(Fade(1.0f, 0, 2.0f));

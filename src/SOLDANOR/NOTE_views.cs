@@ -74,7 +74,7 @@ namespace SOLDANOR
 
 			// Only checks inFlir after controls_gone, so opening the camera earlier does not
 			// dismiss this hint before it has shown.
-			if (NOTE_control.controls_gone && Flir_script.inFlir)
+			if (NOTE_control.controls_gone && Flir_script.inFlir && !views_gone)
 			{
 		 		views_gone = true;
 		 		StartCoroutine(Fade(1.0f, 0, 2.0f));
