@@ -332,6 +332,46 @@ namespace Tests
             Assert.False(Sniper_gun.shoot);
         }
 
+        // A sniper shot takes health only from what its ray hits, whichever target updates first: the one beside keeps all its
+        // health, and the one hit falls when its health is gone, one shot a reload.
+        [Theory]
+        [InlineData(typeof(Destruct))]
+        [InlineData(typeof(Destruct_soldier))]
+        public void SniperShotTakesHealthOnlyFromWhatItHits(System.Type kind)
+        {
+            ResetStatics();
+            Component Target(string name, float x)
+            {
+                var root = Make(name);
+                root.SetActive(false);
+                root.transform.position = new Vector3(x, 0f, 100f);
+                root.AddComponent<Animator>();
+                var body = kind == typeof(Destruct_soldier) ? Child(root, "body") : root;
+                body.AddComponent<Collider>();
+                var script = body.AddComponent(kind);
+                kind.GetField("health").SetValue(script, 2);
+                if (script is Destruct d) { d.explosion_Prefab = Prefab("explosion"); d.vrak_Prefab = Prefab("vrak"); }
+                root.SetActive(true);
+                return script;
+            }
+            var beside = Target("beside", 5f);
+            var aimed = Target("aimed", 0f);
+            var rifle = Make("sniper", typeof(Sniper_gun), typeof(GUI_gun_sniper));
+            rifle.GetComponent<Sniper_gun>().sniper_gun_icon = Make("sniper_icon");
+            Engine.Run(5);
+
+            rifle.GetComponent<GUI_gun_sniper>().GunStart();
+            Engine.Run(30);
+            Assert.Equal(1, (int)kind.GetField("health").GetValue(aimed));
+            Engine.Run(30);
+            rifle.GetComponent<GUI_gun_sniper>().GunStop();
+            Engine.Run(20);
+
+            Assert.Equal(2, (int)kind.GetField("health").GetValue(beside));
+            if (aimed is Destruct) Assert.Null(GameObject.Find("aimed"));
+            else Assert.True(GameObject.Find("aimed").GetComponent<Animator>().GetBool("die"));
+        }
+
         // Hit near a soldier, a soldier takes cover (zalehavaci) or flees; anything else that enters its sense is gone with him.
         [Theory]
         [InlineData(true)]

@@ -326,6 +326,7 @@ namespace Tests
             Assert.Equal(bulletsPerShot, Count("muzzle(Clone)"));
         }
 
+        // Held, the rifle fires once a reload: its icon goes with the shot and is back, ready, a second later.
         [Fact]
         public void SniperButtonFiresTheRifleAtWhatItAims()
         {
@@ -337,12 +338,15 @@ namespace Tests
             Engine.Run(5);
 
             button.GunStart();
-            Engine.Step();
-            button.GunStop();
-            Engine.Run(5);
-
+            Engine.Run(25);
             Assert.Same(target.GetComponent<Collider>(), Sniper_gun.hit.collider);
             Assert.Equal(19, target.health);
+            Assert.False(rifle.sniper_gun_icon.activeSelf);
+            Engine.Run(30);
+            button.GunStop();
+            Engine.Run(50);
+
+            Assert.Equal(18, target.health);
             Assert.True(rifle.sniper_gun_icon.activeSelf);
         }
 

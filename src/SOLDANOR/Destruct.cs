@@ -40,9 +40,7 @@ namespace SOLDANOR
 		{
 			achievement_audio = GameObject.Find("_Achievements");
 			
-			// This local shadows the static field, so the static destroyed count is not loaded
-			// here.
-			int destroyed = PlayerPrefs.GetInt("destroyed_vehicles");
+			destroyed = PlayerPrefs.GetInt("destroyed_vehicles");
 			
 			if(PlayerPrefs.GetInt("chopper_Hit") == 0)
 			{
@@ -120,9 +118,8 @@ namespace SOLDANOR
 				iTween.Stop(transform.parent.gameObject);
 			}
 			
-			// Every Destruct in the scene starts Bullet_impact on each shot; only the instance
-			// whose collider the ray hit is destroyed.
-			if(Sniper_gun.shoot)
+			// Only the Destruct whose collider the sniper's ray hit takes the shot.
+			if(Sniper_gun.shoot && Sniper_gun.hit.collider == GetComponent<Collider>())
 			{
 				StartCoroutine(Bullet_impact());
 			}
@@ -296,8 +293,8 @@ namespace SOLDANOR
 		
 		public IEnumerator Bullet_impact()
 		{	
-			// Every instance loses 1 health per sniper shot, hit or not, because Update starts
-			// this on all of them.
+			// Taking the shot ends it, so Update starts this once a shot.
+			Sniper_gun.shoot = false;
 			health--;
 			if(health <= 0)
 			{
@@ -315,9 +312,6 @@ namespace SOLDANOR
 					killed = true;
 				}
 			}
-			// Clearing the shared flag ends the shot for all listeners; the first coroutine to
-			// reach here ends it.
-			Sniper_gun.shoot = false;
 		}
 	}
 }

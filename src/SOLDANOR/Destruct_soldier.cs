@@ -64,9 +64,9 @@ tempRot.y = rotY;
 		// Flight time of the sniper round at 805 units per second. For example, a hit 161 units
 		// away gives 0.2 s.
 		hitTime = Sniper_gun.hit.distance / 805f;
-                // Every soldier starts Bullet_impact while Sniper_gun.shoot is set. The coroutine
-                // compares the ray's collider with its own collider after the wait.
-                if (Sniper_gun.shoot == true)
+                // Only the soldier whose collider the sniper's ray hit takes the shot; the
+                // coroutine checks the ray's collider once more after the wait.
+                if (Sniper_gun.shoot == true && Sniper_gun.hit.collider == GetComponent<Collider>())
                 {
                     StartCoroutine(Bullet_impact());
                 }
@@ -245,10 +245,11 @@ transform.parent.gameObject.AddComponent<Dead_soldier>();
 	
 /// <summary>
 /// Waits for the round's flight time, then applies death only if the sniper ray hit this soldier's
-/// collider. killed keeps death from running twice, and shoot is cleared at the end on every path.
+/// collider. killed keeps death from running twice, and shoot is cleared at the start, so Update starts this once a shot.
 /// </summary>
 public IEnumerator Bullet_impact()
     {
+        Sniper_gun.shoot = false;
         health--;
 
         if (health <= 0)
@@ -283,7 +284,6 @@ transform.parent.gameObject.AddComponent<Dead_soldier>();
                 }
             }
         }
-        Sniper_gun.shoot = false;
     }
 }
 }

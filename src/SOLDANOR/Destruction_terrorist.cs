@@ -120,7 +120,8 @@ namespace SOLDANOR
 			// Bullet travel delay: hit distance divided by 805; a 402.5 unit shot arrives after
 			// 0.5 seconds. Static, so the last soldier to update sets it for everyone.
 			hitTime = Sniper_gun.hit.distance/805;
-			if(Sniper_gun.shoot)
+			// Only the soldier whose collider the sniper's ray hit takes the shot.
+			if(Sniper_gun.shoot && Sniper_gun.hit.collider == coll)
 			{
 				StartCoroutine(Bullet_impact());
 			}
@@ -128,6 +129,8 @@ namespace SOLDANOR
 		
 		public IEnumerator Bullet_impact()
 		{	
+			// Taking the shot ends it, so Update starts this once a shot.
+			Sniper_gun.shoot = false;
 			yield return new WaitForSeconds(hitTime);
 			// Rechecks after the delay, so only the soldier the ray hit dies, and only once.
 			if (Sniper_gun.hit.collider != null && Sniper_gun.hit.collider == coll && !destroyed)
@@ -155,7 +158,6 @@ namespace SOLDANOR
 				
 				destroyed = true;
 			}
-			Sniper_gun.shoot = false;
 		}
 	}
 }

@@ -29,15 +29,11 @@ namespace SOLDANOR
 				shoot = true;
 				sniper_gun_icon.active = false;
 				
-				Reload();
-			}
-			
-			//cast ray
-			if(shoot)
-			{
-				// Repeats each frame while shoot is set, so hit follows the gun until a target
-				// clears shoot.
+				//cast ray
+				// Once a shot, so hit stays where the round was aimed until the target it hit clears shoot.
 				Physics.Raycast(transform.position,transform.forward, out hit);
+				// The icon shows again, ready to fire, a second after the shot.
+				Invoke("Reload", 1f);
 			}
 		}
 		
