@@ -263,6 +263,27 @@ namespace Tests
 
         // ---- the rules these rest on ----
 
+        // Outside FLIR and the cockpit the chin gun fires from its outside point: with none in the level, it fires nothing and throws nothing.
+        [Fact]
+        public void ChinGunWithoutItsOutsidePointFiresNothing()
+        {
+            Level("apache");
+            ApacheGun();
+            GameObject.Find("spawnPointOutFlir").SetActive(false);
+            var button = GunButton();
+            Engine.Run(5);
+
+            var log = new System.IO.StringWriter();
+            var console = Console.Out;
+            Console.SetOut(log);
+            try { button.GunStart(); Engine.Run(10); button.GunStop(); }
+            finally { Console.SetOut(console); }
+
+            Assert.DoesNotContain("Exception", log.ToString());
+            Assert.Equal(0, Count("muzzle(Clone)"));
+            Assert.Null(GameObject.Find("machine_gun_bullet(Clone)"));
+        }
+
         [Theory]
         [InlineData("apache", 1200, 38, 8, 8)]
         [InlineData("tiger", 450, 24, 4, 8)]

@@ -62,9 +62,8 @@ namespace SOLDANOR
 					{
 						bullet = Instantiate(bulletPrefab, GameObject.Find("spawnPointOutFlir").transform.position, minigun.transform.rotation);
 						bullet.GetComponent<Rigidbody>().AddForce(transform.forward * 1000f); //rychlost strely
+						Instantiate(machine_gun_effect, GameObject.Find("spawnPointOutFlir").transform.position, GameObject.Find("spawnPointOutFlir").transform.rotation);
 					}
-					// This call runs even when spawnPointOutFlir was not found by the check above.
-					Instantiate(machine_gun_effect, GameObject.Find("spawnPointOutFlir").transform.position, GameObject.Find("spawnPointOutFlir").transform.rotation);
 				}
 
 				weapon_Fire_Timer = 0f;
