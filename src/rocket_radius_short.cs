@@ -20,11 +20,11 @@ public class rocket_radius_short : MonoBehaviour {
 		}
 	}
 	
-	/// <summary>
-	/// Takes no collider, so any object leaving the trigger clears the flag, not just the player.
-	/// </summary>
-	public void OnTriggerExit()
+	public void OnTriggerExit(Collider other)
 	{
-		inRadius = false;
+		if(other.gameObject == player)
+		{
+			inRadius = false;
+		}
 	}
 }

@@ -20,8 +20,11 @@ public class rocket_radius_short_2 : MonoBehaviour {
 		}
 	}
 	
-	public void OnTriggerExit()
+	public void OnTriggerExit(Collider other)
 	{
-		inRadius = false;
+		if(other.gameObject == player)
+		{
+			inRadius = false;
+		}
 	}
 }

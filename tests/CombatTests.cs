@@ -144,7 +144,9 @@ namespace Tests
         }
 
         /// <summary>A range trigger around a point, on layer 10, which the level keeps from touching the rotor's layer.</summary>
-        static GameObject Radius<T>(Vector3 at, float size, GameObject player) where T : Component
+        static GameObject Radius<T>(Vector3 at, float size, GameObject player) where T : Component { return Radius(typeof(T), at, size, player); }
+
+        static GameObject Radius(System.Type radius, Vector3 at, float size, GameObject player)
         {
             Physics.IgnoreLayerCollision(9, 10);
             var zone = Make("radius", typeof(Collider));
@@ -152,8 +154,8 @@ namespace Tests
             zone.transform.position = at;
             zone.transform.localScale = Vector3.one * size;
             zone.GetComponent<Collider>().isTrigger = true;
-            zone.AddComponent<T>();
-            typeof(T).GetField("player").SetValue(zone.GetComponent<T>(), player);
+            zone.AddComponent(radius);
+            radius.GetField("player").SetValue(zone.GetComponent(radius), player);
             return zone;
         }
 
@@ -514,6 +516,69 @@ namespace Tests
             Engine.Run(400);
             Assert.Null(GameObject.Find("rocket(Clone)"));
             Assert.False(incoming_missile.showNote);
+        }
+
+        // J16 rules: a short launcher fires at its target, one rocket in 30 s, while the player is in its range and flying.
+        static void ShortLauncher(System.Type launcher, System.Type radius, GameObject player, Transform aim)
+        {
+            var rocket = Prefab("rocket", typeof(Collider), typeof(rocket_destroy_short));
+            rocket.transform.localScale = Vector3.one * 0.3f;
+            rocket.GetComponent<Collider>().isTrigger = true;
+            var rd = rocket.GetComponent<rocket_destroy_short>();
+            rd.Speed = 50f;
+            rd.Turn = 3f;
+            rd.incomingPrefab = Prefab("incoming_sound");
+            rd.explosion = Prefab("rocket_explosion");
+            var go = new GameObject("raketomet_short");
+            go.SetActive(false);
+            var script = go.AddComponent(launcher);
+            Child(go, launcher == typeof(raketomet_rotation_short) ? "spawnPoint_short" : "spawnPoint_short_2").transform.localPosition = new Vector3(0f, 2f, 0f);
+            launcher.GetField("rocketPrefab").SetValue(script, rocket.transform);
+            launcher.GetField("target").SetValue(script, aim);
+            go.SetActive(true);
+            Radius(radius, Vector3.zero, 400f, player);
+        }
+
+        [Theory]
+        [InlineData(typeof(raketomet_rotation_short), typeof(rocket_radius_short))]
+        [InlineData(typeof(raketomet_rotation_short_2), typeof(rocket_radius_short_2))]
+        public void ShortLauncherHoldsFireOnceItsRocketHasBroughtTheHelicopterDown(System.Type launcher, System.Type radius)
+        {
+            ResetStatics();
+            var h = Helicopter(new Vector3(0f, 500f, 0f));
+            h.heli.transform.Find("main_Rotor").localPosition = Vector3.zero; // where the rocket aims
+            ShortLauncher(launcher, radius, h.heli, h.heli.transform);
+            Engine.Run(2);
+
+            h.heli.transform.position = new Vector3(0f, 30f, 60f);
+            Engine.Run(150);
+            Assert.True(helicopter_script.crashedHelicopter);
+            Assert.Equal(1, Count("incoming_sound(Clone)"));
+            Engine.Run(1600);
+
+            Assert.Equal(1, Count("incoming_sound(Clone)"));
+        }
+
+        [Theory]
+        [InlineData(typeof(raketomet_rotation_short), typeof(rocket_radius_short))]
+        [InlineData(typeof(raketomet_rotation_short_2), typeof(rocket_radius_short_2))]
+        public void ShortLauncherFiresAgainWhileThePlayerStaysInRangeThoughAnotherLeaves(System.Type launcher, System.Type radius)
+        {
+            ResetStatics();
+            var heli = Player(new Vector3(0f, 500f, 0f));
+            ShortLauncher(launcher, radius, heli, heli.transform);
+            var wingman = Make("Apache_2", typeof(Collider));
+            wingman.AddComponent<Rigidbody>().isKinematic = true;
+            wingman.transform.position = new Vector3(50f, 30f, 0f);
+            Engine.Run(2);
+
+            heli.transform.position = new Vector3(0f, 30f, 60f);
+            Engine.Run(100);
+            Assert.Equal(1, Count("incoming_sound(Clone)"));
+            wingman.transform.position = new Vector3(50f, 500f, 0f);
+            Engine.Run(1450);
+
+            Assert.Equal(2, Count("incoming_sound(Clone)"));
         }
 
         // J16 rules: the enemy's vehicles move on their iMove paths when the mission starts them.

@@ -35,13 +35,12 @@ namespace SOLDANOR
             {
                 if (!helicopter_script.crashedHelicopter)
                 {
-
-                }
-                if (rocket_target != null)
-                {
-                    //look for closest  
-                    transform.LookAt(rocket_target);
-                    Shoot();
+                    if (rocket_target != null)
+                    {
+                        //look for closest  
+                        transform.LookAt(rocket_target);
+                        Shoot();
+                    }
                 }
             }
         }
