@@ -425,6 +425,24 @@ namespace Tests
             Assert.Null(GameObject.Find("soldier"));
         }
 
+        // A soldier who stands (does not walk a path) and flees when fire lands near him runs for a while, then stands idle.
+        [Fact]
+        public void StandingSoldierStopsRunningAfterFleeing()
+        {
+            ResetStatics();
+            var s = Soldier(walk: false);
+            s.reflex.zalehavaci = false;
+            s.reflex.doba_zalehnuti = 1;
+            Engine.Run(10);
+
+            Hit(s.body.gameObject, "machine_gun_bullet(Clone)", aside: 2.5f);
+            Assert.True(s.anim.GetBool("run"));
+            Engine.Run(60);
+
+            Assert.False(s.anim.GetBool("run"));
+            Assert.True(s.anim.GetBool("idle"));
+        }
+
         // J16 rules: the gun turns to the player and fires only while he is in range, a second's burst and then three quiet.
         [Fact]
         public void MachineGunFiresInBurstsWhileThePlayerIsInRange()

@@ -146,6 +146,7 @@ namespace SOLDANOR
 				// this branch.
 				yield return new WaitForSeconds((float)this.doba_zalehnuti);
 				this.anim.SetBool("down", false);
+				this.anim.SetBool("run", false);
 				this.anim.SetBool("stand", true);
 				this.anim.SetBool("idle", true);
 				yield return null;
