@@ -9,12 +9,13 @@ public class Destruction : MonoBehaviour
 	}
 	public void Update()
 	{
-		// getHit is static, so one assignment triggers every Destruction instance, and it is reset
-		// only in Awake. The truck is found by the name "Nakladak".
+		// getHit is static: the first Destruction to update takes the hit and clears it. The truck
+		// is found by the name "Nakladak".
 		if (getHit)
 		{
 			Instantiate(explosion_Prefab,transform.position,transform.rotation);
 			Destroy(GameObject.Find("Nakladak"));
+			getHit = false;
 		}
 	}
 }

@@ -31,8 +31,7 @@ namespace SOLDANOR
 			
 			achievement_audio = GameObject.Find("_Achievements");
 			
-			// This local shadows the static field, so the static count is not loaded.
-			int destroyed = PlayerPrefs.GetInt("destroyed_buildings");
+			destroyed = PlayerPrefs.GetInt("destroyed_buildings");
 			
 			if(PlayerPrefs.GetInt("building_Hit") == 0)
 			{

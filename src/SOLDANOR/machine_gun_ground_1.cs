@@ -22,7 +22,7 @@ namespace SOLDANOR {
 		public float damp=3;
 		public float fireRate=0.1f;
 
-		public static bool fired;
+		public bool fired;
 
 		public int curtarget;
 
