@@ -144,7 +144,9 @@ namespace Tests
         }
 
         /// <summary>A range trigger around a point, on layer 10, which the level keeps from touching the rotor's layer.</summary>
-        static GameObject Radius<T>(Vector3 at, float size, GameObject player) where T : Component
+        static GameObject Radius<T>(Vector3 at, float size, GameObject player) where T : Component { return Radius(typeof(T), at, size, player); }
+
+        static GameObject Radius(System.Type radius, Vector3 at, float size, GameObject player)
         {
             Physics.IgnoreLayerCollision(9, 10);
             var zone = Make("radius", typeof(Collider));
@@ -152,8 +154,8 @@ namespace Tests
             zone.transform.position = at;
             zone.transform.localScale = Vector3.one * size;
             zone.GetComponent<Collider>().isTrigger = true;
-            zone.AddComponent<T>();
-            typeof(T).GetField("player").SetValue(zone.GetComponent<T>(), player);
+            zone.AddComponent(radius);
+            radius.GetField("player").SetValue(zone.GetComponent(radius), player);
             return zone;
         }
 
@@ -332,6 +334,46 @@ namespace Tests
             Assert.False(Sniper_gun.shoot);
         }
 
+        // A sniper shot takes health only from what its ray hits, whichever target updates first: the one beside keeps all its
+        // health, and the one hit falls when its health is gone, one shot a reload.
+        [Theory]
+        [InlineData(typeof(Destruct))]
+        [InlineData(typeof(Destruct_soldier))]
+        public void SniperShotTakesHealthOnlyFromWhatItHits(System.Type kind)
+        {
+            ResetStatics();
+            Component Target(string name, float x)
+            {
+                var root = Make(name);
+                root.SetActive(false);
+                root.transform.position = new Vector3(x, 0f, 100f);
+                root.AddComponent<Animator>();
+                var body = kind == typeof(Destruct_soldier) ? Child(root, "body") : root;
+                body.AddComponent<Collider>();
+                var script = body.AddComponent(kind);
+                kind.GetField("health").SetValue(script, 2);
+                if (script is Destruct d) { d.explosion_Prefab = Prefab("explosion"); d.vrak_Prefab = Prefab("vrak"); }
+                root.SetActive(true);
+                return script;
+            }
+            var beside = Target("beside", 5f);
+            var aimed = Target("aimed", 0f);
+            var rifle = Make("sniper", typeof(Sniper_gun), typeof(GUI_gun_sniper));
+            rifle.GetComponent<Sniper_gun>().sniper_gun_icon = Make("sniper_icon");
+            Engine.Run(5);
+
+            rifle.GetComponent<GUI_gun_sniper>().GunStart();
+            Engine.Run(30);
+            Assert.Equal(1, (int)kind.GetField("health").GetValue(aimed));
+            Engine.Run(30);
+            rifle.GetComponent<GUI_gun_sniper>().GunStop();
+            Engine.Run(20);
+
+            Assert.Equal(2, (int)kind.GetField("health").GetValue(beside));
+            if (aimed is Destruct) Assert.Null(GameObject.Find("aimed"));
+            else Assert.True(GameObject.Find("aimed").GetComponent<Animator>().GetBool("die"));
+        }
+
         // Hit near a soldier, a soldier takes cover (zalehavaci) or flees; anything else that enters its sense is gone with him.
         [Theory]
         [InlineData(true)]
@@ -381,6 +423,24 @@ namespace Tests
 
             Hit(s.body.gameObject, "player_Helicopter", aside: 2.5f);
             Assert.Null(GameObject.Find("soldier"));
+        }
+
+        // A soldier who stands (does not walk a path) and flees when fire lands near him runs for a while, then stands idle.
+        [Fact]
+        public void StandingSoldierStopsRunningAfterFleeing()
+        {
+            ResetStatics();
+            var s = Soldier(walk: false);
+            s.reflex.zalehavaci = false;
+            s.reflex.doba_zalehnuti = 1;
+            Engine.Run(10);
+
+            Hit(s.body.gameObject, "machine_gun_bullet(Clone)", aside: 2.5f);
+            Assert.True(s.anim.GetBool("run"));
+            Engine.Run(60);
+
+            Assert.False(s.anim.GetBool("run"));
+            Assert.True(s.anim.GetBool("idle"));
         }
 
         // J16 rules: the gun turns to the player and fires only while he is in range, a second's burst and then three quiet.
@@ -474,6 +534,69 @@ namespace Tests
             Engine.Run(400);
             Assert.Null(GameObject.Find("rocket(Clone)"));
             Assert.False(incoming_missile.showNote);
+        }
+
+        // J16 rules: a short launcher fires at its target, one rocket in 30 s, while the player is in its range and flying.
+        static void ShortLauncher(System.Type launcher, System.Type radius, GameObject player, Transform aim)
+        {
+            var rocket = Prefab("rocket", typeof(Collider), typeof(rocket_destroy_short));
+            rocket.transform.localScale = Vector3.one * 0.3f;
+            rocket.GetComponent<Collider>().isTrigger = true;
+            var rd = rocket.GetComponent<rocket_destroy_short>();
+            rd.Speed = 50f;
+            rd.Turn = 3f;
+            rd.incomingPrefab = Prefab("incoming_sound");
+            rd.explosion = Prefab("rocket_explosion");
+            var go = new GameObject("raketomet_short");
+            go.SetActive(false);
+            var script = go.AddComponent(launcher);
+            Child(go, launcher == typeof(raketomet_rotation_short) ? "spawnPoint_short" : "spawnPoint_short_2").transform.localPosition = new Vector3(0f, 2f, 0f);
+            launcher.GetField("rocketPrefab").SetValue(script, rocket.transform);
+            launcher.GetField("target").SetValue(script, aim);
+            go.SetActive(true);
+            Radius(radius, Vector3.zero, 400f, player);
+        }
+
+        [Theory]
+        [InlineData(typeof(raketomet_rotation_short), typeof(rocket_radius_short))]
+        [InlineData(typeof(raketomet_rotation_short_2), typeof(rocket_radius_short_2))]
+        public void ShortLauncherHoldsFireOnceItsRocketHasBroughtTheHelicopterDown(System.Type launcher, System.Type radius)
+        {
+            ResetStatics();
+            var h = Helicopter(new Vector3(0f, 500f, 0f));
+            h.heli.transform.Find("main_Rotor").localPosition = Vector3.zero; // where the rocket aims
+            ShortLauncher(launcher, radius, h.heli, h.heli.transform);
+            Engine.Run(2);
+
+            h.heli.transform.position = new Vector3(0f, 30f, 60f);
+            Engine.Run(150);
+            Assert.True(helicopter_script.crashedHelicopter);
+            Assert.Equal(1, Count("incoming_sound(Clone)"));
+            Engine.Run(1600);
+
+            Assert.Equal(1, Count("incoming_sound(Clone)"));
+        }
+
+        [Theory]
+        [InlineData(typeof(raketomet_rotation_short), typeof(rocket_radius_short))]
+        [InlineData(typeof(raketomet_rotation_short_2), typeof(rocket_radius_short_2))]
+        public void ShortLauncherFiresAgainWhileThePlayerStaysInRangeThoughAnotherLeaves(System.Type launcher, System.Type radius)
+        {
+            ResetStatics();
+            var heli = Player(new Vector3(0f, 500f, 0f));
+            ShortLauncher(launcher, radius, heli, heli.transform);
+            var wingman = Make("Apache_2", typeof(Collider));
+            wingman.AddComponent<Rigidbody>().isKinematic = true;
+            wingman.transform.position = new Vector3(50f, 30f, 0f);
+            Engine.Run(2);
+
+            heli.transform.position = new Vector3(0f, 30f, 60f);
+            Engine.Run(100);
+            Assert.Equal(1, Count("incoming_sound(Clone)"));
+            wingman.transform.position = new Vector3(50f, 500f, 0f);
+            Engine.Run(1450);
+
+            Assert.Equal(2, Count("incoming_sound(Clone)"));
         }
 
         // J16 rules: the enemy's vehicles move on their iMove paths when the mission starts them.

@@ -263,6 +263,27 @@ namespace Tests
 
         // ---- the rules these rest on ----
 
+        // Outside FLIR and the cockpit the chin gun fires from its outside point: with none in the level, it fires nothing and throws nothing.
+        [Fact]
+        public void ChinGunWithoutItsOutsidePointFiresNothing()
+        {
+            Level("apache");
+            ApacheGun();
+            GameObject.Find("spawnPointOutFlir").SetActive(false);
+            var button = GunButton();
+            Engine.Run(5);
+
+            var log = new System.IO.StringWriter();
+            var console = Console.Out;
+            Console.SetOut(log);
+            try { button.GunStart(); Engine.Run(10); button.GunStop(); }
+            finally { Console.SetOut(console); }
+
+            Assert.DoesNotContain("Exception", log.ToString());
+            Assert.Equal(0, Count("muzzle(Clone)"));
+            Assert.Null(GameObject.Find("machine_gun_bullet(Clone)"));
+        }
+
         [Theory]
         [InlineData("apache", 1200, 38, 8, 8)]
         [InlineData("tiger", 450, 24, 4, 8)]
@@ -326,6 +347,7 @@ namespace Tests
             Assert.Equal(bulletsPerShot, Count("muzzle(Clone)"));
         }
 
+        // Held, the rifle fires once a reload: its icon goes with the shot and is back, ready, a second later.
         [Fact]
         public void SniperButtonFiresTheRifleAtWhatItAims()
         {
@@ -337,12 +359,15 @@ namespace Tests
             Engine.Run(5);
 
             button.GunStart();
-            Engine.Step();
-            button.GunStop();
-            Engine.Run(5);
-
+            Engine.Run(25);
             Assert.Same(target.GetComponent<Collider>(), Sniper_gun.hit.collider);
             Assert.Equal(19, target.health);
+            Assert.False(rifle.sniper_gun_icon.activeSelf);
+            Engine.Run(30);
+            button.GunStop();
+            Engine.Run(50);
+
+            Assert.Equal(18, target.health);
             Assert.True(rifle.sniper_gun_icon.activeSelf);
         }
 
