@@ -20,6 +20,7 @@ namespace SOLDANOR
         public static bool refuel;
         public static bool emptyFuel;
         public int rozdil;
+        private bool checking;
 
         private bool fuel_achievement = false;
         private bool fuel_achievement_50 = false;
@@ -88,10 +89,9 @@ namespace SOLDANOR
                         fuelFlows = false;
                     }
                 }
-                else
+                else if (checking == false)
                 {
-                    // A new coroutine starts every frame, so many run at once and each takes its
-                    // own share of fuel after its one-second wait.
+                    // One CheckTime at a time, so each second's tick burns once.
                     StartCoroutine(CheckTime());
                     TimeRemaining();
                 }
@@ -112,6 +112,7 @@ namespace SOLDANOR
 
         IEnumerator CheckTime()
         {
+            checking = true;
             if (timeLeft > 0)
             {
                 if (fuelFlows)
@@ -204,6 +205,7 @@ namespace SOLDANOR
                     }
                 }
             }
+            checking = false;
         }
 
         public IEnumerator Refueling()
