@@ -190,6 +190,26 @@ namespace Tests
             Assert.Equal(turns ? 5f : 0f, Quaternion.Angle(Quaternion.identity, cam.localRotation), 2);
         }
 
+        // With two fingers down, the second one's drag turns the view once a frame, whether the first rests in the look region or on a control.
+        [Theory]
+        [InlineData(400f)]
+        [InlineData(100f)]
+        public void CockpitTwoFingerDragTurnsTheViewByTheSecondFingerOnce(float firstX)
+        {
+            var views = BuildViews();
+            var cam = views.CockpitCamera.transform;
+            views.CockpitCamera.AddComponent<Cockpit_Look>();
+            Engine.Step();
+            Press(views);
+
+            Engine.SetTouches(new Touch { fingerId = 0, position = new Vector2(firstX, 500f), phase = TouchPhase.Stationary },
+                new Touch { fingerId = 1, position = new Vector2(600f, 500f), deltaPosition = new Vector2(50f, 0f), phase = TouchPhase.Moved });
+            Engine.Step();
+            Engine.SetTouches();
+
+            Assert.Equal(5f, Quaternion.Angle(Quaternion.identity, cam.localRotation), 2);
+        }
+
         [Fact]
         public void CockpitDoubleTapRecentresTheView()
         {

@@ -102,14 +102,14 @@ public class Cockpit_Look : MonoBehaviour
 					{
 						continue;
 					}
-					// With two fingers, the second one drives the look, but the region test uses
-					// whichever touch is being iterated.
+					// With two fingers, the second one drives the look (and takes the region
+					// test); the look is applied once a frame, whatever the number of touches.
 					if (Input.touchCount > 1 && Input.GetTouch(1).phase == TouchPhase.Moved)
 					{
 						// Active region: the middle three fifths of the width, above the bottom
 						// fifth. On a 1000x500 screen that is x between 200 and 800, with y above
 						// 100.
-						if (touch.position.x > (float)(Screen.width / 5) && touch.position.x < (float)(Screen.width - Screen.width / 5) && touch.position.y > (float)(Screen.height / 5))
+						if (Input.GetTouch(1).position.x > (float)(Screen.width / 5) && Input.GetTouch(1).position.x < (float)(Screen.width - Screen.width / 5) && Input.GetTouch(1).position.y > (float)(Screen.height / 5))
 						{
 							// A 50-pixel drag adds 5 degrees of yaw; x and y are cumulative
 							// offsets from originalRotation.
@@ -150,6 +150,7 @@ public class Cockpit_Look : MonoBehaviour
 					Quaternion quaternion2 = Quaternion.AngleAxis(y, Vector3.left);
 					// Yaw is applied before pitch, relative to the rotation captured in Start.
 					base.transform.localRotation = originalRotation * quaternion * quaternion2;
+					break;
 				}
 			}
 		}
