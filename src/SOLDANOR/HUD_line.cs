@@ -17,12 +17,11 @@ namespace SOLDANOR
 				if (!helicopter_script.crashedHelicopter)
 				{
 					base.GetComponent<Renderer>().enabled = true;
-					// The opposite-signed, deltaTime-scaled copy of the player's roll means the
-					// applied angle changes with frame rate.
+					// The line takes the player's roll, opposite-signed.
 					if (this.player.transform.eulerAngles.z != 0f)
 					{
 						Vector3 eulerAngles = base.transform.eulerAngles;
-						eulerAngles.z = -this.player.transform.eulerAngles.z * Time.deltaTime / 100f;
+						eulerAngles.z = -this.player.transform.eulerAngles.z;
 						base.transform.eulerAngles = eulerAngles;
 					}
 				}
