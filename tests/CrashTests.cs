@@ -92,6 +92,28 @@ namespace Tests
             Assert.False(helicopter_script.crashedHelicopter);
         }
 
+        // A touchdown above 1 plays the gear's sound (the hard one if the wheels are gone); above 4, the hard-landing sound.
+        [Theory]
+        [InlineData(1.3f, false, "touchdown")]
+        [InlineData(1.3f, true, "land_hard")]
+        [InlineData(3f, false, "land_hard")]
+        public void TouchdownPlaysTheGearOrHardLandingSoundBySpeed(float height, bool wheelsGone, string heard)
+        {
+            helicopter_script.rotor_Velocity = 0f;
+            FlightLevel(height);
+            var heli = GameObject.Find("player_Helicopter");
+            heli.SetActive(false);
+            var landing = heli.AddComponent<Landing_hard>();
+            landing.sound_Land_Hard = Make("land_hard", typeof(AudioSource)).GetComponent<AudioSource>();
+            landing.sound_Land_Hard_Gear = Make("touchdown", typeof(AudioSource)).GetComponent<AudioSource>();
+            heli.SetActive(true);
+            Engine.Step();
+            helicopter_script.gearDestroyed = wheelsGone;
+            Engine.Run(50);
+            Assert.Equal(heard == "land_hard", landing.sound_Land_Hard.isPlaying);
+            Assert.Equal(heard == "touchdown", landing.sound_Land_Hard_Gear.isPlaying);
+        }
+
         [Fact]
         public void PauseStopsTimeUntilResume()
         {

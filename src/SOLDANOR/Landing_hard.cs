@@ -54,12 +54,12 @@ namespace SOLDANOR
 
         void OnCollisionEnter(Collision collision)
         {
-            // Impacts above 1 in total relative speed play the hard-landing sound.
-            if (collision.relativeVelocity.magnitude > 1f)
+            // Impacts above 4 in total relative speed play the hard-landing sound; above 1, the gear's.
+            if (collision.relativeVelocity.magnitude > 4f)
             {
                 sound_Land_Hard.Play();
             }
-            else if (collision.relativeVelocity.magnitude > 4f)
+            else if (collision.relativeVelocity.magnitude > 1f)
             {
                 if (!helicopter_script.gearDestroyed)
                 {
@@ -110,8 +110,7 @@ namespace SOLDANOR
                 if (Dashboard_Gauges_Script.fYz < 99f)
                 { // protoze penalizuji i treni kol, ktere urcite ve vzduchu vyssi rychlost nez 5
                     touched = true;
-                    // Unlike the other two bands, this one does not check crashedHelicopter.
-                    if (takeoff_done && touched)
+                    if (takeoff_done && touched && !helicopter_script.crashedHelicopter)
                     {
                         LandingPerfect();
                         takeoff_done = false;
