@@ -138,6 +138,25 @@ namespace Tests
             Assert.False(Shown("GUITexture PauseMenu"));
         }
 
+        // The delayed resume, started while paused, ends the pause half a second later.
+        [Fact]
+        public void DelayedResumeEndsThePause()
+        {
+            FlightLevel(0.6f);
+            Engine.Run(5);
+            GameObject.Find("Pause_icon").GetComponent<Pause_icon>().PauseClicked();
+            Engine.Run(2);
+            var resume = GameObject.Find("Resume").GetComponent<Pause_script>();
+            resume.StartCoroutine(resume.Delay());
+            Engine.Run(20);
+            Assert.True(Pause_script.pauseValue);
+            Assert.Equal(0f, Time.timeScale);
+            Engine.Run(10);
+            Assert.False(Pause_script.pauseValue);
+            Assert.Equal(1f, Time.timeScale);
+            Assert.False(Shown("GUITexture PauseMenu"));
+        }
+
         [Theory]
         [InlineData(true, "missions")]
         [InlineData(false, "Main_menu")]

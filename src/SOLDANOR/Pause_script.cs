@@ -47,9 +47,13 @@ public class Pause_script : MonoBehaviour
 
 	public IEnumerator Delay()
 	{
-		// Restores time first, because WaitForSeconds would never end at timeScale 0.
+		// Waits in real time: while pauseValue holds, Update sets timeScale back to 0 each frame.
 		Time.timeScale = 1f;
-		yield return (object)new WaitForSeconds(0.5f);
+		float resumeAt = Time.realtimeSinceStartup + 0.5f;
+		while (Time.realtimeSinceStartup < resumeAt)
+		{
+			yield return null;
+		}
 		pauseValue = false;
 		yield return null;
 	}
