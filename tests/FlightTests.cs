@@ -204,6 +204,20 @@ namespace Tests
             Assert.Contains("Image GUI_v22_btn_verti verti_off", Engine.Shown);
         }
 
+        // A cockpit stick on Joystick_pivot_simple turns from the angle it is set at in the cockpit model, not from straight up.
+        [Fact]
+        public void SimpleStickPivotTurnsFromItsAuthoredAngle()
+        {
+            var heli = PlayerHelicopter();
+            var stick = Child(Child(heli, "Cockpit_camera_model"), "joystick", typeof(Renderer));
+            stick.transform.localRotation = Quaternion.Euler(-20f, 0f, 0f);
+            stick.AddComponent<Joystick_pivot_simple>();
+            Joystick_pivot_simple.rotationX = 10f;
+            Joystick_pivot_simple.rotationY = 0f;
+            Engine.Step();
+            Assert.Equal(0f, Quaternion.Angle(Quaternion.Euler(-20f, 0f, 0f) * Quaternion.AngleAxis(10f, Vector3.up), stick.transform.localRotation), 2);
+        }
+
         // Each second's tick burns once, whatever the frame rate: 1 below rotor 0.5, 2 between 0.5 and 0.7, 3 above;
         // at 0.35 or less nothing flows.
         [Theory]

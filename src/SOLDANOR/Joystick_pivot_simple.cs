@@ -30,7 +30,8 @@ namespace SOLDANOR
         public Vector3 restPosition = new Vector3(0, 0, -1);
 
         /// <summary>
-        /// These initialisers read the statics once, at construction.
+        /// Read from the statics at construction and again each unpaused frame; while paused the
+        /// stick holds them.
         /// </summary>
         public Quaternion xQuaternion = Quaternion.AngleAxis(rotationX, Vector3.up);
         public Quaternion yQuaternion = Quaternion.AngleAxis(rotationY, Vector3.left);
@@ -54,10 +55,10 @@ namespace SOLDANOR
                 rotationX = ClampAngle(rotationX, minimumX, maximumX);
                 rotationY = ClampAngle(rotationY, minimumY, maximumY);
 
-                Quaternion xQuaternion = Quaternion.AngleAxis(rotationX, Vector3.up);
-                Quaternion yQuaternion = Quaternion.AngleAxis(rotationY, Vector3.left);
+                xQuaternion = Quaternion.AngleAxis(rotationX, Vector3.up);
+                yQuaternion = Quaternion.AngleAxis(rotationY, Vector3.left);
 
-                transform.localRotation = xQuaternion * yQuaternion;
+                transform.localRotation = originalRotation * xQuaternion * yQuaternion;
             }
         }
 
