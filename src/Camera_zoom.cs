@@ -3,8 +3,7 @@ using UnityEngine;
 public class Camera_zoom : MonoBehaviour
 {
     /// <summary>
-    /// Holds the finger spread from the previous two-finger event. The first event of a new pinch
-    /// compares against the last spread of the previous one.
+    /// Holds the finger spread from the previous two-finger event; a new pinch starts from its own.
     /// </summary>
     float touchDifference;
 
@@ -15,6 +14,10 @@ public class Camera_zoom : MonoBehaviour
             Touch firstTouch = Input.GetTouch(0);
             Touch secondTouch = Input.GetTouch(1);
             float distance = (firstTouch.position - secondTouch.position).magnitude;
+            if (firstTouch.phase == TouchPhase.Began || secondTouch.phase == TouchPhase.Began)
+            {
+                touchDifference = distance;
+            }
 
             Vector3 cameraPosition = Camera.main.transform.position;
             // Each pixel of spread moves the camera 0.01 along z. Widening by 200 pixels moves it
@@ -27,8 +30,8 @@ public class Camera_zoom : MonoBehaviour
             {
                 float touchX = Input.GetTouch(i).position.x;
                 float touchY = Input.GetTouch(i).position.y;
-                // GUI y grows downward while touch y grows upward, so y is flipped against 320.
-                GUI.Label(new Rect(touchX, 320f - touchY, 300f, 20f), "Touch#" + (i + 1));
+                // GUI y grows downward while touch y grows upward, so y is flipped against the screen height.
+                GUI.Label(new Rect(touchX, Screen.height - touchY, 300f, 20f), "Touch#" + (i + 1));
             }
         }
     }

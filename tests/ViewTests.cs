@@ -210,6 +210,23 @@ namespace Tests
             Assert.Equal(5f, Quaternion.Angle(Quaternion.identity, cam.localRotation), 2);
         }
 
+        // A pinch moves the main camera along z by the change in the fingers' spread from where the pinch began.
+        [Fact]
+        public void PinchMovesTheCameraByTheSpreadsChange()
+        {
+            var cam = Make("main_Camera", typeof(Camera), typeof(Camera_zoom));
+            cam.tag = "MainCamera";
+            Engine.Step();
+            foreach (var (phase, spread) in new[] { (TouchPhase.Began, 100f), (TouchPhase.Moved, 200f) })
+            {
+                Engine.SetTouches(new Touch { fingerId = 0, position = new Vector2(400f, 400f), phase = phase },
+                    new Touch { fingerId = 1, position = new Vector2(400f + spread, 400f), phase = phase });
+                Engine.Step();
+            }
+            Engine.SetTouches();
+            Assert.Equal(1f, cam.transform.position.z, 3);
+        }
+
         [Fact]
         public void CockpitDoubleTapRecentresTheView()
         {
