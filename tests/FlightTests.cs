@@ -20,6 +20,7 @@ namespace Tests
             engine.Engine_START();
             Engine.Run(3500);
             Assert.Equal(0f, helicopter_script.rotor_Velocity);
+            Assert.True(Find<Paka_rotor>("Paka_rotor").rotationTurningOff); // 2 s after the spin-down reached zero
 
             engine.Engine_START();
             Find<Paka_rotor>("Paka_rotor").Paka_Changed(0.9f);

@@ -108,7 +108,7 @@ namespace SOLDANOR{
 
         public IEnumerator SlowDown() {
             if (helicopter_script.rotor_Velocity > 0) {
-                helicopter_script.rotor_Velocity -= 0.0001f;
+                helicopter_script.rotor_Velocity = Mathf.Max(0f, helicopter_script.rotor_Velocity - 0.0001f);
             }
             // Two seconds after speed reaches zero, the rotation-off flag is raised.
             if (helicopter_script.rotor_Velocity == 0)
