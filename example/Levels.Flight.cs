@@ -171,7 +171,7 @@ namespace Example
                 : new[] { typeof(vrtule_fast_rovna), typeof(vrtule_fast), typeof(vrtule_fast_lehce_prohnuta), typeof(vrtule_fast_2) };
             foreach (var blur in blurs) Child(heli, blur.Name, typeof(Renderer), blur);
             // The tail rotor: the uh60's turns on its canted pivot (found by name), kept facing a point beside the tail;
-            // the others' blur disc is held at a fixed raw angle.
+            // the others' blur disc is held tilted 10 degrees.
             if (vehicle == "uh60")
             {
                 var pivot = Child(heli, "tail_Rotor_pivot", typeof(tail_rotor_pivot));

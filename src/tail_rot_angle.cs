@@ -10,13 +10,12 @@ public class tail_rot_angle : MonoBehaviour {
 	// Update is called once per frame
 	public void Update () {
 	
-		Quaternion rot_axis = transform.rotation; 
+		Vector3 rot_axis = transform.eulerAngles; 
 		
-		// This writes a raw quaternion component, not an angle in degrees; the rotation is set
-		// again every frame.
+		// A tilt of 10 degrees about z, set again every frame.
 		rot_axis.z = 10;
 		
-		transform.rotation = rot_axis; 
+		transform.eulerAngles = rot_axis; 
 		
 	}
 }

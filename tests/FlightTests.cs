@@ -219,6 +219,19 @@ namespace Tests
             Assert.Equal(0f, Quaternion.Angle(Quaternion.Euler(-20f, 0f, 0f) * Quaternion.AngleAxis(10f, Vector3.up), stick.transform.localRotation), 2);
         }
 
+        // The tail rotor's blur disc is held tilted 10 degrees about z, keeping the helicopter's heading.
+        [Fact]
+        public void TailBlurDiscIsTiltedTenDegrees()
+        {
+            var heli = PlayerHelicopter();
+            heli.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
+            var disc = Child(heli, "vrtule_fast_tail", typeof(Renderer), typeof(tail_rot_angle));
+            Engine.Step();
+            Quaternion tilted = Quaternion.Euler(0f, 90f, 10f);
+            Assert.True(Vector3.Distance(tilted * Vector3.up, disc.transform.up) < 0.01f, "up " + disc.transform.up);
+            Assert.True(Vector3.Distance(tilted * Vector3.right, disc.transform.right) < 0.01f, "right " + disc.transform.right);
+        }
+
         // Each second's tick burns once, whatever the frame rate: 1 below rotor 0.5, 2 between 0.5 and 0.7, 3 above;
         // at 0.35 or less nothing flows.
         [Theory]
