@@ -27,9 +27,10 @@ namespace SOLDANOR
             if (hoverIsOn == false)
             {
                 GetComponent<AudioSource>().Play();
-                // Engages only with rotor velocity above 0.35 and more than 1 unit of ground
-                // clearance. The click sound plays even when engagement is refused.
-                if (helicopter_script.rotor_Velocity > 0.35f && Dashboard_Gauges_Script.groundHit.distance > 1f)
+                // Engages only with rotor velocity of 0.45 or more (below it Update drops it) and
+                // more than 1 unit of ground clearance. The click sound plays even when
+                // engagement is refused.
+                if (helicopter_script.rotor_Velocity >= 0.45f && Dashboard_Gauges_Script.groundHit.distance > 1f)
                     {
                     hoverIsOn = true;
                 }
@@ -57,9 +58,7 @@ namespace SOLDANOR
             }
 
 
-            // Drops autohover below 0.45 rotor velocity or after a crash. Engaging needs only
-            // 0.35, so between 0.35 and 0.45 it switches on and is cleared on the next frame
-            // outside the targeting-camera view.
+            // Drops autohover below 0.45 rotor velocity or after a crash.
             if (helicopter_script.rotor_Velocity < 0.45f || helicopter_script.crashedHelicopter)
             {
                 hoverIsOn = false;
