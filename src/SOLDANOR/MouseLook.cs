@@ -143,7 +143,7 @@ namespace SOLDANOR
 
             else
             {
-                minigun = false;
+                minigun = hh60; // the pavehawk's door gun, set above
                 minimumX = -135;
                 maximumX = -35;
             }
