@@ -394,6 +394,10 @@ namespace SOLDANOR
                         autorotation = false;
                     }
                 }
+                else
+                {
+                    autorotation = false;
+                }
                 // No lift while the engine is starting. Helicopters get no lift at 0.4 rotor speed
                 // or below, then full lift in proportion to speed, for example 0.7 gives 0.7 of
                 // max_Rotor_Force.
