@@ -20,6 +20,7 @@ namespace Tests
             engine.Engine_START();
             Engine.Run(3500);
             Assert.Equal(0f, helicopter_script.rotor_Velocity);
+            Assert.True(Find<Paka_rotor>("Paka_rotor").rotationTurningOff); // 2 s after the spin-down reached zero
 
             engine.Engine_START();
             Find<Paka_rotor>("Paka_rotor").Paka_Changed(0.9f);
@@ -80,11 +81,11 @@ namespace Tests
             Assert.Equal(z, heli.transform.position.z);
         }
 
-        // J10: fly off the pad and burn, land back on it with the rotor slow, press refuel.
+        // J10: fly off the pad and burn (a small tank, so that a minute's burn shows), land back on it with the rotor slow, press refuel.
         [Fact]
         public void BurnThenRefuelOnThePadFillsTheTankAmmunitionAndRotor()
         {
-            var heli = PlayerHelicopter();
+            var heli = PlayerHelicopter(tank: 2000);
             RefuelPad(heli);
             heli.AddComponent<apache_gun>();
             heli.AddComponent<apache_rockets>();
@@ -204,7 +205,35 @@ namespace Tests
             Assert.Contains("Image GUI_v22_btn_verti verti_off", Engine.Shown);
         }
 
-        // Each second's tick burns 1 below rotor 0.5, 2 between 0.5 and 0.7, 3 above; at 0.35 or less nothing flows.
+        // A cockpit stick on Joystick_pivot_simple turns from the angle it is set at in the cockpit model, not from straight up.
+        [Fact]
+        public void SimpleStickPivotTurnsFromItsAuthoredAngle()
+        {
+            var heli = PlayerHelicopter();
+            var stick = Child(Child(heli, "Cockpit_camera_model"), "joystick", typeof(Renderer));
+            stick.transform.localRotation = Quaternion.Euler(-20f, 0f, 0f);
+            stick.AddComponent<Joystick_pivot_simple>();
+            Joystick_pivot_simple.rotationX = 10f;
+            Joystick_pivot_simple.rotationY = 0f;
+            Engine.Step();
+            Assert.Equal(0f, Quaternion.Angle(Quaternion.Euler(-20f, 0f, 0f) * Quaternion.AngleAxis(10f, Vector3.up), stick.transform.localRotation), 2);
+        }
+
+        // The tail rotor's blur disc is held tilted 10 degrees about z, keeping the helicopter's heading.
+        [Fact]
+        public void TailBlurDiscIsTiltedTenDegrees()
+        {
+            var heli = PlayerHelicopter();
+            heli.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
+            var disc = Child(heli, "vrtule_fast_tail", typeof(Renderer), typeof(tail_rot_angle));
+            Engine.Step();
+            Quaternion tilted = Quaternion.Euler(0f, 90f, 10f);
+            Assert.True(Vector3.Distance(tilted * Vector3.up, disc.transform.up) < 0.01f, "up " + disc.transform.up);
+            Assert.True(Vector3.Distance(tilted * Vector3.right, disc.transform.right) < 0.01f, "right " + disc.transform.right);
+        }
+
+        // Each second's tick burns once, whatever the frame rate: 1 below rotor 0.5, 2 between 0.5 and 0.7, 3 above;
+        // at 0.35 or less nothing flows.
         [Theory]
         [InlineData(0.3f, 0)]
         [InlineData(0.45f, 1)]
@@ -217,22 +246,22 @@ namespace Tests
             Engine.Run(100);
             float before = Fuel.timerGui;
             Engine.Run(100);
-            Assert.Equal(100 * perTick, before - Fuel.timerGui, 0);
+            Assert.Equal(2 * perTick, before - Fuel.timerGui, 0);
         }
 
-        // Bingo warnings at exactly 20 % and 10 %, each shown for 5 s; an empty tank then stops the rotor. A small tank keeps it short.
+        // Bingo warnings at exactly 20 % and 10 %, each shown for 5 s; an empty tank then stops the rotor. A small tank (250, one a second) keeps it short.
         [Fact]
         public void BingoWarningsAt20And10PercentAndAnEmptyTankStopsTheRotor()
         {
-            PlayerHelicopter(tank: 4000);
+            PlayerHelicopter(tank: 250);
             Find<Paka_rotor>("Paka_rotor").Paka_Changed(0.45f);
             Engine.Step();
             Func<bool> warned = () => Engine.Shown.Contains("GUITexture bingo_prefab(Clone) bingo_note");
             foreach (float percent in new[] { 20f, 10f })
             {
-                RunUntil(() => Dashboard_Gauges_Script.fYz <= percent + 0.1f);
+                RunUntil(() => Dashboard_Gauges_Script.fYz <= percent + 0.5f, 20000);
                 Assert.False(warned());
-                RunUntil(() => Dashboard_Gauges_Script.fYz <= percent);
+                RunUntil(() => Dashboard_Gauges_Script.fYz <= percent, 100);
                 Engine.Step();
                 Assert.True(warned());
                 Engine.Run(240);
@@ -240,18 +269,18 @@ namespace Tests
                 Engine.Run(20);
                 Assert.False(warned());
             }
-            RunUntil(() => Fuel.emptyFuel);
-            Assert.InRange(Dashboard_Gauges_Script.fYz, 0f, 0.1f);
+            RunUntil(() => Fuel.emptyFuel, 1500);
+            Assert.InRange(Dashboard_Gauges_Script.fYz, 0f, 0.5f); // at most the last tick's 1 of 250
             RunUntil(() => helicopter_script.rotor_Velocity == 0f, 1500);
             Assert.False(engine_button.engineOff);
         }
 
         // The pad shows the refuel button whatever the rotor does; a press with the rotor still turning fills the tank,
-        // and burning goes on from full.
+        // and burning goes on from full (a small tank, so that the burn shows).
         [Fact]
         public void RefuelWithTheRotorTurningFillsTheTankAndBurningGoesOnFromFull()
         {
-            var heli = PlayerHelicopter();
+            var heli = PlayerHelicopter(tank: 4000);
             RefuelPad(heli);
             Find<Paka_rotor>("Paka_rotor").Paka_Changed(0.6f);
             Engine.Run(2000);
@@ -264,6 +293,21 @@ namespace Tests
             Assert.Equal(100f, Dashboard_Gauges_Script.fYz);
             Engine.Run(500);
             Assert.InRange(Dashboard_Gauges_Script.fYz, 99f, 99.9f);
+        }
+
+        // In the cockpit view the HUD's horizon line takes the helicopter's bank, opposite-signed, as the helicopter rolls.
+        [Fact]
+        public void HudHorizonLineTracksTheBankInTheCockpit()
+        {
+            var heli = Hovering();
+            Flir_script.inCockpit = true;
+            var line = Child(Child(heli, "Cockpit_camera_model"), "_HUD_line", typeof(Renderer), typeof(HUD_line));
+            line.GetComponent<HUD_line>().player = heli;
+            Input.acceleration = new Vector3(0.5f, 0f, -1f).normalized;
+            Engine.Run(30);
+            float bank = Mathf.DeltaAngle(0f, heli.transform.eulerAngles.z);
+            Assert.True(Mathf.Abs(bank) > 2f, "banked " + bank);
+            Assert.Equal(-bank, Mathf.DeltaAngle(0f, line.transform.eulerAngles.z), 1);
         }
 
         // The HUD colour icon in the cockpit view (its GUITexture at 440,220 60x60 on this screen) cycles the HUD green, red, yellow and back.
