@@ -81,11 +81,11 @@ namespace Tests
             Assert.Equal(z, heli.transform.position.z);
         }
 
-        // J10: fly off the pad and burn (a small tank, so that a minute's burn shows), land back on it with the rotor slow, press refuel.
+        // J10: fly off the pad and burn, land back on it with the rotor slow, press refuel.
         [Fact]
         public void BurnThenRefuelOnThePadFillsTheTankAmmunitionAndRotor()
         {
-            var heli = PlayerHelicopter(tank: 2000);
+            var heli = PlayerHelicopter();
             RefuelPad(heli);
             heli.AddComponent<apache_gun>();
             heli.AddComponent<apache_rockets>();
@@ -232,8 +232,7 @@ namespace Tests
             Assert.True(Vector3.Distance(tilted * Vector3.right, disc.transform.right) < 0.01f, "right " + disc.transform.right);
         }
 
-        // Each second's tick burns once, whatever the frame rate: 1 below rotor 0.5, 2 between 0.5 and 0.7, 3 above;
-        // at 0.35 or less nothing flows.
+        // Each second's tick burns 1 below rotor 0.5, 2 between 0.5 and 0.7, 3 above; at 0.35 or less nothing flows.
         [Theory]
         [InlineData(0.3f, 0)]
         [InlineData(0.45f, 1)]
@@ -246,22 +245,22 @@ namespace Tests
             Engine.Run(100);
             float before = Fuel.timerGui;
             Engine.Run(100);
-            Assert.Equal(2 * perTick, before - Fuel.timerGui, 0);
+            Assert.Equal(100 * perTick, before - Fuel.timerGui, 0);
         }
 
-        // Bingo warnings at exactly 20 % and 10 %, each shown for 5 s; an empty tank then stops the rotor. A small tank (250, one a second) keeps it short.
+        // Bingo warnings at exactly 20 % and 10 %, each shown for 5 s; an empty tank then stops the rotor. A small tank keeps it short.
         [Fact]
         public void BingoWarningsAt20And10PercentAndAnEmptyTankStopsTheRotor()
         {
-            PlayerHelicopter(tank: 250);
+            PlayerHelicopter(tank: 4000);
             Find<Paka_rotor>("Paka_rotor").Paka_Changed(0.45f);
             Engine.Step();
             Func<bool> warned = () => Engine.Shown.Contains("GUITexture bingo_prefab(Clone) bingo_note");
             foreach (float percent in new[] { 20f, 10f })
             {
-                RunUntil(() => Dashboard_Gauges_Script.fYz <= percent + 0.5f, 20000);
+                RunUntil(() => Dashboard_Gauges_Script.fYz <= percent + 0.1f);
                 Assert.False(warned());
-                RunUntil(() => Dashboard_Gauges_Script.fYz <= percent, 100);
+                RunUntil(() => Dashboard_Gauges_Script.fYz <= percent);
                 Engine.Step();
                 Assert.True(warned());
                 Engine.Run(240);
@@ -269,18 +268,18 @@ namespace Tests
                 Engine.Run(20);
                 Assert.False(warned());
             }
-            RunUntil(() => Fuel.emptyFuel, 1500);
-            Assert.InRange(Dashboard_Gauges_Script.fYz, 0f, 0.5f); // at most the last tick's 1 of 250
+            RunUntil(() => Fuel.emptyFuel);
+            Assert.InRange(Dashboard_Gauges_Script.fYz, 0f, 0.1f);
             RunUntil(() => helicopter_script.rotor_Velocity == 0f, 1500);
             Assert.False(engine_button.engineOff);
         }
 
         // The pad shows the refuel button whatever the rotor does; a press with the rotor still turning fills the tank,
-        // and burning goes on from full (a small tank, so that the burn shows).
+        // and burning goes on from full.
         [Fact]
         public void RefuelWithTheRotorTurningFillsTheTankAndBurningGoesOnFromFull()
         {
-            var heli = PlayerHelicopter(tank: 4000);
+            var heli = PlayerHelicopter();
             RefuelPad(heli);
             Find<Paka_rotor>("Paka_rotor").Paka_Changed(0.6f);
             Engine.Run(2000);

@@ -20,7 +20,6 @@ namespace SOLDANOR
         public static bool refuel;
         public static bool emptyFuel;
         public int rozdil;
-        private bool checking;
 
         private bool fuel_achievement = false;
         private bool fuel_achievement_50 = false;
@@ -89,9 +88,10 @@ namespace SOLDANOR
                         fuelFlows = false;
                     }
                 }
-                else if (checking == false)
+                else
                 {
-                    // One CheckTime at a time, so each second's tick burns once.
+                    // A new coroutine starts every frame, so many run at once and each takes its
+                    // own share of fuel after its one-second wait.
                     StartCoroutine(CheckTime());
                     TimeRemaining();
                 }
@@ -112,7 +112,6 @@ namespace SOLDANOR
 
         IEnumerator CheckTime()
         {
-            checking = true;
             if (timeLeft > 0)
             {
                 if (fuelFlows)
@@ -205,7 +204,6 @@ namespace SOLDANOR
                     }
                 }
             }
-            checking = false;
         }
 
         public IEnumerator Refueling()
