@@ -11,12 +11,11 @@ public class Horizont_line : MonoBehaviour
 
 	public void Update()
 	{
-		// The roll copied is scaled by deltaTime/100, so it stays very small and depends on frame
-		// rate; it is skipped at exactly zero.
+		// Copies the _HUD_line's roll; it is skipped at exactly zero.
 		if (this.player.transform.eulerAngles.z != 0f)
 		{
 			Vector3 eulerAngles = base.transform.eulerAngles;
-			eulerAngles.z = this.player.transform.eulerAngles.z * Time.deltaTime / 100f;
+			eulerAngles.z = this.player.transform.eulerAngles.z;
 			base.transform.eulerAngles = eulerAngles;
 		}
 		// Visibility follows the _HUD_line object's active state.

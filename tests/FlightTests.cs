@@ -302,11 +302,14 @@ namespace Tests
             Flir_script.inCockpit = true;
             var line = Child(Child(heli, "Cockpit_camera_model"), "_HUD_line", typeof(Renderer), typeof(HUD_line));
             line.GetComponent<HUD_line>().player = heli;
+            var second = Child(heli, "Horizont_line", typeof(Renderer), typeof(Horizont_line));
             Input.acceleration = new Vector3(0.5f, 0f, -1f).normalized;
             Engine.Run(30);
             float bank = Mathf.DeltaAngle(0f, heli.transform.eulerAngles.z);
             Assert.True(Mathf.Abs(bank) > 2f, "banked " + bank);
             Assert.Equal(-bank, Mathf.DeltaAngle(0f, line.transform.eulerAngles.z), 1);
+            // The second horizon line copies the first's angle.
+            Assert.Equal(-bank, Mathf.DeltaAngle(0f, second.transform.eulerAngles.z), 1);
         }
 
         // The HUD colour icon in the cockpit view (its GUITexture at 440,220 60x60 on this screen) cycles the HUD green, red, yellow and back.
