@@ -15,67 +15,63 @@ public class NOTE_pan : MonoBehaviour {
 		
 		// Width and height are read once before any branch, so each scale factor applies to the
 		// authored size, not to an already scaled one.
-		float a= 0;
-		float b =0;
-		
-		
-		a= (float) GetComponent<GUITexture>().pixelInset.width;
-		b= (float) GetComponent<GUITexture>().pixelInset.height;
+		float width = GetComponent<GUITexture>().pixelInset.width;
+		float height = GetComponent<GUITexture>().pixelInset.height;
 		
 		
 		// Only the first matching width branch applies; a width of 2100 gets the 2x scale, and
 		// widths not listed keep the authored size.
-		if ( (Screen.width) > 2000)
+		if (Screen.width > 2000)
 		{
 			Rect rsx = GetComponent<GUITexture>().pixelInset;
-			rsx.width = a*2;
+			rsx.width = width*2;
 			GetComponent<GUITexture>().pixelInset = rsx;
 			
 			Rect rsy = GetComponent<GUITexture>().pixelInset;
-			rsy.height =  b*2;
+			rsy.height =  height*2;
 			GetComponent<GUITexture>().pixelInset = rsy;
 			
 		}
-		else if ( (Screen.width) == 1920)
+		else if (Screen.width == 1920)
 			
 		{
 			Rect rsx = GetComponent<GUITexture>().pixelInset;
-			rsx.width = a*1.69f;
+			rsx.width = width*1.69f;
 			GetComponent<GUITexture>().pixelInset = rsx;
 			
 			Rect rsy = GetComponent<GUITexture>().pixelInset;
-			rsy.height =  b*1.69f;
+			rsy.height =  height*1.69f;
 			GetComponent<GUITexture>().pixelInset = rsy;
 		}
 		
 		
-		else if ( (Screen.width) == 1334)
+		else if (Screen.width == 1334)
 		{
 			Rect rsx = GetComponent<GUITexture>().pixelInset;
-			rsx.width = a*1.17f;
+			rsx.width = width*1.17f;
 			GetComponent<GUITexture>().pixelInset = rsx;
 			
 			Rect rsy = GetComponent<GUITexture>().pixelInset;
-			rsy.height =  b*1.17f;
+			rsy.height =  height*1.17f;
 			GetComponent<GUITexture>().pixelInset = rsy;
 		}
 		
 		// A separate if, not an else-if, so a 1136-wide screen gets the 1.5x scale and is also
 		// moved to (0.28, 0.3) in viewport space.
-		if ( (Screen.width) == 1136)
+		if (Screen.width == 1136)
 		{
 			Rect rsx = GetComponent<GUITexture>().pixelInset;
-			rsx.width = a*1.5f;
+			rsx.width = width*1.5f;
 			GetComponent<GUITexture>().pixelInset = rsx;
 			
 			Rect rsy = GetComponent<GUITexture>().pixelInset;
-			rsy.height =  b*1.5f;
+			rsy.height =  height*1.5f;
 			GetComponent<GUITexture>().pixelInset = rsy;
 			
-			Vector3 posp = (transform.position);
-			posp.x = 0.28f; 
-			posp.y = 0.3f; 
-			transform.position = posp;
+			Vector3 pos = transform.position;
+			pos.x = 0.28f; 
+			pos.y = 0.3f; 
+			transform.position = pos;
 			
 		    
 		}
@@ -85,9 +81,9 @@ public class NOTE_pan : MonoBehaviour {
 		GetComponent<GUITexture>().texture = tex;
 		
 		// Starts fully transparent so the fade-in begins from nothing.
-		Color temp6 = GetComponent<GUITexture>().color;
-		    temp6.a = 0; 
-		    GetComponent<GUITexture>().color = temp6;
+		Color color = GetComponent<GUITexture>().color;
+		    color.a = 0; 
+		    GetComponent<GUITexture>().color = color;
 	}
 	
 	/// <summary>
@@ -147,9 +143,9 @@ public class NOTE_pan : MonoBehaviour {
         // t runs from 0 to 1 over duration seconds; with duration 2, t advances by half of each
         // frame's deltaTime.
         for ( float t = 0.0f; t < 1.0f; t += Time.deltaTime* speed ) {  
-            Color temp6 = GetComponent<GUITexture>().color;
-		    temp6.a = Mathf.Lerp(startLevel, endLevel, t); 
-		    GetComponent<GUITexture>().color = temp6;
+            Color color = GetComponent<GUITexture>().color;
+		    color.a = Mathf.Lerp(startLevel, endLevel, t); 
+		    GetComponent<GUITexture>().color = color;
             yield return null;
         }
 		
@@ -170,7 +166,7 @@ public class NOTE_pan : MonoBehaviour {
 		
 		NOTE_refuel.delayed1 = true;
 		
-		Destroy(this.gameObject);    
+		Destroy(gameObject);    
 		
 }
 	
