@@ -11,34 +11,32 @@ namespace SOLDANOR
 
 		public void Start () 
 		{
-			var tmp1 = 0f; // width
-			var tmp2 = 0f; // height
-			tmp1 = GetComponent<GUITexture>().pixelInset.width;
-			tmp2 = GetComponent<GUITexture>().pixelInset.height;
+			float width = GetComponent<GUITexture>().pixelInset.width;
+			float height = GetComponent<GUITexture>().pixelInset.height;
 			Rect inset = GetComponent<GUITexture>().pixelInset;
 			// The inset size is scaled from its original size, so a 100 pixel wide hint becomes
 			// 169 at width 1920. Other widths keep the original size.
 			if (Screen.width > 2000)
 			{
-				inset.width = tmp1 *2f;
-				inset.height= tmp2 *2f;
+				inset.width = width *2f;
+				inset.height= height *2f;
 			}
 			else if (Screen.width == 1920)
 			{
-				inset.width = tmp1 *1.69f;
-				inset.height = tmp2 *1.69f;
+				inset.width = width *1.69f;
+				inset.height = height *1.69f;
 			}
 			else if (Screen.width == 1334)
 			{
-				inset.width = tmp1 *1.17f;
-				inset.height = tmp2 *1.17f;
+				inset.width = width *1.17f;
+				inset.height = height *1.17f;
 			}
 			GetComponent<GUITexture>().pixelInset = inset;
 			if (Screen.width == 1136)
 			{
 				inset = GetComponent<GUITexture>().pixelInset;
-				inset.width = tmp1 *1.5f;
-				inset.height = tmp2 *1.5f;
+				inset.width = width *1.5f;
+				inset.height = height *1.5f;
 				GetComponent<GUITexture>().pixelInset = inset;
 				Vector3 pos = transform.position;
 				pos.x = 0.07f;
@@ -46,10 +44,10 @@ namespace SOLDANOR
 				transform.position = pos;
 			}
 			GetComponent<GUITexture>().texture = tex;
-			var tmp_guiTex = GetComponent<GUITexture>().color;
+			var color = GetComponent<GUITexture>().color;
 			// The hint starts fully transparent and only appears through Fade.
-			tmp_guiTex.a	= 0f;
-			GetComponent<GUITexture>().color = tmp_guiTex;
+			color.a	= 0f;
+			GetComponent<GUITexture>().color = color;
 			hover_gone = false;
 		}
 		public void Update () {
@@ -71,9 +69,9 @@ namespace SOLDANOR
 			// about 2.86 seconds.
 			float speed = 0.7f/duration;
 			for (float t=0f; t<1.0f; t+=Time.deltaTime*speed) {
-				var tmp_cs = (Color)GetComponent<GUITexture>().color;
-				tmp_cs.a = Mathf.Lerp(startLevel, endLevel, t);
-				GetComponent<GUITexture>().color = tmp_cs;
+				var color = GetComponent<GUITexture>().color;
+				color.a = Mathf.Lerp(startLevel, endLevel, t);
+				GetComponent<GUITexture>().color = color;
 				yield return null;		
 			}
 			
