@@ -16,32 +16,29 @@ namespace SOLDANOR
 	
 	public void Start ()
 	{
-		float x = 0;
-		float y = 0;
-     	
-		x = GetComponent<GUITexture>().pixelInset.width;
-		y = GetComponent<GUITexture>().pixelInset.height;
+		float width = GetComponent<GUITexture>().pixelInset.width;
+		float height = GetComponent<GUITexture>().pixelInset.height;
 		Rect inset;
      	
  		if ( Screen.width > 2000 ){
   			 inset = GetComponent<GUITexture>().pixelInset;
-  			 inset.width = x * 2;
-       			inset.height = y * 2;
+  			 inset.width = width * 2;
+       			inset.height = height * 2;
   			 GetComponent<GUITexture>().pixelInset = inset;
 	 		}
 
 	 	else
          		if ( Screen.width == 1920 ){
   	 			inset = GetComponent<GUITexture>().pixelInset;
-  	 			inset.width = x * 1.69f;
-       			inset.height = y * 1.69f;
+  	 			inset.width = width * 1.69f;
+       			inset.height = height * 1.69f;
   	 			GetComponent<GUITexture>().pixelInset = inset;
 		}
         	else 
         		if ( Screen.width == 1334 ){
   	 			inset = GetComponent<GUITexture>().pixelInset;
-  	 			inset.width = x * 1.17f;
-      		inset.height = y * 1.17f;
+  	 			inset.width = width * 1.17f;
+      		inset.height = height * 1.17f;
   	 			GetComponent<GUITexture>().pixelInset = inset;
 		}
 		// Separate from the chain above, so only the exact 1136 width gets both the 1.5 scale and
@@ -49,8 +46,8 @@ namespace SOLDANOR
 		if( Screen.width == 1136 )
 		{
 	 		inset = GetComponent<GUITexture>().pixelInset;
-	 		inset.width = x * 1.5f;
-       	inset.height = y * 1.5f;
+	 		inset.width = width * 1.5f;
+       	inset.height = height * 1.5f;
 	 		GetComponent<GUITexture>().pixelInset = inset;
 
 	 		Vector3 pos = transform.position;
