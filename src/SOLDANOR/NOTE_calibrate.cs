@@ -9,11 +9,8 @@ namespace SOLDANOR
 		
 		public IEnumerator Start()
 		{
-			float sirka = 0;
-			float vyska = 0;
-			
-			sirka = GetComponent<GUITexture>().pixelInset.width;
-			vyska = GetComponent<GUITexture>().pixelInset.height;
+			float sirka = GetComponent<GUITexture>().pixelInset.width;
+			float vyska = GetComponent<GUITexture>().pixelInset.height;
 			
 			// Widths over 2000 take this branch; 2732 and 2436 get their own scale and others
 			// default to 2x.

@@ -11,11 +11,8 @@ namespace SOLDANOR
 		
 		public void Start () 
 		{
-			float sirka = 0;
-			float vyska = 0;
-			
-			sirka = GetComponent<GUITexture>().pixelInset.width;
-			vyska = GetComponent<GUITexture>().pixelInset.height;
+			float sirka = GetComponent<GUITexture>().pixelInset.width;
+			float vyska = GetComponent<GUITexture>().pixelInset.height;
 			
 			// Scales the inset by screen width: over 2000 gives 2x, 1920 gives 1.69x, 1334 gives
 			// 1.17x, 1136 gives 1.5x. Other widths keep the authored size.

@@ -11,11 +11,8 @@ namespace SOLDANOR
 		
 		public void Start () 
 		{
-			float sirka = 0;
-			float vyska = 0;
-			
-			sirka = GetComponent<GUITexture>().pixelInset.width;
-			vyska = GetComponent<GUITexture>().pixelInset.height;
+			float sirka = GetComponent<GUITexture>().pixelInset.width;
+			float vyska = GetComponent<GUITexture>().pixelInset.height;
 			
 			if(Screen.width >2000)
 			{	

@@ -13,11 +13,8 @@ namespace SOLDANOR
 		
 		public void Start () 
 		{
-			float sirka = 0;
-			float vyska = 0;
-			
-			sirka = GetComponent<GUITexture>().pixelInset.width;
-			vyska = GetComponent<GUITexture>().pixelInset.height;
+			float sirka = GetComponent<GUITexture>().pixelInset.width;
+			float vyska = GetComponent<GUITexture>().pixelInset.height;
 			
 			// Same width-based scaling as the other hint images, with 1136 also moving the hint.
 			if(Screen.width >2000)
