@@ -12,51 +12,49 @@ namespace SOLDANOR
 		public static bool pause_camera_switch;
 		public void Start ()
 		{
-			float temp_width = 0f;
-			float temp_height = 0f;
 			// The authored size is read once, so each axis scales from it and not from a value
 			// already changed.
-			temp_width = GetComponent<GUITexture> ().pixelInset.width;
-			temp_height = GetComponent<GUITexture> ().pixelInset.height;
+			float width = GetComponent<GUITexture> ().pixelInset.width;
+			float height = GetComponent<GUITexture> ().pixelInset.height;
 			// Scaling depends on screen width. Widths not listed keep the authored size.
 			if (Screen.width > 2000) {
 				
 				Rect temp = GetComponent<GUITexture> ().pixelInset;
 				
-				temp.width = temp_width * 2f;
+				temp.width = width * 2f;
 				GetComponent<GUITexture> ().pixelInset = temp;
 				
 				Rect temp2 = GetComponent<GUITexture> ().pixelInset;
 				
-				temp2.height = temp_height * 2f;
+				temp2.height = height * 2f;
 				GetComponent<GUITexture> ().pixelInset = temp2;
 			} else if (Screen.width == 1920) {
-				Vector3 temp1 = transform.position;
-				temp1.y -= 0.1f; 
-				transform.position = temp1;
+				Vector3 pos = transform.position;
+				pos.y -= 0.1f; 
+				transform.position = pos;
 				
 				Rect temp = GetComponent<GUITexture> ().pixelInset;
 				
-				temp.width = temp_width * 1.69f;
+				temp.width = width * 1.69f;
 				GetComponent<GUITexture> ().pixelInset = temp;
 				
 				Rect temp2 = GetComponent<GUITexture> ().pixelInset;
 				
-				temp2.height = temp_height * 1.69f;
+				temp2.height = height * 1.69f;
 				GetComponent<GUITexture> ().pixelInset = temp2;
 			} else if (Screen.width == 1334) {
-				Vector3 temp1 = transform.position;
-				temp1.y -= 0.1f; 
-				transform.position = temp1;
+				Vector3 pos = transform.position;
+				pos.y -= 0.1f; 
+				transform.position = pos;
 				
 				Rect temp = GetComponent<GUITexture> ().pixelInset;
 				
-				temp.width = temp_width * 1.17f;
+				temp.width = width * 1.17f;
 				GetComponent<GUITexture> ().pixelInset = temp;
 				
 				Rect temp2 = GetComponent<GUITexture> ().pixelInset;
 				
-				temp2.height = temp_height * 1.17f;
+				temp2.height = height * 1.17f;
 				GetComponent<GUITexture> ().pixelInset = temp2;
 			}
 			
@@ -64,26 +62,26 @@ namespace SOLDANOR
 			if (Screen.width == 1136) {
 				Rect temp = GetComponent<GUITexture> ().pixelInset;
 				
-				temp.width = temp_width * 1f;
+				temp.width = width * 1f;
 				GetComponent<GUITexture> ().pixelInset = temp;
 				
 				Rect temp2 = GetComponent<GUITexture> ().pixelInset;
 				
-				temp2.height = temp_height * 1f;
+				temp2.height = height * 1f;
 				GetComponent<GUITexture> ().pixelInset = temp2;
 				
-				Vector3 temp1 = transform.position;
-				temp1.x = 0.15f;
-				temp1.y = 0.05f;
+				Vector3 pos = transform.position;
+				pos.x = 0.15f;
+				pos.y = 0.05f;
 				
-				transform.position = temp1;
+				transform.position = pos;
 			}
 			
 			GetComponent<GUITexture> ().texture = tex;
-			Color temp3 = GetComponent<GUITexture> ().color;
+			Color color = GetComponent<GUITexture> ().color;
 			// Starts fully transparent and is faded in later.
-			temp3.a = 0f;
-			GetComponent<GUITexture> ().color = temp3;
+			color.a = 0f;
+			GetComponent<GUITexture> ().color = color;
 		}
 		
 		/// <summary>
@@ -148,7 +146,7 @@ namespace SOLDANOR
 		public IEnumerator Wait(){
 			yield return StartCoroutine(Fade(1f, 0f, 2f));
 			pause_camera_switch = false;
-			Destroy (this.gameObject);
+			Destroy (gameObject);
 		}
 	}
 }
