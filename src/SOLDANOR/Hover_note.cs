@@ -6,8 +6,8 @@ namespace SOLDANOR
 	{
 		public void Awake()
 		{
-			base.GetComponent<GUITexture>().enabled = false;
-			Hover_note.hoverNote = false;
+			GetComponent<GUITexture>().enabled = false;
+			hoverNote = false;
 			Hover.hoverIsOn = false;
 			GUI_rotor_note.guiRotor_clicked = false;
 		}
@@ -24,26 +24,26 @@ namespace SOLDANOR
 					{
 						// hoverNote makes the texture assignment happen once, and it is never
 						// reset here after hover turns off.
-						if (!Hover_note.hoverNote)
+						if (!hoverNote)
 						{
-							Hover_note.hoverNote = true;
-							base.GetComponent<GUITexture>().enabled = true;
-							base.GetComponent<GUITexture>().texture = this.tex;
+							hoverNote = true;
+							GetComponent<GUITexture>().enabled = true;
+							GetComponent<GUITexture>().texture = tex;
 						}
 					}
 					else
 					{
-						base.GetComponent<GUITexture>().enabled = false;
+						GetComponent<GUITexture>().enabled = false;
 					}
 				}
 				else
 				{
-					base.GetComponent<GUITexture>().enabled = false;
+					GetComponent<GUITexture>().enabled = false;
 				}
 			}
 			else
 			{
-				base.GetComponent<GUITexture>().enabled = false;
+				GetComponent<GUITexture>().enabled = false;
 			}
 		}
 
