@@ -29,7 +29,7 @@ public class NOTE_Tilt : MonoBehaviour {
 							
 			// Delay is started each frame here, but it only waits and shows the hint while
 			// tilt_note_show is false.
-			if(SOLDANOR.accelerometer_note.accel_note_gone == true)
+			if(accelerometer_note.accel_note_gone == true)
 			{
 				StartCoroutine(Delay());
 				
