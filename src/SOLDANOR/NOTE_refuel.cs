@@ -18,37 +18,34 @@ namespace SOLDANOR
 
 		public void Start ()
 		{
-			float x = 0;
-			float y = 0;
-     	
-			x = GetComponent<GUITexture>().pixelInset.width;
-			y = GetComponent<GUITexture>().pixelInset.height;
+			float width = GetComponent<GUITexture>().pixelInset.width;
+			float height = GetComponent<GUITexture>().pixelInset.height;
 			Rect inset;
      	
  			if ( Screen.width > 2000 ){
   	 			inset = GetComponent<GUITexture>().pixelInset;
-  	 			inset.width = x * 2;
-       			inset.height = y * 2;
+  	 			inset.width = width * 2;
+       			inset.height = height * 2;
   	 			GetComponent<GUITexture>().pixelInset = inset;
 	 		}
 		 	else
         	 	if ( Screen.width == 1920 ){
   		 		inset = GetComponent<GUITexture>().pixelInset;
-  		 		inset.width = x * 1.69f;
-       			inset.height = y * 1.69f;
+  		 		inset.width = width * 1.69f;
+       			inset.height = height * 1.69f;
   		 		GetComponent<GUITexture>().pixelInset = inset;
 		 	}	
         	else 
         		if ( Screen.width == 1334 ){
   				 	inset = GetComponent<GUITexture>().pixelInset;
-  				 	inset.width = x * 1.17f;
-      	 			inset.height = y * 1.17f;
+  				 	inset.width = width * 1.17f;
+      	 			inset.height = height * 1.17f;
   				 	GetComponent<GUITexture>().pixelInset = inset;
 		 		}
 			if( Screen.width == 1136 ){
 	 			inset = GetComponent<GUITexture>().pixelInset;
-	 			inset.width = x * 1.5f;
-       			inset.height = y * 1.5f;
+	 			inset.width = width * 1.5f;
+       			inset.height = height * 1.5f;
 	 			GetComponent<GUITexture>().pixelInset = inset;
 
 		 		Vector3 pos = transform.position;
@@ -76,7 +73,7 @@ namespace SOLDANOR
 			NOTE_views.views_gone = false;
 			refuel_gone = false;
 			delayed = false;
-			NOTE_refuel.delayed1 = false;
+			delayed1 = false;
 			show = false;
 		}
 
@@ -84,7 +81,7 @@ namespace SOLDANOR
 		{	
 
 			// delayed1 must be set to true from outside; it is never set true in this class.
-			if (NOTE_pan.pan_gone && !Flir_script.inFlir && NOTE_refuel.delayed1 && !show)
+			if (NOTE_pan.pan_gone && !Flir_script.inFlir && delayed1 && !show)
 			{  
 	     
  	     		// Delay1 clears delayed1 after 5 seconds.
@@ -127,7 +124,7 @@ namespace SOLDANOR
     	public IEnumerator Delay1()
     	{
     		yield return new WaitForSeconds(5.0f);
-    		NOTE_refuel.delayed1 = false;
+    		delayed1 = false;
     		yield return null;
     	}
 
