@@ -16,39 +16,36 @@ namespace SOLDANOR
 
 		public void Start ()
 		{
-			float x = 0;
-			float y = 0;
-     	
-			x = GetComponent<GUITexture>().pixelInset.width;
-			y = GetComponent<GUITexture>().pixelInset.height;
+			float width = GetComponent<GUITexture>().pixelInset.width;
+			float height = GetComponent<GUITexture>().pixelInset.height;
 			Rect inset;
      	
  			// At most one of these scale factors applies because the widths tested do not overlap;
  			// at 2560 wide a 100x40 inset becomes 200x80.
  			if ( Screen.width > 2000 ){
   	 			inset = GetComponent<GUITexture>().pixelInset;
-  	 			inset.width = x * 2;
-       			inset.height = y * 2;
+  	 			inset.width = width * 2;
+       			inset.height = height * 2;
   	 			GetComponent<GUITexture>().pixelInset = inset;
 	 		}
 		 	else
         	 	if ( Screen.width == 1920 ){
   		 		inset = GetComponent<GUITexture>().pixelInset;
-  		 		inset.width = x * 1.69f;
-       			inset.height = y * 1.69f;
+  		 		inset.width = width * 1.69f;
+       			inset.height = height * 1.69f;
   		 		GetComponent<GUITexture>().pixelInset = inset;
 		 	}	
        		else 
         	 	if ( Screen.width == 1334 ){
   		 		inset = GetComponent<GUITexture>().pixelInset;
-  		 		inset.width = x * 1.17f;
-       			inset.height = y * 1.17f;
+  		 		inset.width = width * 1.17f;
+       			inset.height = height * 1.17f;
   		 		GetComponent<GUITexture>().pixelInset = inset;
 		 	}
 			if( Screen.width == 1136 ){
 		 		inset = GetComponent<GUITexture>().pixelInset;
-		 		inset.width = x * 1.5f;
-       			inset.height = y * 1.5f;
+		 		inset.width = width * 1.5f;
+       			inset.height = height * 1.5f;
 		 		GetComponent<GUITexture>().pixelInset = inset;
 		 		Vector3 pos = transform.position;
 		 		pos.x = 0.54f;
