@@ -10,12 +10,8 @@ public class OtherSims_ApacheInfo : MonoBehaviour {
 	
 	void Start () {
 	
-	float a= 0;
-		float b =0;
-		
-		
-		a= (float) GetComponent<GUITexture>().pixelInset.width;
-		b= (float) GetComponent<GUITexture>().pixelInset.height;
+		float width = GetComponent<GUITexture>().pixelInset.width;
+		float height = GetComponent<GUITexture>().pixelInset.height;
 		
 		
 		// Widths above 2000 use 2x and a fixed position, except 2436, which uses 1.7x and keeps
@@ -25,26 +21,26 @@ public class OtherSims_ApacheInfo : MonoBehaviour {
 			if ( (Screen.width) == 2436)
 			{
 				Rect rsx = GetComponent<GUITexture>().pixelInset;
-				rsx.width = a*1.7f;
+				rsx.width = width*1.7f;
 				GetComponent<GUITexture>().pixelInset = rsx;
 				
 				Rect rsy = GetComponent<GUITexture>().pixelInset;
-				rsy.height =  b*1.7f;
+				rsy.height =  height*1.7f;
 				GetComponent<GUITexture>().pixelInset = rsy;
 			}
 			else
 			{
 			Rect rsx = GetComponent<GUITexture>().pixelInset;
-			rsx.width = a*2f;
+			rsx.width = width*2f;
 			GetComponent<GUITexture>().pixelInset = rsx;
 			
 			Rect rsy = GetComponent<GUITexture>().pixelInset;
-			rsy.height =  b*2f;
+			rsy.height =  height*2f;
 			GetComponent<GUITexture>().pixelInset = rsy;
 			
 			
 			// Viewport position, 0..1 on each axis.
-			Vector3 posp = (transform.position);
+			Vector3 posp = transform.position;
 			posp.x = 0.37f; 
 			posp.y = 0.47f; 
 			transform.position = posp;
@@ -55,11 +51,11 @@ public class OtherSims_ApacheInfo : MonoBehaviour {
 		else if ( (Screen.width) == 1920)
 		{
 			Rect rsx = GetComponent<GUITexture>().pixelInset;
-			rsx.width = a*1.69f;
+			rsx.width = width*1.69f;
 			GetComponent<GUITexture>().pixelInset = rsx;
 			
 			Rect rsy = GetComponent<GUITexture>().pixelInset;
-			rsy.height =  b*1.69f;
+			rsy.height =  height*1.69f;
 			GetComponent<GUITexture>().pixelInset = rsy;
 		}
 		
@@ -67,11 +63,11 @@ public class OtherSims_ApacheInfo : MonoBehaviour {
 		else if ( (Screen.width) == 1334)
 		{
 			Rect rsx = GetComponent<GUITexture>().pixelInset;
-			rsx.width = a*1.17f;
+			rsx.width = width*1.17f;
 			GetComponent<GUITexture>().pixelInset = rsx;
 			
 			Rect rsy = GetComponent<GUITexture>().pixelInset;
-			rsy.height =  b*1.17f;
+			rsy.height =  height*1.17f;
 			GetComponent<GUITexture>().pixelInset = rsy;
 		}
 		}
