@@ -9,12 +9,8 @@ public class OtherSims_BlackSharkInfo : MonoBehaviour {
 	
 	void Start () {
 	
-	float a= 0;
-		float b =0;
-		
-		
-		a= (float) GetComponent<GUITexture>().pixelInset.width;
-		b= (float) GetComponent<GUITexture>().pixelInset.height;
+		float width = GetComponent<GUITexture>().pixelInset.width;
+		float height = GetComponent<GUITexture>().pixelInset.height;
 		
 		
 		// Same scaling as the Apache button, but this one sits higher, at y 0.6.
@@ -23,25 +19,25 @@ public class OtherSims_BlackSharkInfo : MonoBehaviour {
 			if ( (Screen.width) == 2436)
 			{
 				Rect rsx = GetComponent<GUITexture>().pixelInset;
-				rsx.width = a*1.7f;
+				rsx.width = width*1.7f;
 				GetComponent<GUITexture>().pixelInset = rsx;
 				
 				Rect rsy = GetComponent<GUITexture>().pixelInset;
-				rsy.height =  b*1.7f;
+				rsy.height =  height*1.7f;
 				GetComponent<GUITexture>().pixelInset = rsy;
 			}
 			else
 			{
 			Rect rsx = GetComponent<GUITexture>().pixelInset;
-			rsx.width = a*2f;
+			rsx.width = width*2f;
 			GetComponent<GUITexture>().pixelInset = rsx;
 			
 			Rect rsy = GetComponent<GUITexture>().pixelInset;
-			rsy.height =  b*2f;
+			rsy.height =  height*2f;
 			GetComponent<GUITexture>().pixelInset = rsy;
 			
 			
-			Vector3 posp = (transform.position);
+			Vector3 posp = transform.position;
 			posp.x = 0.37f; 
 			posp.y = 0.6f; 
 			transform.position = posp;
@@ -52,11 +48,11 @@ public class OtherSims_BlackSharkInfo : MonoBehaviour {
 		else if ( (Screen.width) == 1920)
 		{
 			Rect rsx = GetComponent<GUITexture>().pixelInset;
-			rsx.width = a*1.69f;
+			rsx.width = width*1.69f;
 			GetComponent<GUITexture>().pixelInset = rsx;
 			
 			Rect rsy = GetComponent<GUITexture>().pixelInset;
-			rsy.height =  b*1.69f;
+			rsy.height =  height*1.69f;
 			GetComponent<GUITexture>().pixelInset = rsy;
 		}
 		
@@ -64,11 +60,11 @@ public class OtherSims_BlackSharkInfo : MonoBehaviour {
 		else if ( (Screen.width) == 1334)
 		{
 			Rect rsx = GetComponent<GUITexture>().pixelInset;
-			rsx.width = a*1.17f;
+			rsx.width = width*1.17f;
 			GetComponent<GUITexture>().pixelInset = rsx;
 			
 			Rect rsy = GetComponent<GUITexture>().pixelInset;
-			rsy.height =  b*1.17f;
+			rsy.height =  height*1.17f;
 			GetComponent<GUITexture>().pixelInset = rsy;
 		}}
 
