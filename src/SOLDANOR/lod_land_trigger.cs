@@ -60,7 +60,7 @@ namespace SOLDANOR
 				if (other.gameObject == player || other.gameObject.name == "coll_lod" || other.gameObject.name == "wheel_colliderL" || other.gameObject.name == "wheel_colliderR") {
 					if (helicopter_script.rotor_Velocity < 0.45f){
 						if (helicopter_script.crashedHelicopter == false) {
-							if (lod_land_trigger.boat_landing == false) {
+							if (boat_landing == false) {
 								KTGameCenter.SharedCenter().SubmitAchievement (100, "boat_landing", true);
 								_Achievement.previous_points = PlayerPrefs.GetInt("achievement_points");
 								_Achievement.leaderBoard = _Achievement.previous_points + 80;
