@@ -19,11 +19,11 @@ namespace SOLDANOR
 			// Keeps a single music object across scene loads; a later copy destroys itself.
 			if (instance != null && instance != this)
 			{
-				Destroy(this.gameObject);
+				Destroy(gameObject);
 				return;
 			}
 			instance = this;
-			DontDestroyOnLoad(this.gameObject);
+			DontDestroyOnLoad(gameObject);
 		}
 
 		public void Update()
@@ -37,7 +37,7 @@ namespace SOLDANOR
 			// Once musicPlay is false the persistent object is destroyed, which stops the music.
 			if(!variables_reset.musicPlay)
 			{
-				Destroy(this.gameObject);
+				Destroy(gameObject);
 				return;
 			}
 			instance = this;
