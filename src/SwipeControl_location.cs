@@ -377,7 +377,7 @@ public class SwipeControl_location : MonoBehaviour {
             if (!touched)
             {
                 // Real time is used, so settling still runs when timeScale is 0.
-                smoothValue = Mathf.SmoothDamp(smoothValue, (float)currentValue, ref xVelocity, 0.3f, maxSpeed, Time.realtimeSinceStartup - realtimeStamp);
+                smoothValue = Mathf.SmoothDamp(smoothValue, currentValue, ref xVelocity, 0.3f, maxSpeed, Time.realtimeSinceStartup - realtimeStamp);
             }
             realtimeStamp = Time.realtimeSinceStartup;
 
