@@ -336,7 +336,7 @@ public class SwipeControl_mission : MonoBehaviour {
 				// Flips y so it matches GUI coordinates, which have their origin at the top left
 				// like mouseRect.
 				pos=new Vector3(Input.mousePosition.x, (Screen.height-Input.mousePosition.y), 0);		// calculate position (zero comes from z-position of the device)
-				tPos=(Vector2)matrix.inverse.MultiplyPoint3x4(pos);				// calculate position with matrix offset		
+				tPos=matrix.inverse.MultiplyPoint3x4(pos);				// calculate position with matrix offset		
 				
 				// A drag counts only if it began inside mouseRect; a press that starts outside is
 				// ignored for the whole drag.
@@ -402,7 +402,7 @@ public class SwipeControl_mission : MonoBehaviour {
 			// check.
 			foreach(Touch touch in Input.touches){					// do the same with touches (finger swiping)
 				pos=new Vector3(touch.position.x, (Screen.height-touch.position.y), 0);
-				tPos=(Vector2)matrix.inverse.MultiplyPoint3x4(pos);
+				tPos=matrix.inverse.MultiplyPoint3x4(pos);
 				
 				if(touch.phase==TouchPhase.Began && mouseRect.Contains(tPos)) {				
 					fingerStartArea[touch.fingerId]=1;
