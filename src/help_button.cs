@@ -13,8 +13,8 @@ public class help_button : MonoBehaviour {
 
 		  // Sizes are read once, so each scale is applied to the base inset rather than
 		  // compounded.
-		  float t = this.GetComponent<GUITexture>().pixelInset.width;
-          float t2 = this.GetComponent<GUITexture>().pixelInset.height;
+		  float width = GetComponent<GUITexture>().pixelInset.width;
+          float height = GetComponent<GUITexture>().pixelInset.height;
 
 		  // Widths above 2000 scale by 2 (2436 by 1.7). 1920 takes the separate branch below, so
 		  // at most one scale applies.
@@ -23,23 +23,23 @@ public class help_button : MonoBehaviour {
 
               if (Screen.width == 2436)
               {
-                  Rect pixGT = this.GetComponent<GUITexture>().pixelInset;
-                  pixGT.width = t * 1.7f;
-                  this.GetComponent<GUITexture>().pixelInset = pixGT;
+                  Rect pixGT = GetComponent<GUITexture>().pixelInset;
+                  pixGT.width = width * 1.7f;
+                  GetComponent<GUITexture>().pixelInset = pixGT;
 
-                  Rect pixGT_1 = this.GetComponent<GUITexture>().pixelInset;
-                  pixGT_1.height = t2 * 1.7f;
-                  this.GetComponent<GUITexture>().pixelInset = pixGT_1;
+                  Rect pixGT_1 = GetComponent<GUITexture>().pixelInset;
+                  pixGT_1.height = height * 1.7f;
+                  GetComponent<GUITexture>().pixelInset = pixGT_1;
               }
               else
               {
-                  Rect pixGT = this.GetComponent<GUITexture>().pixelInset;
-                  pixGT.width = t * 2;
-                  this.GetComponent<GUITexture>().pixelInset = pixGT;
+                  Rect pixGT = GetComponent<GUITexture>().pixelInset;
+                  pixGT.width = width * 2;
+                  GetComponent<GUITexture>().pixelInset = pixGT;
 
-                  Rect pixGT_1 = this.GetComponent<GUITexture>().pixelInset;
-                  pixGT_1.height = t2 * 2;
-                  this.GetComponent<GUITexture>().pixelInset = pixGT_1;
+                  Rect pixGT_1 = GetComponent<GUITexture>().pixelInset;
+                  pixGT_1.height = height * 2;
+                  GetComponent<GUITexture>().pixelInset = pixGT_1;
               }
 		  }
 
@@ -47,19 +47,19 @@ public class help_button : MonoBehaviour {
 		  if (Screen.width == 1920)
 		  {
 
-			  Rect pixGT = this.GetComponent<GUITexture>().pixelInset;
-			  pixGT.width = t * 1.69f;
-			  this.GetComponent<GUITexture>().pixelInset = pixGT;
+			  Rect pixGT = GetComponent<GUITexture>().pixelInset;
+			  pixGT.width = width * 1.69f;
+			  GetComponent<GUITexture>().pixelInset = pixGT;
 
-              Rect pixGT_1 = this.GetComponent<GUITexture>().pixelInset;
-              pixGT_1.height = t2 * 1.69f;
-              this.GetComponent<GUITexture>().pixelInset = pixGT_1;
+              Rect pixGT_1 = GetComponent<GUITexture>().pixelInset;
+              pixGT_1.height = height * 1.69f;
+              GetComponent<GUITexture>().pixelInset = pixGT_1;
 
 
 
 		  }
 
-        this.GetComponent<GUITexture>().texture = Icon;
+        GetComponent<GUITexture>().texture = Icon;
 
 	}
 
@@ -84,7 +84,7 @@ public class help_button : MonoBehaviour {
 	
 	
 	    if ( (Input.GetMouseButtonDown(0) && 
-		      this.GetComponent<GUITexture>().HitTest(Input.mousePosition)))
+		      GetComponent<GUITexture>().HitTest(Input.mousePosition)))
 	    {
 	        if(show_help == true){show_help = false;}else{show_help = true;}	     
 	    }
