@@ -4,32 +4,32 @@ public class Horizont_line : MonoBehaviour
 {
 	public void Awake()
 	{
-		this.posX = base.transform.position.x;
-		this.posZ = base.transform.position.z;
-		this.player = GameObject.Find("_HUD_line");
+		posX = transform.position.x;
+		posZ = transform.position.z;
+		hudLine = GameObject.Find("_HUD_line");
 	}
 
 	public void Update()
 	{
 		// Copies the _HUD_line's roll; it is skipped at exactly zero.
-		if (this.player.transform.eulerAngles.z != 0f)
+		if (hudLine.transform.eulerAngles.z != 0f)
 		{
-			Vector3 eulerAngles = base.transform.eulerAngles;
-			eulerAngles.z = this.player.transform.eulerAngles.z;
-			base.transform.eulerAngles = eulerAngles;
+			Vector3 eulerAngles = transform.eulerAngles;
+			eulerAngles.z = hudLine.transform.eulerAngles.z;
+			transform.eulerAngles = eulerAngles;
 		}
 		// Visibility follows the _HUD_line object's active state.
-		if (this.player.active)
+		if (hudLine.active)
 		{
-			base.GetComponent<Renderer>().enabled = true;
+			GetComponent<Renderer>().enabled = true;
 		}
 		else
 		{
-			base.GetComponent<Renderer>().enabled = false;
+			GetComponent<Renderer>().enabled = false;
 		}
 	}
 
-	private GameObject player;
+	private GameObject hudLine;
 
 	public float posX;
 
