@@ -19,8 +19,8 @@ public class Chinook_changeCam : MonoBehaviour
 	/// </summary>
 	public void Awake()
 	{
-		origPosition.transform.position = base.gameObject.transform.position;
-		base.gameObject.transform.position = Vector3.Lerp(base.gameObject.transform.position, origPosition.transform.position, Time.deltaTime * speed);
+		origPosition.transform.position = gameObject.transform.position;
+		gameObject.transform.position = Vector3.Lerp(gameObject.transform.position, origPosition.transform.position, Time.deltaTime * speed);
 	}
 
 	public void Update()
@@ -35,26 +35,26 @@ public class Chinook_changeCam : MonoBehaviour
 		// same point instead of toggling back.
 		if (!clicked)
 		{
-			base.transform.position = gun_cam_point.transform.position;
-			((MonoBehaviour)this).StartCoroutine(goForward());
+			transform.position = gun_cam_point.transform.position;
+			StartCoroutine(goForward());
 		}
 		else
 		{
-			base.transform.position = origPosition.transform.position;
-			((MonoBehaviour)this).StartCoroutine(goBackward());
+			transform.position = origPosition.transform.position;
+			StartCoroutine(goBackward());
 		}
 	}
 
 	public IEnumerator goForward()
 	{
-		yield return (object)new WaitForSeconds(0.1f);
+		yield return new WaitForSeconds(0.1f);
 		clicked = true;
 		yield return null;
 	}
 
 	public IEnumerator goBackward()
 	{
-		yield return (object)new WaitForSeconds(0.1f);
+		yield return new WaitForSeconds(0.1f);
 		clicked = false;
 		yield return null;
 	}
