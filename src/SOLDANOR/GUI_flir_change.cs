@@ -17,32 +17,32 @@ public class GUI_flir_change : MonoBehaviour
 		// Button size depends on screen width: 160x160 pixels above 2000 wide, otherwise 80x80.
 		if (Screen.width > 2000)
 		{
-			Rect pixelInset = base.GetComponent<GUITexture>().pixelInset;
+			Rect pixelInset = GetComponent<GUITexture>().pixelInset;
 			pixelInset.width = 160f;
-			base.GetComponent<GUITexture>().pixelInset = pixelInset;
-			Rect pixelInset2 = base.GetComponent<GUITexture>().pixelInset;
+			GetComponent<GUITexture>().pixelInset = pixelInset;
+			Rect pixelInset2 = GetComponent<GUITexture>().pixelInset;
 			pixelInset2.height = 160f;
-			base.GetComponent<GUITexture>().pixelInset = pixelInset2;
+			GetComponent<GUITexture>().pixelInset = pixelInset2;
 		}
 		else if (Screen.width == 1024)
 		{
-			Rect pixelInset3 = base.GetComponent<GUITexture>().pixelInset;
+			Rect pixelInset3 = GetComponent<GUITexture>().pixelInset;
 			pixelInset3.width = 80f;
-			base.GetComponent<GUITexture>().pixelInset = pixelInset3;
-			Rect pixelInset4 = base.GetComponent<GUITexture>().pixelInset;
+			GetComponent<GUITexture>().pixelInset = pixelInset3;
+			Rect pixelInset4 = GetComponent<GUITexture>().pixelInset;
 			pixelInset4.height = 80f;
-			base.GetComponent<GUITexture>().pixelInset = pixelInset4;
+			GetComponent<GUITexture>().pixelInset = pixelInset4;
 		}
 		else
 		{
-			Rect pixelInset5 = base.GetComponent<GUITexture>().pixelInset;
+			Rect pixelInset5 = GetComponent<GUITexture>().pixelInset;
 			pixelInset5.width = 80f;
-			base.GetComponent<GUITexture>().pixelInset = pixelInset5;
-			Rect pixelInset6 = base.GetComponent<GUITexture>().pixelInset;
+			GetComponent<GUITexture>().pixelInset = pixelInset5;
+			Rect pixelInset6 = GetComponent<GUITexture>().pixelInset;
 			pixelInset6.height = 80f;
-			base.GetComponent<GUITexture>().pixelInset = pixelInset6;
+			GetComponent<GUITexture>().pixelInset = pixelInset6;
 		}
-		base.GetComponent<GUITexture>().texture = tex;
+		GetComponent<GUITexture>().texture = tex;
 	}
 
 	public void Update()
@@ -51,24 +51,24 @@ public class GUI_flir_change : MonoBehaviour
 		// crashed.
 		if (Flir_script.inFlir && GearHatch.gearIsOn && !helicopter_script.crashedHelicopter)
 		{
-			((Behaviour)base.GetComponent<GUITexture>()).enabled = true;
+			GetComponent<GUITexture>().enabled = true;
 			// HitTest limits the press to the button's screen rectangle.
-			if (Input.GetMouseButtonDown(0) && ((GUIElement)base.GetComponent<GUITexture>()).HitTest(Input.mousePosition))
+			if (Input.GetMouseButtonDown(0) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
 			{
 				click = true;
-				((MonoBehaviour)this).StartCoroutine(Delay());
+				StartCoroutine(Delay());
 			}
 		}
 		else
 		{
-			((Behaviour)base.GetComponent<GUITexture>()).enabled = false;
+			GetComponent<GUITexture>().enabled = false;
 		}
 	}
 
 	public IEnumerator Delay()
 	{
 		// Clears click after 0.05 s so listeners see a short pulse rather than a held state.
-		yield return (object)new WaitForSeconds(0.05f);
+		yield return new WaitForSeconds(0.05f);
 		click = false;
 		yield return null;
 	}
