@@ -82,7 +82,7 @@ public class Cockpit_Look : MonoBehaviour
 		{
 			x = 0f;
 			y = 0f;
-			base.transform.localRotation = originalRotation;
+			transform.localRotation = originalRotation;
 			vycentrovat = false;
 		}
 		if (Flir_script.inCockpit || Flir_script.inFlir)
@@ -94,8 +94,7 @@ public class Cockpit_Look : MonoBehaviour
 					Calibrate();
 					calibrateFlir = false;
 				}
-				Touch[] touches = Input.touches;
-				foreach (Touch touch in touches)
+				foreach (Touch touch in Input.touches)
 				{
 					// Only one or two fingers count; with three or more, the touches are ignored.
 					if (Input.touchCount <= 0 || Input.touchCount >= 3)
@@ -109,7 +108,7 @@ public class Cockpit_Look : MonoBehaviour
 						// Active region: the middle three fifths of the width, above the bottom
 						// fifth. On a 1000x500 screen that is x between 200 and 800, with y above
 						// 100.
-						if (Input.GetTouch(1).position.x > (float)(Screen.width / 5) && Input.GetTouch(1).position.x < (float)(Screen.width - Screen.width / 5) && Input.GetTouch(1).position.y > (float)(Screen.height / 5))
+						if (Input.GetTouch(1).position.x > Screen.width / 5 && Input.GetTouch(1).position.x < Screen.width - Screen.width / 5 && Input.GetTouch(1).position.y > Screen.height / 5)
 						{
 							// A 50-pixel drag adds 5 degrees of yaw; x and y are cumulative
 							// offsets from originalRotation.
@@ -130,7 +129,7 @@ public class Cockpit_Look : MonoBehaviour
 							moving = false;
 						}
 					}
-					else if (touch.position.x > (float)(Screen.width / 5) && touch.position.x < (float)(Screen.width - Screen.width / 5) && touch.position.y > (float)(Screen.height / 5))
+					else if (touch.position.x > Screen.width / 5 && touch.position.x < Screen.width - Screen.width / 5 && touch.position.y > Screen.height / 5)
 					{
 						x += Input.GetTouch(0).deltaPosition.x / 10f;
 						y += Input.GetTouch(0).deltaPosition.y / 10f;
@@ -146,16 +145,16 @@ public class Cockpit_Look : MonoBehaviour
 					{
 						moving = false;
 					}
-					Quaternion quaternion = Quaternion.AngleAxis(x, Vector3.up);
-					Quaternion quaternion2 = Quaternion.AngleAxis(y, Vector3.left);
+					Quaternion xQuaternion = Quaternion.AngleAxis(x, Vector3.up);
+					Quaternion yQuaternion = Quaternion.AngleAxis(y, Vector3.left);
 					// Yaw is applied before pitch, relative to the rotation captured in Start.
-					base.transform.localRotation = originalRotation * quaternion * quaternion2;
+					transform.localRotation = originalRotation * xQuaternion * yQuaternion;
 					break;
 				}
 			}
 		}
 		// A second tap within 0.5 s of the first in the look region requests a recentre.
-		if (Input.GetMouseButtonDown(0) && Input.mousePosition.x > (float)(Screen.width / 5) && Input.mousePosition.x < (float)(Screen.width - Screen.width / 5) && Input.mousePosition.y > (float)(Screen.height / 5))
+		if (Input.GetMouseButtonDown(0) && Input.mousePosition.x > Screen.width / 5 && Input.mousePosition.x < Screen.width - Screen.width / 5 && Input.mousePosition.y > Screen.height / 5)
 		{
 			if (ButtonCooler > 0f && ButtonCount == 1)
 			{
@@ -180,14 +179,14 @@ public class Cockpit_Look : MonoBehaviour
 
 	public void Start()
 	{
-		myCamPos = base.transform.position;
-		if (base.GetComponent<Rigidbody>() != null)
+		myCamPos = transform.position;
+		if (GetComponent<Rigidbody>() != null)
 		{
-			base.GetComponent<Rigidbody>().freezeRotation = true;
+			GetComponent<Rigidbody>().freezeRotation = true;
 		}
 		// originalRotation is captured here, after Awake, and is the reference for every look
 		// rotation.
-		originalRotation = base.transform.localRotation;
+		originalRotation = transform.localRotation;
 	}
 
 	/// <summary>
@@ -211,7 +210,7 @@ public class Cockpit_Look : MonoBehaviour
 	/// </summary>
 	public void Calibrate()
 	{
-		base.transform.position = myCamPos;
+		transform.position = myCamPos;
 		rotationX = 0f;
 		rotationY = 0f;
 	}

@@ -68,7 +68,7 @@ public class Cockpit_Look_HUD : MonoBehaviour
 		{
 			x = 0f;
 			y = 0f;
-			base.transform.localRotation = originalRotation;
+			transform.localRotation = originalRotation;
 			doKokpitu = false;
 		}
 		if (Pause_script.pauseValue)
@@ -80,14 +80,13 @@ public class Cockpit_Look_HUD : MonoBehaviour
 			Calibrate();
 			calibrateFlir = false;
 		}
-		Touch[] touches = Input.touches;
-		foreach (Touch touch in touches)
+		foreach (Touch touch in Input.touches)
 		{
 			// Only single-finger drags turn this view. Rotation is applied on every move, even
 			// outside the look region.
 			if (Input.touchCount > 0 && Input.touchCount < 2 && Input.GetTouch(0).phase == TouchPhase.Moved)
 			{
-				if (touch.position.x > (float)(Screen.width / 5) && touch.position.x < (float)(Screen.width - Screen.width / 5) && touch.position.y > (float)(Screen.height / 5))
+				if (touch.position.x > Screen.width / 5 && touch.position.x < Screen.width - Screen.width / 5 && touch.position.y > Screen.height / 5)
 				{
 					x += Input.GetTouch(0).deltaPosition.x / 10f;
 					y += Input.GetTouch(0).deltaPosition.y / 10f;
@@ -98,21 +97,21 @@ public class Cockpit_Look_HUD : MonoBehaviour
 					rotationX = ClampAngle(rotationX, minimumX, maximumX);
 					rotationY = ClampAngle(rotationY, minimumY, maximumY);
 				}
-				Quaternion quaternion = Quaternion.AngleAxis(x, Vector3.up);
-				Quaternion quaternion2 = Quaternion.AngleAxis(y, Vector3.left);
-				base.transform.localRotation = originalRotation * quaternion * quaternion2;
+				Quaternion xQuaternion = Quaternion.AngleAxis(x, Vector3.up);
+				Quaternion yQuaternion = Quaternion.AngleAxis(y, Vector3.left);
+				transform.localRotation = originalRotation * xQuaternion * yQuaternion;
 			}
 		}
 	}
 
 	public void Start()
 	{
-		myCamPos = base.transform.position;
-		if (base.GetComponent<Rigidbody>() != null)
+		myCamPos = transform.position;
+		if (GetComponent<Rigidbody>() != null)
 		{
-			base.GetComponent<Rigidbody>().freezeRotation = true;
+			GetComponent<Rigidbody>().freezeRotation = true;
 		}
-		originalRotation = base.transform.localRotation;
+		originalRotation = transform.localRotation;
 	}
 
 	/// <summary>
@@ -134,7 +133,7 @@ public class Cockpit_Look_HUD : MonoBehaviour
 
 	public void Calibrate()
 	{
-		base.transform.position = myCamPos;
+		transform.position = myCamPos;
 		rotationX = 0f;
 		rotationY = 0f;
 	}
