@@ -81,12 +81,12 @@ namespace SOLDANOR
             fYz = fY * fXz / fX;
             // The alarm spawns only on an exact float match of 20 or 10, and only once per scene
             // because bingo stays true.
-            if (Dashboard_Gauges_Script.fYz == 20f || Dashboard_Gauges_Script.fYz == 10f)
+            if (fYz == 20f || fYz == 10f)
             {
-                if (!Dashboard_Gauges_Script.bingo)
+                if (!bingo)
                 {
-                    Instantiate(this.bingo_prefab);
-                    Dashboard_Gauges_Script.bingo = true;
+                    Instantiate(bingo_prefab);
+                    bingo = true;
                 }
             }
             useGUILayout = false;
