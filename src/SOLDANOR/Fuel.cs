@@ -49,7 +49,7 @@ namespace SOLDANOR
             {
                 // rozdil becomes the amount burned so far, and timeLeft is brought back to
                 // gameLength, the full tank.
-                rozdil = (int)(Fuel.gameLength - timeLeft);
+                rozdil = (int)(gameLength - timeLeft);
                 timeLeft = rozdil + timeLeft;
 
                 emptyFuel = false;
@@ -139,8 +139,7 @@ namespace SOLDANOR
                 }
                 else
                 {
-                    int timeLeftInt = 0;
-                    timeLeftInt = (int)timeLeft + 1;
+                    int timeLeftInt = (int)timeLeft + 1;
                     timeLeft = timeLeftInt;
                 }
             }
@@ -223,7 +222,7 @@ namespace SOLDANOR
 
             if (timeLeftIntGui > 59)
             {
-                minutes = minutes + ((int)timeLeftIntGui / 60) + " ";
+                minutes = minutes + (timeLeftIntGui / 60) + " ";
             }
 
             if (timeLeftIntGui >= 0)
