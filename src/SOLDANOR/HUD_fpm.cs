@@ -11,16 +11,16 @@ namespace SOLDANOR
 			{
 				if (!helicopter_script.crashedHelicopter)
 				{
-					base.GetComponent<GUITexture>().enabled = true;
+					GetComponent<GUITexture>().enabled = true;
 				}
 				else
 				{
-					base.GetComponent<GUITexture>().enabled = false;
+					GetComponent<GUITexture>().enabled = false;
 				}
 			}
 			else
 			{
-				base.GetComponent<GUITexture>().enabled = false;
+				GetComponent<GUITexture>().enabled = false;
 			}
 		}
 	}

@@ -7,7 +7,7 @@ namespace SOLDANOR
 		public void Awake()
 		{
 			helicopter_script.crashedHelicopter = false;
-			base.GetComponent<Renderer>().enabled = true;
+			GetComponent<Renderer>().enabled = true;
 		}
 
 		public void Update()
@@ -16,23 +16,23 @@ namespace SOLDANOR
 			{
 				if (!helicopter_script.crashedHelicopter)
 				{
-					base.GetComponent<Renderer>().enabled = true;
+					GetComponent<Renderer>().enabled = true;
 					// The line takes the player's roll, opposite-signed.
-					if (this.player.transform.eulerAngles.z != 0f)
+					if (player.transform.eulerAngles.z != 0f)
 					{
-						Vector3 eulerAngles = base.transform.eulerAngles;
-						eulerAngles.z = -this.player.transform.eulerAngles.z;
-						base.transform.eulerAngles = eulerAngles;
+						Vector3 eulerAngles = transform.eulerAngles;
+						eulerAngles.z = -player.transform.eulerAngles.z;
+						transform.eulerAngles = eulerAngles;
 					}
 				}
 				else
 				{
-					base.GetComponent<Renderer>().enabled = false;
+					GetComponent<Renderer>().enabled = false;
 				}
 			}
 			else
 			{
-				base.GetComponent<Renderer>().enabled = false;
+				GetComponent<Renderer>().enabled = false;
 			}
 		}
 
