@@ -8,13 +8,12 @@ namespace SOLDANOR
 		{
 			if (Flir_script.inCockpit)
 			{
-				base.GetComponent<GUIText>().enabled = true;
+				GetComponent<GUIText>().enabled = true;
 				// Shows the altitude integer as plain text, in the cockpit only.
-				string text = string.Empty + Dashboard_Gauges_Script.vyskaInt;
-				base.GetComponent<GUIText>().text = text;
+				GetComponent<GUIText>().text = string.Empty + Dashboard_Gauges_Script.vyskaInt;
 				return;
 			}
-			base.GetComponent<GUIText>().enabled = false;
+			GetComponent<GUIText>().enabled = false;
 		}
 	}
 }
