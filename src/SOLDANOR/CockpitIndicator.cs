@@ -29,13 +29,11 @@ namespace SOLDANOR
 					if( HUD_color.hudColor == 3 ) GetComponent<Renderer>().material.color = Color.yellow;
 
                     
-					Quaternion cachedRotation = Quaternion.identity;
-					
 					// Only roll is copied. At exactly zero roll the marker keeps its last angle.
 					if (player.transform.eulerAngles.z != 0){
-						Vector3 yaw = transform.eulerAngles;
-						yaw.z = player.transform.eulerAngles.z*1;
-						transform.eulerAngles = yaw;
+						Vector3 eulerAngles = transform.eulerAngles;
+						eulerAngles.z = player.transform.eulerAngles.z*1;
+						transform.eulerAngles = eulerAngles;
 					}
                         
 				}  else {
