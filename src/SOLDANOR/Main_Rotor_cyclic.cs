@@ -30,12 +30,12 @@ namespace SOLDANOR {
 			// The disc tilts only while rotor speed is above 0.15. LerpAngle handles the wrap at
 			// 360 and moves 10% toward the target each frame.
 			if(helicopter_script.rotor_Velocity >  0.15f){
-				Vector3 pos = transform.localEulerAngles;
+				Vector3 angles = transform.localEulerAngles;
 				
-				pos.x = Mathf.LerpAngle (transform.localEulerAngles.x, valX, smoothTime);
-				pos.z = Mathf.LerpAngle (transform.localEulerAngles.z, -valZ, smoothTime);
+				angles.x = Mathf.LerpAngle (transform.localEulerAngles.x, valX, smoothTime);
+				angles.z = Mathf.LerpAngle (transform.localEulerAngles.z, -valZ, smoothTime);
 				
-				transform.localEulerAngles = pos;
+				transform.localEulerAngles = angles;
 			}
 		}
 	}
