@@ -24,11 +24,11 @@ namespace SOLDANOR
 					normRot = normRot % 360;
 				}
 				
-				Vector3 temp = transform.localEulerAngles;
+				Vector3 angles = transform.localEulerAngles;
 				// Dividing by 6 turns the strip one sixth as far as the camera. The example above
 				// gives (90-180)/6 = -15.
-				temp.y = (normRot-180)/6;
-					transform.localEulerAngles = temp;
+				angles.y = (normRot-180)/6;
+					transform.localEulerAngles = angles;
 				GetComponent<Renderer>().enabled = true;
 				GetComponent<Renderer>().material.mainTexture = flirTex;
 				GetComponent<Renderer>().material.color = Color.white;
