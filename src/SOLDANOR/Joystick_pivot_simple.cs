@@ -47,8 +47,6 @@ namespace SOLDANOR
 
             transform.localRotation = originalRotation * xQuaternion * yQuaternion;
 
-            Vector3 tilt = Input.acceleration;
-
             // While the game is paused, only the first rotation assignment applies.
             if (!Pause_script.pauseValue)
             {
