@@ -96,7 +96,7 @@ namespace SOLDANOR
 		FlirCamera.GetComponent<Camera>().enabled = false;
 		CockpitCamera.GetComponent<Camera>().enabled = false;
 		
-		TextCamera = GameObject.Find("Text_camera") as GameObject;
+		TextCamera = GameObject.Find("Text_camera");
 		
 		if (PlayerPrefs.GetString("vehicle") == "ka50")
 		{
