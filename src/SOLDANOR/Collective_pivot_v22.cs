@@ -10,7 +10,7 @@ public class Collective_pivot_v22 : MonoBehaviour {
     void Start () {
         // Adding half the lever makes the first target equal the current z. For z 1 and lever 0.4:
         // 1.2 - 0.2 = 1.
-        defaultPos = transform.localPosition.z + ((Paka_rotor.hodnota / 2));      
+        defaultPos = transform.localPosition.z + (Paka_rotor.hodnota / 2);      
     }
 	
 	void Update () {
