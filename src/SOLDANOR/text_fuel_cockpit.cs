@@ -10,14 +10,14 @@ namespace SOLDANOR
 		private void Start()
 		{
 			// Any TextMesh assigned in the inspector is replaced by the one on this object.
-			this.Text = base.gameObject.GetComponent<TextMesh>();
+			Text = gameObject.GetComponent<TextMesh>();
 		}
 
 		
 		private void Update()
 		{
-			text_fuel_cockpit.fuel = "FUEL:  " + Mathf.Round(Dashboard_Gauges_Script.fYz).ToString() + " %";
-			this.Text.text = text_fuel_cockpit.fuel;
+			fuel = "FUEL:  " + Mathf.Round(Dashboard_Gauges_Script.fYz).ToString() + " %";
+			Text.text = fuel;
 		}
 
 		

@@ -9,15 +9,15 @@ namespace SOLDANOR
 	{
 		private void Start()
 		{
-			this.Text = base.gameObject.GetComponent<TextMesh>();
+			Text = gameObject.GetComponent<TextMesh>();
 		}
 
 		
 		private void Update()
 		{
 			// The "GUN: " label is used here just as on the screen readout.
-			text_gun_cockpit.gunCount = "GUN: " + apache_gun.bullet_amount;
-			this.Text.text = text_gun_cockpit.gunCount;
+			gunCount = "GUN: " + apache_gun.bullet_amount;
+			Text.text = gunCount;
 		}
 
 		

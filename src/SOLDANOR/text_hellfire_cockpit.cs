@@ -9,15 +9,15 @@ namespace SOLDANOR
 	{
 		private void Start()
 		{
-			this.Text = base.gameObject.GetComponent<TextMesh>();
+			Text = gameObject.GetComponent<TextMesh>();
 		}
 
 		
 		private void Update()
 		{
 			// The value comes from the same counter the screen readout uses.
-			text_hellfire_cockpit.hellCount = "HELL: " + Create_missile.helfire_number;
-			this.Text.text = text_hellfire_cockpit.hellCount;
+			hellCount = "HELL: " + Create_missile.helfire_number;
+			Text.text = hellCount;
 		}
 
 		

@@ -9,14 +9,14 @@ namespace SOLDANOR
 	{
 		private void Start()
 		{
-			this.Text = base.gameObject.GetComponent<TextMesh>();
+			Text = gameObject.GetComponent<TextMesh>();
 		}
 
 		
 		private void Update()
 		{
-			text_laser_cockpit.hellCount = Homing_artillery.cas.ToString("F1");
-			this.Text.text = text_laser_cockpit.hellCount;
+			hellCount = Homing_artillery.cas.ToString("F1");
+			Text.text = hellCount;
 		}
 
 		

@@ -9,14 +9,14 @@ namespace SOLDANOR
 	{
 		private void Start()
 		{
-			this.Text = base.gameObject.GetComponent<TextMesh>();
+			Text = gameObject.GetComponent<TextMesh>();
 		}
 
 		
 		private void Update()
 		{
-			text_rockets_cockpit.rocketCount = "ROCK: " + apache_rockets.bullet_amount;
-			this.Text.text = text_rockets_cockpit.rocketCount;
+			rocketCount = "ROCK: " + apache_rockets.bullet_amount;
+			Text.text = rocketCount;
 		}
 
 		

@@ -9,7 +9,7 @@ namespace SOLDANOR
 	{
 		private void Start()
 		{
-			this.Text = base.gameObject.GetComponent<TextMesh>();
+			Text = gameObject.GetComponent<TextMesh>();
 		}
 
 		private void Update()
@@ -18,12 +18,12 @@ namespace SOLDANOR
 			if (Flir_script.Apache || Flir_script.ka50)
 			{
 				// Uses the same 2.532 divisor as the screen readout, so the two agree.
-				text_rychlost_cockpit.rychlost = string.Empty + Mathf.Round(Dashboard_Gauges_Script.rychlostInt / 2.532f);
-				this.Text.text = text_rychlost_cockpit.rychlost;
+				rychlost = string.Empty + Mathf.Round(Dashboard_Gauges_Script.rychlostInt / 2.532f);
+				Text.text = rychlost;
 				return;
 			}
-			text_rychlost_cockpit.rychlost = "SPD: " + Mathf.Round(Dashboard_Gauges_Script.rychlostInt / 2.532f) + " kts";
-			this.Text.text = text_rychlost_cockpit.rychlost;
+			rychlost = "SPD: " + Mathf.Round(Dashboard_Gauges_Script.rychlostInt / 2.532f) + " kts";
+			Text.text = rychlost;
 		}
 
 		

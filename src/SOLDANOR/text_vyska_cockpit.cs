@@ -19,12 +19,12 @@ public class text_vyska_cockpit : MonoBehaviour {
 			// and "ft".
 			if(Flir_script.Apache || Flir_script.ka50 )
 			{
-				vyska =( string.Empty + (Dashboard_Gauges_Script.vyskaInt));
+				vyska = string.Empty + Dashboard_Gauges_Script.vyskaInt;
 				Text.text = vyska;
 			}
 			else 
 			{		
-				vyska = "ALT: "+(Dashboard_Gauges_Script.vyskaInt) + " ft";	
+				vyska = "ALT: "+Dashboard_Gauges_Script.vyskaInt + " ft";	
 				Text.text = vyska;
 			}
 		}
