@@ -12,19 +12,19 @@ namespace SOLDANOR
 		{
 			if (!Pause_script.pauseValue)
 			{
-				if (this.fuelText.gameObject != null)
+				if (fuelText.gameObject != null)
 				{
-					this.fuelText.gameObject.active = true;
+					fuelText.gameObject.active = true;
 					// The gauge value is rounded to a whole percent, e.g. 47.6 shows as "FUEL:
 					// 48%".
-					Text_fuel.fuel = Mathf.Round(Dashboard_Gauges_Script.fYz);
-					this.fuelText.text = "FUEL: " + Text_fuel.fuel + "%";
+					fuel = Mathf.Round(Dashboard_Gauges_Script.fYz);
+					fuelText.text = "FUEL: " + fuel + "%";
 					return;
 				}
 			}
-			else if (this.fuelText.gameObject != null)
+			else if (fuelText.gameObject != null)
 			{
-				this.fuelText.gameObject.active = false;
+				fuelText.gameObject.active = false;
 			}
 		}
 

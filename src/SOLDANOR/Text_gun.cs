@@ -12,14 +12,14 @@ namespace SOLDANOR
 		{
 			if (!Pause_script.pauseValue)
 			{
-				this.gunText.gameObject.active = true;
+				gunText.gameObject.active = true;
 				// The shared static is updated only while unpaused, so it holds the last unpaused
 				// value during a pause.
-				Text_gun.gunCount = apache_gun.bullet_amount;
-				this.gunText.text = "GUN: " + Text_gun.gunCount;
+				gunCount = apache_gun.bullet_amount;
+				gunText.text = "GUN: " + gunCount;
 				return;
 			}
-			this.gunText.gameObject.active = false;
+			gunText.gameObject.active = false;
 		}
 
 		

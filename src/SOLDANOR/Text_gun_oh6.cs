@@ -12,13 +12,13 @@ namespace SOLDANOR
 		{
 			if (!Pause_script.pauseValue)
 			{
-				this.gunText.gameObject.active = true;
+				gunText.gameObject.active = true;
 				// The count is copied into the shared static before it is formatted.
-				Text_gun_oh6.gunCount = oh6_gun.bullet_amount;
-				this.gunText.text = "GUN: " + Text_gun_oh6.gunCount;
+				gunCount = oh6_gun.bullet_amount;
+				gunText.text = "GUN: " + gunCount;
 				return;
 			}
-			this.gunText.gameObject.active = false;
+			gunText.gameObject.active = false;
 		}
 
 		

@@ -12,21 +12,21 @@ namespace SOLDANOR
 		{
 			if (!Pause_script.pauseValue)
 			{
-				this.gunText.gameObject.active = true;
+				gunText.gameObject.active = true;
 				// When the flag is false the count falls back to uh60_gun.
 				if (MouseLook.hh60)
 				{
-					Text_gun_uh60.gunCount = hh60_gun.bullet_amount;
-					this.gunText.text = "GUN: " + Text_gun_uh60.gunCount;
+					gunCount = hh60_gun.bullet_amount;
+					gunText.text = "GUN: " + gunCount;
 					return;
 				}
-				Text_gun_uh60.gunCount = uh60_gun.bullet_amount;
-				this.gunText.text = "GUN: " + Text_gun_uh60.gunCount;
+				gunCount = uh60_gun.bullet_amount;
+				gunText.text = "GUN: " + gunCount;
 				return;
 			}
 			else
 			{
-				this.gunText.gameObject.active = false;
+				gunText.gameObject.active = false;
 			}
 		}
 

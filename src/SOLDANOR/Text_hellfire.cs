@@ -16,10 +16,10 @@ namespace SOLDANOR
 			if (PlayerPrefs.GetString("vehicle") == "apache" || PlayerPrefs.GetString("vehicle") == "kiowa" || PlayerPrefs.GetString("vehicle") == "cobra")
 			{
 				// The flag is static, so the last instance to wake sets it for all instances.
-				Text_hellfire.apache = true;
+				apache = true;
 				return;
 			}
-			Text_hellfire.apache = false;
+			apache = false;
 		}
 
 		
@@ -27,20 +27,20 @@ namespace SOLDANOR
 		{
 			if (!Pause_script.pauseValue)
 			{
-				this.hellText.gameObject.active = true;
-				if (Text_hellfire.apache)
+				hellText.gameObject.active = true;
+				if (apache)
 				{
-					Text_hellfire.hellCount = Create_missile.helfire_number;
-					this.hellText.text = "HELLFIRE: " + Text_hellfire.hellCount;
+					hellCount = Create_missile.helfire_number;
+					hellText.text = "HELLFIRE: " + hellCount;
 					return;
 				}
-				Text_hellfire.hellCount = Create_missile.helfire_number;
-				this.hellText.text = "MISSILE: " + Text_hellfire.hellCount;
+				hellCount = Create_missile.helfire_number;
+				hellText.text = "MISSILE: " + hellCount;
 				return;
 			}
 			else
 			{
-				this.hellText.gameObject.active = false;
+				hellText.gameObject.active = false;
 			}
 		}
 

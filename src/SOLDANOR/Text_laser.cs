@@ -13,13 +13,13 @@ namespace SOLDANOR
 		{
 			if (!Pause_script.pauseValue && Flir_script.inFlir && !helicopter_script.crashedHelicopter && Create_missile_artillery.justFired)
 			{
-				this.hellText.gameObject.active = true;
-				Text_laser.hellCount = Homing_artillery.cas;
+				hellText.gameObject.active = true;
+				hellCount = Homing_artillery.cas;
 				// "F1" gives one decimal, e.g. 3.25 shows as "3.3" or "3.2" depending on rounding.
-				this.hellText.text = Text_laser.hellCount.ToString("F1");
+				hellText.text = hellCount.ToString("F1");
 				return;
 			}
-			this.hellText.gameObject.active = false;
+			hellText.gameObject.active = false;
 		}
 
 		

@@ -14,10 +14,10 @@ namespace SOLDANOR
 			// instance rather than being static.
 			if (PlayerPrefs.GetString("vehicle") == "apache" || PlayerPrefs.GetString("vehicle") == "kiowa")
 			{
-				this.apache = true;
+				apache = true;
 				return;
 			}
-			this.apache = false;
+			apache = false;
 		}
 
 		
@@ -25,20 +25,20 @@ namespace SOLDANOR
 		{
 			if (!Pause_script.pauseValue)
 			{
-				this.rocketText.gameObject.active = true;
-				if (this.apache)
+				rocketText.gameObject.active = true;
+				if (apache)
 				{
-					Text_rockets.rocketsCount = apache_rockets.bullet_amount;
-					this.rocketText.text = "HYDRA: " + Text_rockets.rocketsCount;
+					rocketsCount = apache_rockets.bullet_amount;
+					rocketText.text = "HYDRA: " + rocketsCount;
 					return;
 				}
-				Text_rockets.rocketsCount = apache_rockets.bullet_amount;
-				this.rocketText.text = "ROCKET: " + Text_rockets.rocketsCount;
+				rocketsCount = apache_rockets.bullet_amount;
+				rocketText.text = "ROCKET: " + rocketsCount;
 				return;
 			}
 			else
 			{
-				this.rocketText.gameObject.active = false;
+				rocketText.gameObject.active = false;
 			}
 		}
 

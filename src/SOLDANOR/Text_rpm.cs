@@ -15,21 +15,21 @@ namespace SOLDANOR
 				{
 					// This assigns a fixed size rather than scaling it, so repeating it every
 					// frame gives the same result.
-					base.GetComponent<TextMesh>().characterSize = 1.5f;
+					GetComponent<TextMesh>().characterSize = 1.5f;
 				}
 				if (!helicopter_script.crashedHelicopter)
 				{
-					base.GetComponent<Renderer>().enabled = true;
-					Text_rpm.rpms = "RPM:  " + Dashboard_Gauges_Script.rpmInt + " %";
-					this.Text.text = Text_rpm.rpms;
+					GetComponent<Renderer>().enabled = true;
+					rpms = "RPM:  " + Dashboard_Gauges_Script.rpmInt + " %";
+					Text.text = rpms;
 					return;
 				}
-				base.GetComponent<Renderer>().enabled = false;
+				GetComponent<Renderer>().enabled = false;
 				return;
 			}
 			else
 			{
-				base.GetComponent<Renderer>().enabled = false;
+				GetComponent<Renderer>().enabled = false;
 			}
 		}
 

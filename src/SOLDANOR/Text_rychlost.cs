@@ -12,19 +12,19 @@ namespace SOLDANOR
 		{
 			if (!Pause_script.pauseValue)
 			{
-				if (this.rychlostText.gameObject != null)
+				if (rychlostText.gameObject != null)
 				{
-					this.rychlostText.gameObject.active = true;
+					rychlostText.gameObject.active = true;
 					// The gauge value is divided by 2.532 and rounded, e.g. 253.2 shows as 100
 					// kts.
-					Text_rychlost.rychlost = Mathf.Round(Dashboard_Gauges_Script.rychlostInt / 2.532f);
-					this.rychlostText.text = "SPD: " + Text_rychlost.rychlost + " kts";
+					rychlost = Mathf.Round(Dashboard_Gauges_Script.rychlostInt / 2.532f);
+					rychlostText.text = "SPD: " + rychlost + " kts";
 					return;
 				}
 			}
-			else if (this.rychlostText.gameObject != null)
+			else if (rychlostText.gameObject != null)
 			{
-				this.rychlostText.gameObject.active = false;
+				rychlostText.gameObject.active = false;
 			}
 		}
 

@@ -66,12 +66,12 @@ namespace SOLDANOR
 					if(Flir_script.Apache )
 				{
 					// For example, rychlostInt 506 gives 506 / 2.532 ≈ 199.8, which rounds to 200.
-					rychlost = (string.Empty + (Mathf.Round(Dashboard_Gauges_Script.rychlostInt/2.532f)));
+					rychlost = string.Empty + Mathf.Round(Dashboard_Gauges_Script.rychlostInt/2.532f);
 					Text.text = rychlost;
 				}
 				else 
 				{		
-					rychlost = "SPD: "+(Mathf.Round(Dashboard_Gauges_Script.rychlostInt/2.532f)) + " kts";	
+					rychlost = "SPD: "+Mathf.Round(Dashboard_Gauges_Script.rychlostInt/2.532f) + " kts";	
 					Text.text = rychlost;
 				}
 				}
@@ -87,7 +87,7 @@ namespace SOLDANOR
 				// a crash.
 				GetComponent<Renderer>().material.color = new Color ( 0, 1f, 0, 2f );
 
-				rychlost = "SPD: "+(Mathf.Round(Dashboard_Gauges_Script.rychlostInt/2.532f)) + " kts";
+				rychlost = "SPD: "+Mathf.Round(Dashboard_Gauges_Script.rychlostInt/2.532f) + " kts";
 				Text.text = rychlost;
 				GetComponent<Renderer>().enabled = true;
 				if ( Screen.width == 1920 )

@@ -28,7 +28,7 @@ namespace SOLDANOR
 					panel.active = true;
 				vyskaText.gameObject.active = true;	
 				vyska = Dashboard_Gauges_Script.vyskaInt;
-				vyskaText.text = "ALT: "+(vyska)+" ft";	
+				vyskaText.text = "ALT: "+vyska+" ft";	
 
 				}
 			}
