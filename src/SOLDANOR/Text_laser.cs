@@ -14,9 +14,9 @@ namespace SOLDANOR
 			if (!Pause_script.pauseValue && Flir_script.inFlir && !helicopter_script.crashedHelicopter && Create_missile_artillery.justFired)
 			{
 				hellText.gameObject.active = true;
-				hellCount = Homing_artillery.cas;
+				laserTime = Homing_artillery.cas;
 				// "F1" gives one decimal, e.g. 3.25 shows as "3.3" or "3.2" depending on rounding.
-				hellText.text = hellCount.ToString("F1");
+				hellText.text = laserTime.ToString("F1");
 				return;
 			}
 			hellText.gameObject.active = false;
@@ -26,6 +26,6 @@ namespace SOLDANOR
 		public Text hellText;
 
 		
-		public static float hellCount;
+		public static float laserTime;
 	}
 }

@@ -41,8 +41,8 @@ namespace SOLDANOR
 				GetComponent<Renderer>().enabled = true;
 				// Alpha 2 lies above the 0–1 colour range.
 				GetComponent<Renderer>().material.color = new Color(0f, 1f, 0f, 2f);
-				gunCount = "Rockets: " + apache_rockets.bullet_amount;
-				Text.text = gunCount;
+				rocketCount = "Rockets: " + apache_rockets.bullet_amount;
+				Text.text = rocketCount;
 				return;
 			}
 			GetComponent<Renderer>().enabled = false;
@@ -52,6 +52,6 @@ namespace SOLDANOR
 		public TextMesh Text;
 
 		
-		public static string gunCount;
+		public static string rocketCount;
 	}
 }

@@ -15,14 +15,14 @@ namespace SOLDANOR
 		
 		private void Update()
 		{
-			hellCount = Homing_artillery.cas.ToString("F1");
-			Text.text = hellCount;
+			laserTime = Homing_artillery.cas.ToString("F1");
+			Text.text = laserTime;
 		}
 
 		
 		public TextMesh Text;
 
 		
-		public static string hellCount;
+		public static string laserTime;
 	}
 }
