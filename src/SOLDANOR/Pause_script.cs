@@ -19,7 +19,7 @@ public class Pause_script : MonoBehaviour
 	public void Awake()
 	{
 		pauseValue = false;
-		((Behaviour)(Image)((Component)this).GetComponent("Image")).enabled = false;
+		((Image)GetComponent("Image")).enabled = false;
 	}
 
 	public void Pause_BTN()
@@ -34,14 +34,14 @@ public class Pause_script : MonoBehaviour
 			// Zero timeScale stops WaitForSeconds coroutines and scaled timers until resume.
 			Time.timeScale = 0f;
 			AudioListener.pause = true;
-			((Behaviour)(Image)((Component)this).GetComponent("Image")).enabled = true;
-			((Component)this).GetComponent<Image>().sprite = guiResume;
+			((Image)GetComponent("Image")).enabled = true;
+			GetComponent<Image>().sprite = guiResume;
 		}
 		else
 		{
 			Time.timeScale = 1f;
 			AudioListener.pause = false;
-			((Behaviour)(Image)((Component)this).GetComponent("Image")).enabled = false;
+			((Image)GetComponent("Image")).enabled = false;
 		}
 	}
 
