@@ -16,36 +16,36 @@ public class PauseMenu_banner : MonoBehaviour {
 		pauseValue = false;
 		
 		// Fixed pixel layout: 512 square at x 480 on large screens, else 256 at x 240.
-		if ((Screen.width) > 2000)
+		if (Screen.width > 2000)
 		{
 		
-		Rect rpox = this.GetComponent<GUITexture>().pixelInset;
+		Rect rpox = GetComponent<GUITexture>().pixelInset;
 		rpox.x = 480;
-		this.GetComponent<GUITexture>().pixelInset = rpox;
-		Rect rpoy = this.GetComponent<GUITexture>().pixelInset;
+		GetComponent<GUITexture>().pixelInset = rpox;
+		Rect rpoy = GetComponent<GUITexture>().pixelInset;
 		rpoy.y = 0;
-		this.GetComponent<GUITexture>().pixelInset = rpoy;
-		Rect rsx = this.GetComponent<GUITexture>().pixelInset;
+		GetComponent<GUITexture>().pixelInset = rpoy;
+		Rect rsx = GetComponent<GUITexture>().pixelInset;
 		rsx.width = 512;
-		this.GetComponent<GUITexture>().pixelInset = rsx;
-		Rect rsy = this.GetComponent<GUITexture>().pixelInset;
+		GetComponent<GUITexture>().pixelInset = rsx;
+		Rect rsy = GetComponent<GUITexture>().pixelInset;
 		rsy.height = 512;
-		this.GetComponent<GUITexture>().pixelInset = rsy;
+		GetComponent<GUITexture>().pixelInset = rsy;
 		}
 		else
 		{
-		Rect rpox = this.GetComponent<GUITexture>().pixelInset;
+		Rect rpox = GetComponent<GUITexture>().pixelInset;
 		rpox.x = 240;
-		this.GetComponent<GUITexture>().pixelInset = rpox;
-		Rect rpoy = this.GetComponent<GUITexture>().pixelInset;
+		GetComponent<GUITexture>().pixelInset = rpox;
+		Rect rpoy = GetComponent<GUITexture>().pixelInset;
 		rpoy.y = 0;
-		this.GetComponent<GUITexture>().pixelInset = rpoy;
-		Rect rsx = this.GetComponent<GUITexture>().pixelInset;
+		GetComponent<GUITexture>().pixelInset = rpoy;
+		Rect rsx = GetComponent<GUITexture>().pixelInset;
 		rsx.width = 256;
-		this.GetComponent<GUITexture>().pixelInset = rsx;
-		Rect rsy = this.GetComponent<GUITexture>().pixelInset;
+		GetComponent<GUITexture>().pixelInset = rsx;
+		Rect rsy = GetComponent<GUITexture>().pixelInset;
 		rsy.height = 256;
-		this.GetComponent<GUITexture>().pixelInset = rsy;
+		GetComponent<GUITexture>().pixelInset = rsy;
 		}
 	}
 	

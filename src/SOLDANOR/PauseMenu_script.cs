@@ -15,18 +15,18 @@ public class PauseMenu_script : MonoBehaviour {
 		pauseValue = false;
 		
 		// A width of 2732 is already above 2000, so listing it again changes nothing.
-		if ((Screen.width) > 2000 || (Screen.width) == 1920 || (Screen.width) == 1334  || (Screen.width) == 2732)
+		if (Screen.width > 2000 || Screen.width == 1920 || Screen.width == 1334  || Screen.width == 2732)
 		{
 			// At height 1536 the overlay is 1.1 times the screen width and moved left by a fixed
 			// 1228 pixels, not by half the width.
-			if ((Screen.height) == 1536)
+			if (Screen.height == 1536)
 			{
 				Rect rsx = GetComponent<GUITexture>().pixelInset;
-			    rsx.width = ((Screen.width))*1.1f;
+			    rsx.width = Screen.width*1.1f;
 			    GetComponent<GUITexture>().pixelInset = rsx;
 			
 		    	Rect rsy = GetComponent<GUITexture>().pixelInset;
-			    rsy.height =  (Screen.height);
+			    rsy.height =  Screen.height;
 			    GetComponent<GUITexture>().pixelInset = rsy;
 				
 				Rect rpox = GetComponent<GUITexture>().pixelInset;
@@ -35,47 +35,47 @@ public class PauseMenu_script : MonoBehaviour {
 				
 				Rect rpoy = GetComponent<GUITexture>().pixelInset;
 			    // Integer division: a height of 1536 gives -768, centring the overlay vertically.
-			    rpoy.y = -((Screen.height)/2);
+			    rpoy.y = -(Screen.height/2);
 			    GetComponent<GUITexture>().pixelInset = rpoy;
 				
 			}
 		else
 		{
 		Rect rsx = GetComponent<GUITexture>().pixelInset;
-			rsx.width = (Screen.width);
+			rsx.width = Screen.width;
 			GetComponent<GUITexture>().pixelInset = rsx;
 			
 			Rect rsy = GetComponent<GUITexture>().pixelInset;
-			rsy.height =  (Screen.height);
+			rsy.height =  Screen.height;
 			GetComponent<GUITexture>().pixelInset = rsy;
 			
 			Rect rpox = GetComponent<GUITexture>().pixelInset;
 			// Negative half size centres the full-screen inset on the object's position; 1334 wide
 			// gives -667.
-			rpox.x = -((Screen.width)/2);
+			rpox.x = -(Screen.width/2);
 			GetComponent<GUITexture>().pixelInset = rpox;
 			
 			Rect rpoy = GetComponent<GUITexture>().pixelInset;
-			rpoy.y = -((Screen.height)/2);
+			rpoy.y = -(Screen.height/2);
 			GetComponent<GUITexture>().pixelInset = rpoy;
 		}
 		}
 		else
 		{
 		Rect rsx = GetComponent<GUITexture>().pixelInset;
-			rsx.width = (Screen.width);
+			rsx.width = Screen.width;
 			GetComponent<GUITexture>().pixelInset = rsx;
 			
 			Rect rsy = GetComponent<GUITexture>().pixelInset;
-			rsy.height =  (Screen.height);
+			rsy.height =  Screen.height;
 			GetComponent<GUITexture>().pixelInset = rsy;
 			
 			Rect rpox = GetComponent<GUITexture>().pixelInset;
-			rpox.x = -((Screen.width)/2);
+			rpox.x = -(Screen.width/2);
 			GetComponent<GUITexture>().pixelInset = rpox;
 			
 			Rect rpoy = GetComponent<GUITexture>().pixelInset;
-			rpoy.y = -((Screen.height)/2);
+			rpoy.y = -(Screen.height/2);
 			GetComponent<GUITexture>().pixelInset = rpoy;
 		}
 	}

@@ -20,23 +20,23 @@ public class planeMode : MonoBehaviour {
 		modeOn = false;
 		
 			// Button is 160 px on screens above 2000 wide, otherwise 80 px.
-			if ((Screen.width) > 2000)
+			if (Screen.width > 2000)
 		{
-		Rect rsx = this.GetComponent<GUITexture>().pixelInset;
+		Rect rsx = GetComponent<GUITexture>().pixelInset;
 		rsx.width = 160;
-		this.GetComponent<GUITexture>().pixelInset = rsx;
-		Rect rsy = this.GetComponent<GUITexture>().pixelInset;
+		GetComponent<GUITexture>().pixelInset = rsx;
+		Rect rsy = GetComponent<GUITexture>().pixelInset;
 		rsy.height = 160;
-		this.GetComponent<GUITexture>().pixelInset = rsy;
+		GetComponent<GUITexture>().pixelInset = rsy;
 	}
 	else
 	{
-		Rect rsx = this.GetComponent<GUITexture>().pixelInset;
+		Rect rsx = GetComponent<GUITexture>().pixelInset;
 		rsx.width = 80;
-		this.GetComponent<GUITexture>().pixelInset = rsx;
-		Rect rsy = this.GetComponent<GUITexture>().pixelInset;
+		GetComponent<GUITexture>().pixelInset = rsx;
+		Rect rsy = GetComponent<GUITexture>().pixelInset;
 		rsy.height = 80;
-		this.GetComponent<GUITexture>().pixelInset = rsy;
+		GetComponent<GUITexture>().pixelInset = rsy;
 	}
 		
 	
