@@ -10,8 +10,8 @@ namespace SOLDANOR
 	{
 		public void Start()
 		{
-			this.mainCamera = GameObject.Find("player_Helicopter");
-			this.compassCam = GameObject.Find("Ladder_compass");
+			mainCamera = GameObject.Find("player_Helicopter");
+			compassCam = GameObject.Find("Ladder_compass");
 		}
 
 		public void Awake()
@@ -19,11 +19,11 @@ namespace SOLDANOR
 			// The vehicle choice is read once per load from PlayerPrefs.
 			if (PlayerPrefs.GetString("vehicle") == "ka50")
 			{
-				horizont_cylinder.ka50 = true;
+				ka50 = true;
 			}
 			else
 			{
-				horizont_cylinder.ka50 = false;
+				ka50 = false;
 			}
 		}
 
@@ -31,49 +31,49 @@ namespace SOLDANOR
 		{
 			if (Flir_script.inCockpit && !helicopter_script.crashedHelicopter)
 			{
-				if (!horizont_cylinder.ka50)
+				if (!ka50)
 				{
 					// eulerAngles are already 0–360, so the modulo guard never changes them here.
-					this.normRot = Mathf.Abs(this.mainCamera.transform.eulerAngles.x);
-					if (this.normRot > 360f)
+					normRot = Mathf.Abs(mainCamera.transform.eulerAngles.x);
+					if (normRot > 360f)
 					{
-						this.normRot %= 360f;
+						normRot %= 360f;
 					}
-					Vector3 eulerAngles = base.transform.eulerAngles;
-					eulerAngles.x = -this.normRot;
-					base.transform.eulerAngles = eulerAngles;
-					this.normRotZ = Mathf.Abs(this.mainCamera.transform.eulerAngles.z);
-					if (this.normRotZ > 360f)
+					Vector3 eulerAngles = transform.eulerAngles;
+					eulerAngles.x = -normRot;
+					transform.eulerAngles = eulerAngles;
+					normRotZ = Mathf.Abs(mainCamera.transform.eulerAngles.z);
+					if (normRotZ > 360f)
 					{
-						this.normRotZ %= 360f;
+						normRotZ %= 360f;
 					}
-					Vector3 eulerAngles2 = base.transform.eulerAngles;
-					eulerAngles2.z = -this.normRotZ;
-					base.transform.eulerAngles = eulerAngles2;
-					this.compassCam.active = true;
-					base.GetComponent<Renderer>().enabled = true;
-					base.GetComponent<Renderer>().material.mainTexture = this.hudTex;
+					Vector3 eulerAngles2 = transform.eulerAngles;
+					eulerAngles2.z = -normRotZ;
+					transform.eulerAngles = eulerAngles2;
+					compassCam.active = true;
+					GetComponent<Renderer>().enabled = true;
+					GetComponent<Renderer>().material.mainTexture = hudTex;
 					if (GUI_Hud.greenHud)
 					{
-						base.GetComponent<Renderer>().material.color = Color.green;
+						GetComponent<Renderer>().material.color = Color.green;
 					}
 				}
 				else
 				{
-					this.normRot = Mathf.Abs(this.mainCamera.transform.eulerAngles.x);
-					if (this.normRot > 360f)
+					normRot = Mathf.Abs(mainCamera.transform.eulerAngles.x);
+					if (normRot > 360f)
 					{
-						this.normRot %= 360f;
+						normRot %= 360f;
 					}
-					Vector3 eulerAngles3 = base.transform.eulerAngles;
-					eulerAngles3.x = -this.normRot;
-					base.transform.eulerAngles = eulerAngles3;
-					this.compassCam.active = true;
-					base.GetComponent<Renderer>().enabled = true;
-					base.GetComponent<Renderer>().material.mainTexture = this.hudTex;
+					Vector3 eulerAngles3 = transform.eulerAngles;
+					eulerAngles3.x = -normRot;
+					transform.eulerAngles = eulerAngles3;
+					compassCam.active = true;
+					GetComponent<Renderer>().enabled = true;
+					GetComponent<Renderer>().material.mainTexture = hudTex;
 					if (GUI_Hud.greenHud)
 					{
-						base.GetComponent<Renderer>().material.color = Color.green;
+						GetComponent<Renderer>().material.color = Color.green;
 					}
 				}
 			}
@@ -81,8 +81,8 @@ namespace SOLDANOR
 			{
 				// The compass object is hidden together with the cylinder whenever the view is out
 				// of the cockpit or crashed.
-				this.compassCam.active = false;
-				base.GetComponent<Renderer>().enabled = false;
+				compassCam.active = false;
+				GetComponent<Renderer>().enabled = false;
 			}
 		}
 

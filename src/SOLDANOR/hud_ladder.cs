@@ -7,7 +7,7 @@ namespace SOLDANOR
 		public void Awake()
 		{
 			helicopter_script.crashedHelicopter = false;
-			base.GetComponent<Renderer>().enabled = true;
+			GetComponent<Renderer>().enabled = true;
 		}
 
 		/// <summary>
@@ -42,69 +42,69 @@ namespace SOLDANOR
 
 		public void Update()
 		{
-			this.stupne.x = base.transform.eulerAngles.x;
+			stupne.x = transform.eulerAngles.x;
 			// Pitch is clamped to -50..40 degrees; the limits never exceed 180, so their
 			// conversions have no effect.
-			float num = 40f;
-			float num2 = -50f;
+			float max = 40f;
+			float min = -50f;
 			// Angles between 90 and 270 skip the signed conversion and clamp straight to 40.
-			if ((this.stupne.x < 90f) || (this.stupne.x > 270f))
+			if ((stupne.x < 90f) || (stupne.x > 270f))
 			{
-				if (this.stupne.x > 180f)
+				if (stupne.x > 180f)
 				{
-					this.stupne.x -= 360f;
+					stupne.x -= 360f;
 				}
-				if (num > 180f)
+				if (max > 180f)
 				{
-					num -= 360f;
+					max -= 360f;
 				}
-				if (num2 > 180f)
+				if (min > 180f)
 				{
-					num2 -= 360f;
+					min -= 360f;
 				}
 			}
-			this.stupne.x = Mathf.Clamp(this.stupne.x, num2, num);
-			if (this.stupne.x < 0f)
+			stupne.x = Mathf.Clamp(stupne.x, min, max);
+			if (stupne.x < 0f)
 			{
-				this.stupne.x += 360f;
+				stupne.x += 360f;
 			}
 
 			if (Flir_script.inCockpit)
 			{
 				if (!helicopter_script.crashedHelicopter)
 				{
-					base.GetComponent<Renderer>().enabled = true;
+					GetComponent<Renderer>().enabled = true;
 					if (HUD_color.hudColor == 1)
 					{
-						base.GetComponent<Renderer>().material.color = Color.green;
+						GetComponent<Renderer>().material.color = Color.green;
 					}
 					if (HUD_color.hudColor == 2)
 					{
-						base.GetComponent<Renderer>().material.color = Color.red;
+						GetComponent<Renderer>().material.color = Color.red;
 					}
 					if (HUD_color.hudColor == 3)
 					{
-						base.GetComponent<Renderer>().material.color = Color.yellow;
+						GetComponent<Renderer>().material.color = Color.yellow;
 					}
-					base.GetComponent<Renderer>().material.SetTextureScale("_MainTex", new Vector2(1f, 0.2f));
+					GetComponent<Renderer>().material.SetTextureScale("_MainTex", new Vector2(1f, 0.2f));
 					// Base offset 0.8 plus pitch times scrollSpeed; values at or below 1 are moved
 					// up by 1.799, e.g. 0.9 becomes 2.699, so the visible band stays in range.
-					this.offset = 0.8f + this.stupne.x * this.scrollSpeed;
-					this.prevOffset = this.offset;
-					if (this.offset <= 1f)
+					offset = 0.8f + stupne.x * scrollSpeed;
+					prevOffset = offset;
+					if (offset <= 1f)
 					{
-						this.offset = 2.599f + this.stupne.x * this.scrollSpeed;
+						offset = 2.599f + stupne.x * scrollSpeed;
 					}
-					base.GetComponent<Renderer>().material.SetTextureOffset("_MainTex", new Vector2(0f, -this.offset));
+					GetComponent<Renderer>().material.SetTextureOffset("_MainTex", new Vector2(0f, -offset));
 				}
 				else
 				{
-					base.GetComponent<Renderer>().enabled = false;
+					GetComponent<Renderer>().enabled = false;
 				}
 			}
 			else
 			{
-				base.GetComponent<Renderer>().enabled = false;
+				GetComponent<Renderer>().enabled = false;
 			}
 		}
 
