@@ -17,7 +17,7 @@ namespace SOLDANOR
 		public void Awake()
 		{
 			// Stores the starting position so the camera can return to it later.
-			origPosition.transform.position = this.gameObject.transform.position;
+			origPosition.transform.position = gameObject.transform.position;
 			gameObject.transform.position = Vector3.Lerp(gameObject.transform.position, origPosition.transform.position, Time.deltaTime * speed);
 		}
 		
