@@ -242,7 +242,7 @@ public Texture2D tex_out;
 
 public void Start()
 {
-   ((GUITexture)GetComponent<GUITexture>()).enabled = false;
+   GetComponent<GUITexture>().enabled = false;
     GetComponent<GUITexture>().texture = tex;
 }
 
@@ -261,13 +261,13 @@ else{StartCoroutine(Delay());}
 public IEnumerator Delay()
     {
         yield return new WaitForSeconds(2f);
-       ((GUITexture)GetComponent<GUITexture>()).enabled = true;
+       GetComponent<GUITexture>().enabled = true;
        yield return StartCoroutine(Fade(1f, 0f, 2f));
         yield return null;
         // Update cleared show_note as it started this; it is cleared again after the fade.
         entering_trigger.show_note = false;
         yield return new WaitForSeconds(2f);
-        ((GUITexture)GetComponent<GUITexture>()).enabled = false;
+        GetComponent<GUITexture>().enabled = false;
         yield return null;
     }
 
@@ -275,12 +275,12 @@ public IEnumerator Delay_out()
     {
         yield return new WaitForSeconds(2f);
         GetComponent<GUITexture>().texture = tex_out;
-       ((GUITexture)GetComponent<GUITexture>()).enabled = true;
+       GetComponent<GUITexture>().enabled = true;
        yield return StartCoroutine(Fade(1f, 0f, 2f));
         yield return null;
         entering_trigger.show_note = false;
         yield return new WaitForSeconds(2f);
-        ((GUITexture)GetComponent<GUITexture>()).enabled = false;
+        GetComponent<GUITexture>().enabled = false;
         yield return null;
     }
 
@@ -293,9 +293,9 @@ public IEnumerator Delay_out()
         float speed = 0.25f / duration;
     for (float t = 0.0f; t < 1.0f; t += Time.deltaTime * speed)
         {
-            var tmp_color = GetComponent<GUITexture>().color;
-            tmp_color.a = Mathf.Lerp(startLevel, endLevel, t);
-            GetComponent<GUITexture>().color = tmp_color;
+            var color = GetComponent<GUITexture>().color;
+            color.a = Mathf.Lerp(startLevel, endLevel, t);
+            GetComponent<GUITexture>().color = color;
             yield return null;
         }
     }
@@ -328,8 +328,7 @@ public class Facebook_page : MonoBehaviour
 
     public void OpenFacebookPage()
 {
-   float timeForLaunch = 0f; 
-   timeForLaunch = Time.timeSinceLevelLoad;
+   float timeForLaunch = Time.timeSinceLevelLoad;
        
   Application.OpenURL(facebookApp);
   if(Time.timeSinceLevelLoad - timeForLaunch <= 1f)
