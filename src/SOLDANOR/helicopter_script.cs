@@ -286,21 +286,16 @@ namespace SOLDANOR
                     if (Dashboard_Gauges_Script.rychlostInt > 320 || Rotor_angle.angle_value > 0.4f)
                     {
 
-                        int flyAngle = 0;
-                        flyAngle = Mathf.RoundToInt(Vector3.Angle(transform.TransformDirection(Vector3.forward), GetComponent<Rigidbody>().velocity)) + 1;
+                        int flyAngle = Mathf.RoundToInt(Vector3.Angle(transform.TransformDirection(Vector3.forward), GetComponent<Rigidbody>().velocity)) + 1;
 
                         float pomer = 0.1f;
-                        float rudderValue = 0f;
+                        float rudderValue = tail_Rotor_Velocity * pomer;
 
-                        rudderValue = tail_Rotor_Velocity * pomer;
-
-                        float nakloneniebokombo = 0f;
                         // Both are angles of the right wing axis: the first to world up, the
                         // second to world down. Level flight gives 90 for both. Under 87 means
                         // that wing side is raised by more than 3 degrees.
-                        nakloneniebokombo = Vector3.Angle(transform.TransformDirection(Vector3.right), Vector3.up);
-                        float nakloneniebokombo2 = 0f;
-                        nakloneniebokombo2 = Vector3.Angle(transform.TransformDirection(Vector3.right), new Vector3(0, -1, 0));
+                        float nakloneniebokombo = Vector3.Angle(transform.TransformDirection(Vector3.right), Vector3.up);
+                        float nakloneniebokombo2 = Vector3.Angle(transform.TransformDirection(Vector3.right), new Vector3(0, -1, 0));
 
                         float pomocnaRuda = 0f;
                         float pomocnaRuda_zatacka = 0f;
@@ -336,12 +331,11 @@ namespace SOLDANOR
                             }
                         }
 
-                        Quaternion rot = Quaternion.identity;
                         // Plane mode rotates the transform directly each step instead of adding
                         // torque. A forward tilt of 0.2 counts as neutral pitch, for example y =
                         // 0.7 gives (0.5) * 0.6 = 0.3 degrees per step. Half of the rudder value
                         // is fed into roll.
-                        rot = Quaternion.Euler(((accelerator.y - 0.2f) * 0.6f), rudderValue + pomocnaRuda, (-accelerator.x * 1f) - (rudderValue / 2));
+                        Quaternion rot = Quaternion.Euler(((accelerator.y - 0.2f) * 0.6f), rudderValue + pomocnaRuda, (-accelerator.x * 1f) - (rudderValue / 2));
                         transform.rotation *= rot;
 
                         rudder_val = rudderValue;
@@ -383,8 +377,8 @@ namespace SOLDANOR
                     if (rotor_Velocity < 0.3f && engine_button.engineOff)
                     {
                         autorotation = true;
-                        Vector3 localVelocity = GetComponent<Rigidbody>().velocity;
-                        if (transform.InverseTransformDirection(localVelocity).z > 0)
+                        Vector3 velocity = GetComponent<Rigidbody>().velocity;
+                        if (transform.InverseTransformDirection(velocity).z > 0)
                         {
                             GetComponent<Rigidbody>().AddRelativeForce(Vector3.up * max_Rotor_Force * 0.4f);
                         }
