@@ -9,20 +9,20 @@ namespace SOLDANOR
 	{
 		private void Start()
 		{
-			this.Text = base.gameObject.GetComponent<TextMesh>();
+			Text = gameObject.GetComponent<TextMesh>();
 		}
 
 		
 		private void Update()
 		{
-			text_laser_cockpit.hellCount = Homing_artillery.cas.ToString("F1");
-			this.Text.text = text_laser_cockpit.hellCount;
+			laserTime = Homing_artillery.cas.ToString("F1");
+			Text.text = laserTime;
 		}
 
 		
 		public TextMesh Text;
 
 		
-		public static string hellCount;
+		public static string laserTime;
 	}
 }
