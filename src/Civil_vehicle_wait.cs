@@ -11,15 +11,15 @@ public class Civil_vehicle_wait : MonoBehaviour
 	{
 		// Keeps the vehicle still for waiting_time seconds, then turns movement on. An iMove
 		// component must be on the same object.
-		imoveScript = ((Component)this).GetComponent<iMove>();
-		((Behaviour)imoveScript).enabled = false;
-		((MonoBehaviour)this).StartCoroutine(Wait());
+		imoveScript = GetComponent<iMove>();
+		imoveScript.enabled = false;
+		StartCoroutine(Wait());
 	}
 
 	public IEnumerator Wait()
 	{
-		yield return (object)new WaitForSeconds(waiting_time);
-		((Behaviour)imoveScript).enabled = true;
+		yield return new WaitForSeconds(waiting_time);
+		imoveScript.enabled = true;
 		yield return null;
 	}
 }
