@@ -15,6 +15,6 @@ public class Cubic
     /// </summary>
     public float eval(float u)
     {
-        return (((this.d * u) + this.c) * u + this.b) * u + this.a;
+        return (((d * u) + c) * u + b) * u + a;
     }
 }
