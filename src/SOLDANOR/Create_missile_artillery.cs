@@ -76,10 +76,9 @@ namespace SOLDANOR
                     {
                         if (target_helfires.targetPos != null)
                         {
-                            Vector3 newPos = Vector3.zero;
                             // Spawns 2500 units straight above the target, e.g. a target at y 10
                             // gets the shell at y 2510.
-                            newPos = new Vector3(target_helfires.targetPos.position.x, target_helfires.targetPos.position.y + 2500f, target_helfires.targetPos.position.z);
+                            Vector3 newPos = new Vector3(target_helfires.targetPos.position.x, target_helfires.targetPos.position.y + 2500f, target_helfires.targetPos.position.z);
                             // If targetPos is null the sound still plays and justFired is still
                             // set, but nothing spawns.
                             Instantiate(projectile, newPos, playerHelicopter.transform.rotation);
