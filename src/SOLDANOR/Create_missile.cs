@@ -16,7 +16,7 @@ namespace SOLDANOR
         /// <summary>
         /// Static, so every instance and every other script share one count for the whole scene.
         /// </summary>
-        public static int helfire_number = new int();
+        public static int helfire_number = 0;
 
         public GameObject playerHelicopter;
         public Vector3 position;

@@ -17,7 +17,7 @@ namespace SOLDANOR
         /// <summary>
         /// Separate static count from the missile script, so the two supplies never mix.
         /// </summary>
-        public static int helfire_number = new int();
+        public static int helfire_number = 0;
 
         public GameObject playerHelicopter;
         public Vector3 position;
