@@ -305,9 +305,9 @@ namespace SOLDANOR
 				{
 					// Wreck is placed half a unit lower than the vehicle.
 					float y = transform.position.y - 0.5f;
-					Vector3 temppos = new Vector3(transform.position.x,y,transform.position.z);
+					Vector3 wreckPos = new Vector3(transform.position.x,y,transform.position.z);
 					Instantiate(explosion_Prefab, transform.position, transform.rotation);
-					Instantiate(vrak_Prefab,temppos , transform.rotation);
+					Instantiate(vrak_Prefab,wreckPos , transform.rotation);
 					Destroy(gameObject);
 					killed = true;
 				}
