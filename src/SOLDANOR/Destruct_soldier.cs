@@ -261,8 +261,8 @@ public IEnumerator Bullet_impact()
                 {
                     if (killed == false)
                     {
-                        float sParent = transform.position.y - 0.5f;
-                        Vector3 ragPosition = new Vector3(transform.position.x, sParent, transform.position.z);
+                        float y = transform.position.y - 0.5f;
+                        Vector3 ragPosition = new Vector3(transform.position.x, y, transform.position.z);
 
                         target_helfires.tempLocked = true;
                         target_helfires.locked = false;
