@@ -111,11 +111,11 @@ namespace SOLDANOR
 		{	
 			if(!walk)
 			{
-				Quaternion temp = transform.rotation;
+				Quaternion rotation = transform.rotation;
 				// Quaternion components are overwritten directly and not normalised again.
-				temp.y = rotY;
+				rotation.y = rotY;
 				
-				transform.rotation = temp;
+				transform.rotation = rotation;
 			}
 			// Bullet travel delay: hit distance divided by 805; a 402.5 unit shot arrives after
 			// 0.5 seconds. Static, so the last soldier to update sets it for everyone.
