@@ -32,13 +32,13 @@ namespace SOLDANOR
 
                 if (Fuel.refuel && Create_missile.helfire_number == 8)
                 {
-                    this.GetComponent<Renderer>().enabled = true;
+                    GetComponent<Renderer>().enabled = true;
                     all_hellfires_refill = true;
                 }
 
                 if (all_hellfires_refill && Create_missile.justFired && Create_missile.helfire_number == 7)
                 {
-                    this.GetComponent<Renderer>().enabled = false;
+                    GetComponent<Renderer>().enabled = false;
                 }
 
                 // At zero every pylon hides and the flag clears, so later launches hide nothing
@@ -46,7 +46,7 @@ namespace SOLDANOR
                 if (Create_missile.helfire_number == 0)
                 {
                     all_hellfires_refill = false;
-                    this.GetComponent<Renderer>().enabled = false;
+                    GetComponent<Renderer>().enabled = false;
                 }
 
             

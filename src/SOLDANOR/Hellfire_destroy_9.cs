@@ -25,19 +25,19 @@ namespace SOLDANOR
 
             if (Fuel.refuel && Create_missile.helfire_number == 16)
             {
-                this.GetComponent<Renderer>().enabled = true;
+                GetComponent<Renderer>().enabled = true;
                 Hellfire_destroy.all_hellfires_refill = true;
             }
 
             if (Hellfire_destroy.all_hellfires_refill && Create_missile.justFired && Create_missile.helfire_number == 6)
             {
-                this.GetComponent<Renderer>().enabled = false;
+                GetComponent<Renderer>().enabled = false;
             }
 
             if (Create_missile.helfire_number == 0)
             {
                 Hellfire_destroy.all_hellfires_refill = false;
-                this.GetComponent<Renderer>().enabled = false;
+                GetComponent<Renderer>().enabled = false;
             }
 
 

@@ -33,19 +33,19 @@ namespace SOLDANOR
 
             if (Fuel.refuel && Create_missile.helfire_number == 2)
             {
-                this.GetComponent<Renderer>().enabled = true;
+                GetComponent<Renderer>().enabled = true;
                 all_hellfires_refill = true;
             }
 
             if (all_hellfires_refill && Create_missile.justFired && Create_missile.helfire_number == 1)
             {
-                this.GetComponent<Renderer>().enabled = false;
+                GetComponent<Renderer>().enabled = false;
             }
 
             if (Create_missile.helfire_number == 0)
             {
                 all_hellfires_refill = false;
-                this.GetComponent<Renderer>().enabled = false;
+                GetComponent<Renderer>().enabled = false;
             }
 
 

@@ -23,19 +23,19 @@ namespace SOLDANOR
 
             if (Fuel.refuel && Create_missile.helfire_number == 2)
             {
-                this.GetComponent<Renderer>().enabled = true;
+                GetComponent<Renderer>().enabled = true;
                 Hellfire_destroy_kiowa.all_hellfires_refill = true;
             }
 
             if (Hellfire_destroy_kiowa.all_hellfires_refill && Create_missile.justFired && Create_missile.helfire_number == 0)
             {
-                this.GetComponent<Renderer>().enabled = false;
+                GetComponent<Renderer>().enabled = false;
             }
 
             if (Create_missile.helfire_number == 0)
             {
                 Hellfire_destroy_kiowa.all_hellfires_refill = false;
-                this.GetComponent<Renderer>().enabled = false;
+                GetComponent<Renderer>().enabled = false;
             }
 
             yield return null;
