@@ -44,11 +44,11 @@ namespace SOLDANOR
         /// </summary>
         public IEnumerator LaunchUp()
         {
-           float hellfirePos = Vector3.Distance(this.transform.position, target.transform.position);
-            float myPos = Vector3.Distance(player.transform.position, target.transform.position);
+           float missileDistance = Vector3.Distance(this.transform.position, target.transform.position);
+            float playerDistance = Vector3.Distance(player.transform.position, target.transform.position);
 
             // target must already be set; Update only starts this coroutine after assigning it.
-            if (myPos > 400)
+            if (playerDistance > 400)
             {
 
                 closeOk = true;
@@ -84,22 +84,22 @@ namespace SOLDANOR
 
                     StartCoroutine(LaunchUp());
 
-                    float hellfirePos = Vector3.Distance(this.transform.position, target.transform.position);
-                    float myPos = Vector3.Distance(player.transform.position, target.transform.position);
+                    float missileDistance = Vector3.Distance(this.transform.position, target.transform.position);
+                    float playerDistance = Vector3.Distance(player.transform.position, target.transform.position);
                     // Bands: above 1000 full speed, 500 to 1000 half speed, below 400 a third with
                     // a hard LookAt only when closeOk. At exactly 500 or 1000, and between 400 and
                     // 500, no extra step is added.
-                    if (hellfirePos > 1000)
+                    if (missileDistance > 1000)
                     {
                         transform.position += transform.forward * Speed * Time.deltaTime;
                         StartCoroutine(LaunchForward());
                     }
-                    else if (hellfirePos > 500 && hellfirePos < 1000)
+                    else if (missileDistance > 500 && missileDistance < 1000)
                     {
                         transform.position += transform.forward * Speed / 2 * Time.deltaTime;
                         StartCoroutine(LaunchForward());
                     }
-                    else if (hellfirePos < 400)
+                    else if (missileDistance < 400)
                     {
                         if (closeOk)
                         {
@@ -108,7 +108,7 @@ namespace SOLDANOR
                             transform.LookAt(target.transform.position);
                         }
                     }
-                    else if (hellfirePos < 200 && closeOk)
+                    else if (missileDistance < 200 && closeOk)
                     {
                         StartCoroutine(LaunchForward());
                         transform.position += transform.forward * Speed / 3 * Time.deltaTime;
