@@ -44,7 +44,7 @@ namespace SOLDANOR
         /// </summary>
         public IEnumerator LaunchUp()
         {
-           float missileDistance = Vector3.Distance(this.transform.position, target.transform.position);
+           float missileDistance = Vector3.Distance(transform.position, target.transform.position);
             float playerDistance = Vector3.Distance(player.transform.position, target.transform.position);
 
             // target must already be set; Update only starts this coroutine after assigning it.
@@ -52,16 +52,16 @@ namespace SOLDANOR
             {
 
                 closeOk = true;
-                this.transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target.transform.position - transform.position), Turn * Time.deltaTime);
+                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target.transform.position - transform.position), Turn * Time.deltaTime);
                 yield return new WaitForSeconds(0.5f);
-                this.transform.position += (transform.forward + transform.up / 2) * Speed / 3 * Time.deltaTime;
+                transform.position += (transform.forward + transform.up / 2) * Speed / 3 * Time.deltaTime;
             }
             else
             {
                 closeOk = false;
-                this.transform.position += this.transform.forward * Speed / 3 * Time.deltaTime;
+                transform.position += transform.forward * Speed / 3 * Time.deltaTime;
 
-                this.transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target.transform.position - transform.position), Turn * Time.deltaTime);
+                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target.transform.position - transform.position), Turn * Time.deltaTime);
 
             }
            
@@ -84,7 +84,7 @@ namespace SOLDANOR
 
                     StartCoroutine(LaunchUp());
 
-                    float missileDistance = Vector3.Distance(this.transform.position, target.transform.position);
+                    float missileDistance = Vector3.Distance(transform.position, target.transform.position);
                     float playerDistance = Vector3.Distance(player.transform.position, target.transform.position);
                     // Bands: above 1000 full speed, 500 to 1000 half speed, below 400 a third with
                     // a hard LookAt only when closeOk. At exactly 500 or 1000, and between 400 and
@@ -134,12 +134,12 @@ namespace SOLDANOR
         /// </summary>
         public IEnumerator OnCollisionEnter(Collision collision)
         {
-            Instantiate(explosionPrefab, this.transform.position, this.transform.rotation);
+            Instantiate(explosionPrefab, transform.position, transform.rotation);
             Create_missile.justFired = false;
 
             yield return new WaitForSeconds(0.11f);
 
-            Destroy(this.gameObject);
+            Destroy(gameObject);
 
             yield return null;
         }
@@ -147,7 +147,7 @@ namespace SOLDANOR
         public IEnumerator HelfireFly()
         {
             yield return new WaitForSeconds(0.15f);
-            this.GetComponent<Collider>().isTrigger = false;
+            GetComponent<Collider>().isTrigger = false;
 
             yield return null;
         }
