@@ -44,11 +44,11 @@ namespace SOLDANOR
 		/// </summary>
 		public IEnumerator LaunchUp()
 		{
-			float hellfirePos = Vector3.Distance(base.transform.position, Homing_artillery.target.position);
-			float myPos = Vector3.Distance(this.player.transform.position, Homing_artillery.target.position);
+			float missileDistance = Vector3.Distance(base.transform.position, Homing_artillery.target.position);
+			float playerDistance = Vector3.Distance(this.player.transform.position, Homing_artillery.target.position);
 			// The 400 limit is measured from the player, not from the missile, and it decides the
 			// closeOk flag used by Update.
-			if (myPos > 400f)
+			if (playerDistance > 400f)
 			{
 				this.closeOk = true;
 				base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Quaternion.LookRotation(Homing_artillery.target.position - base.transform.position), this.Turn * Time.deltaTime);
@@ -78,24 +78,24 @@ namespace SOLDANOR
 					base.transform.position += base.transform.forward * this.Speed * Time.deltaTime;
 					// A new LaunchUp coroutine is started on every frame the missile has a target.
 					base.StartCoroutine(this.LaunchUp());
-					float hellfirePos = Vector3.Distance(base.transform.position, Homing_artillery.target.position);
-					float myPos = Vector3.Distance(this.player.transform.position, Homing_artillery.target.position);
+					float missileDistance = Vector3.Distance(base.transform.position, Homing_artillery.target.position);
+					float playerDistance = Vector3.Distance(this.player.transform.position, Homing_artillery.target.position);
 					// Distances between 400 and 500 match no branch, and exactly 1000 falls
 					// through to no branch as well. The 200 branch is never reached because any
 					// value under 200 is already under 400.
-					if (hellfirePos > 1000f)
+					if (missileDistance > 1000f)
 					{
 						// Adds a half-speed forward step on top of the full step above, so far
 						// away the missile covers 1.5x Speed per second.
 						base.transform.position += base.transform.forward * this.Speed / 2f * Time.deltaTime;
 						base.StartCoroutine(this.LaunchForward());
 					}
-					else if (hellfirePos > 500f && hellfirePos < 1000f)
+					else if (missileDistance > 500f && missileDistance < 1000f)
 					{
 						base.transform.position += base.transform.forward * this.Speed / 3f * Time.deltaTime;
 						base.StartCoroutine(this.LaunchForward());
 					}
-					else if (hellfirePos < 400f)
+					else if (missileDistance < 400f)
 					{
 						if (this.closeOk)
 						{
@@ -104,7 +104,7 @@ namespace SOLDANOR
 							base.transform.LookAt(Homing_artillery.target.position);
 						}
 					}
-					else if (hellfirePos < 200f && this.closeOk)
+					else if (missileDistance < 200f && this.closeOk)
 					{
 						base.StartCoroutine(this.LaunchForward());
 						base.transform.position += base.transform.forward * this.Speed / 5f * Time.deltaTime;
