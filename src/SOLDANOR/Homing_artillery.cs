@@ -12,7 +12,7 @@ namespace SOLDANOR
 	{
 		public void Start()
 		{
-			this.player = GameObject.Find("player_Helicopter");
+			player = GameObject.Find("player_Helicopter");
 		}
 
 		/// <summary>
@@ -21,9 +21,9 @@ namespace SOLDANOR
 		/// </summary>
 		public void HellfireAttack()
 		{
-			if (Homing_artillery.target != null)
+			if (target != null)
 			{
-				base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Quaternion.LookRotation(Homing_artillery.target.position - base.transform.position), this.Turn * Time.deltaTime);
+				transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target.position - transform.position), Turn * Time.deltaTime);
 			}
 		}
 
@@ -34,7 +34,7 @@ namespace SOLDANOR
 		public IEnumerator LaunchForward()
 		{
 			yield return new WaitForSeconds(1f);
-			this.HellfireAttack();
+			HellfireAttack();
 			yield break;
 		}
 
@@ -44,24 +44,24 @@ namespace SOLDANOR
 		/// </summary>
 		public IEnumerator LaunchUp()
 		{
-			float missileDistance = Vector3.Distance(base.transform.position, Homing_artillery.target.position);
-			float playerDistance = Vector3.Distance(this.player.transform.position, Homing_artillery.target.position);
+			float missileDistance = Vector3.Distance(transform.position, target.position);
+			float playerDistance = Vector3.Distance(player.transform.position, target.position);
 			// The 400 limit is measured from the player, not from the missile, and it decides the
 			// closeOk flag used by Update.
 			if (playerDistance > 400f)
 			{
-				this.closeOk = true;
-				base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Quaternion.LookRotation(Homing_artillery.target.position - base.transform.position), this.Turn * Time.deltaTime);
+				closeOk = true;
+				transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target.position - transform.position), Turn * Time.deltaTime);
 				yield return new WaitForSeconds(0.5f);
 				// Runs half a second later with that frame's deltaTime, adding an upward component
 				// so the path arcs, e.g. forward plus half of up.
-				base.transform.position += (base.transform.forward + base.transform.up / 2f) * this.Speed * Time.deltaTime;
+				transform.position += (transform.forward + transform.up / 2f) * Speed * Time.deltaTime;
 			}
 			else
 			{
-				this.closeOk = false;
-				base.transform.position += base.transform.forward * this.Speed * Time.deltaTime;
-				base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Quaternion.LookRotation(Homing_artillery.target.position - base.transform.position), this.Turn * Time.deltaTime);
+				closeOk = false;
+				transform.position += transform.forward * Speed * Time.deltaTime;
+				transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target.position - transform.position), Turn * Time.deltaTime);
 			}
 			yield break;
 		}
@@ -73,13 +73,13 @@ namespace SOLDANOR
 			{
 				if (target_helfires.targetPos != null)
 				{
-					Homing_artillery.target = target_helfires.targetPos.transform;
-					base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Quaternion.LookRotation(Homing_artillery.target.position - base.transform.position), this.Turn * Time.deltaTime);
-					base.transform.position += base.transform.forward * this.Speed * Time.deltaTime;
+					target = target_helfires.targetPos.transform;
+					transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target.position - transform.position), Turn * Time.deltaTime);
+					transform.position += transform.forward * Speed * Time.deltaTime;
 					// A new LaunchUp coroutine is started on every frame the missile has a target.
-					base.StartCoroutine(this.LaunchUp());
-					float missileDistance = Vector3.Distance(base.transform.position, Homing_artillery.target.position);
-					float playerDistance = Vector3.Distance(this.player.transform.position, Homing_artillery.target.position);
+					StartCoroutine(LaunchUp());
+					float missileDistance = Vector3.Distance(transform.position, target.position);
+					float playerDistance = Vector3.Distance(player.transform.position, target.position);
 					// Distances between 400 and 500 match no branch, and exactly 1000 falls
 					// through to no branch as well. The 200 branch is never reached because any
 					// value under 200 is already under 400.
@@ -87,43 +87,43 @@ namespace SOLDANOR
 					{
 						// Adds a half-speed forward step on top of the full step above, so far
 						// away the missile covers 1.5x Speed per second.
-						base.transform.position += base.transform.forward * this.Speed / 2f * Time.deltaTime;
-						base.StartCoroutine(this.LaunchForward());
+						transform.position += transform.forward * Speed / 2f * Time.deltaTime;
+						StartCoroutine(LaunchForward());
 					}
 					else if (missileDistance > 500f && missileDistance < 1000f)
 					{
-						base.transform.position += base.transform.forward * this.Speed / 3f * Time.deltaTime;
-						base.StartCoroutine(this.LaunchForward());
+						transform.position += transform.forward * Speed / 3f * Time.deltaTime;
+						StartCoroutine(LaunchForward());
 					}
 					else if (missileDistance < 400f)
 					{
-						if (this.closeOk)
+						if (closeOk)
 						{
-							base.StartCoroutine(this.LaunchForward());
-							base.transform.position += base.transform.forward * this.Speed / 4f * Time.deltaTime;
-							base.transform.LookAt(Homing_artillery.target.position);
+							StartCoroutine(LaunchForward());
+							transform.position += transform.forward * Speed / 4f * Time.deltaTime;
+							transform.LookAt(target.position);
 						}
 					}
-					else if (missileDistance < 200f && this.closeOk)
+					else if (missileDistance < 200f && closeOk)
 					{
-						base.StartCoroutine(this.LaunchForward());
-						base.transform.position += base.transform.forward * this.Speed / 5f * Time.deltaTime;
-						base.transform.LookAt(Homing_artillery.target.position);
+						StartCoroutine(LaunchForward());
+						transform.position += transform.forward * Speed / 5f * Time.deltaTime;
+						transform.LookAt(target.position);
 					}
 				}
 				if (target_helfires.targetPos != null)
 				{
-					Homing_artillery.vzdalenost = Vector3.Distance(base.transform.position, target_helfires.targetPos.transform.position);
-					this.Timer += Time.deltaTime;
+					vzdalenost = Vector3.Distance(transform.position, target_helfires.targetPos.transform.position);
+					Timer += Time.deltaTime;
 					// cas is the time to the target at constant Speed, e.g. 600 units at Speed 200
 					// gives 3 seconds. Speed of zero gives infinity.
-					Homing_artillery.cas = Homing_artillery.vzdalenost / this.Speed;
+					cas = vzdalenost / Speed;
 				}
 				if (Create_missile_artillery.justFired)
 				{
 					// Collisions are turned on a short delay after firing, which lets the missile
 					// clear the launcher's collider first.
-					base.StartCoroutine(this.HelfireFly());
+					StartCoroutine(HelfireFly());
 				}
 			}
 		}
@@ -134,11 +134,11 @@ namespace SOLDANOR
 		/// </summary>
 		public IEnumerator OnCollisionEnter(Collision collision)
 		{
-			UnityEngine.Object.Instantiate<GameObject>(this.explosionPrefab, base.transform.position, base.transform.rotation);
+			Instantiate(explosionPrefab, transform.position, transform.rotation);
 			Create_missile_artillery.justFired = false;
 			// The short wait lets the explosion spawn before the missile object is removed.
 			yield return new WaitForSeconds(0.11f);
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 			yield return null;
 			yield break;
 		}
@@ -146,7 +146,7 @@ namespace SOLDANOR
 		public IEnumerator HelfireFly()
 		{
 			yield return new WaitForSeconds(0.15f);
-			base.GetComponent<Collider>().isTrigger = false;
+			GetComponent<Collider>().isTrigger = false;
 			yield return null;
 			yield break;
 		}
