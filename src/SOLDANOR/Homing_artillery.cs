@@ -35,7 +35,6 @@ namespace SOLDANOR
 		{
 			yield return new WaitForSeconds(1f);
 			HellfireAttack();
-			yield break;
 		}
 
 		/// <summary>
@@ -63,7 +62,6 @@ namespace SOLDANOR
 				transform.position += transform.forward * Speed * Time.deltaTime;
 				transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target.position - transform.position), Turn * Time.deltaTime);
 			}
-			yield break;
 		}
 
 		public void Update()
@@ -140,7 +138,6 @@ namespace SOLDANOR
 			yield return new WaitForSeconds(0.11f);
 			Destroy(gameObject);
 			yield return null;
-			yield break;
 		}
 
 		public IEnumerator HelfireFly()
@@ -148,7 +145,6 @@ namespace SOLDANOR
 			yield return new WaitForSeconds(0.15f);
 			GetComponent<Collider>().isTrigger = false;
 			yield return null;
-			yield break;
 		}
 
 		public float Speed;
