@@ -15,7 +15,6 @@ public class raketomet_rotation_ai : MonoBehaviour {
 		// Update is called once per frame
 		public void Update ()
 	{
-			Quaternion rocketRotation = Quaternion.identity;
 			// Turns and fires only while the player is inside rocket_radius and the helicopter has
 			// not crashed.
 			if (rocket_radius.inRadius && !helicopter_script.crashedHelicopter) {
@@ -24,7 +23,7 @@ public class raketomet_rotation_ai : MonoBehaviour {
             raketomet_rotation.rocket_target = target.transform;
         }
 				if (raketomet_rotation.rocket_target != null) {
-						rocketRotation = Quaternion.LookRotation (raketomet_rotation.rocket_target.position - transform.position);
+						Quaternion rocketRotation = Quaternion.LookRotation (raketomet_rotation.rocket_target.position - transform.position);
 						transform.rotation = Quaternion.Slerp (transform.rotation, rocketRotation, Time.deltaTime * damp);
 						Shoot ();
 				}
