@@ -38,7 +38,7 @@ public class raketomet_rotation_ai : MonoBehaviour {
 			if (raketomet_rotation.fired == false) {
 					// Needs a child named spawnPoint, and the rocket spawns with identity
 					// rotation.
-					Transform gunTransform = Instantiate(rocketPrefab, transform.Find("spawnPoint").transform.position,Quaternion.identity) as Transform;
+					Instantiate(rocketPrefab, transform.Find("spawnPoint").transform.position,Quaternion.identity);
 					raketomet_rotation.fired = true;
             
 				}
