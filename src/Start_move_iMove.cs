@@ -8,10 +8,10 @@ public class Start_move_iMove : MonoBehaviour
 	/// </summary>
 	public void Update()
 	{
-		if (Start_move_iMove.spustit)
+		if (spustit)
 		{
-			base.gameObject.SendMessage("StartMove");
-			Start_move_iMove.spustit = false;
+			gameObject.SendMessage("StartMove");
+			spustit = false;
 		}
 	}
 

@@ -7,10 +7,10 @@ public class Start_move_iMove2 : MonoBehaviour
 	/// </summary>
 	public void Update()
 	{
-		if (Start_move_iMove2.spustit)
+		if (spustit)
 		{
-			base.gameObject.SendMessage("StartMove");
-			Start_move_iMove2.spustit = false;
+			gameObject.SendMessage("StartMove");
+			spustit = false;
 		}
 	}
 
