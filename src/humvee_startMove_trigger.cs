@@ -19,13 +19,13 @@ public class humvee_startMove_trigger : MonoBehaviour
 
 	public void OnTriggerEnter(Collider other)
 	{
-		if (other.gameObject == this.body_Collider)
+		if (other.gameObject == body_Collider)
 		{
 			Start_move_iMove.spustit = true;
 			Start_move_iMove2.spustit = true;
 			Start_move_iMove3.spustit = true;
 			Start_move_iMove4.spustit = true;
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 
