@@ -7,7 +7,7 @@ public class terrorist_kulomet_destroy : MonoBehaviour {
 	void Update () {
 		// When ter no longer has a Rigidbody, this object is destroyed too.
 		if (!ter.GetComponent<Rigidbody>()) {
-			Destroy (this.gameObject);
+			Destroy (gameObject);
 		}
 	}
 }
