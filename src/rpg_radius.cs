@@ -11,7 +11,7 @@ public class rpg_radius : MonoBehaviour
 
     public void Awake()
     {
-        rpg_radius.inRadius = false;
+        inRadius = false;
     }
 
     /// <summary>
@@ -21,7 +21,7 @@ public class rpg_radius : MonoBehaviour
     {
         if (other.gameObject == player)
         {
-            rpg_radius.inRadius = true;
+            inRadius = true;
         }
     }
 
@@ -29,7 +29,7 @@ public class rpg_radius : MonoBehaviour
     {
         if (other.gameObject == player)
         {
-            rpg_radius.inRadius = false;
+            inRadius = false;
         }
     }
 }
