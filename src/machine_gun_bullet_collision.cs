@@ -20,7 +20,7 @@ public class machine_gun_bullet_collision : MonoBehaviour {
 			if(Physics.Raycast(gameObject.transform.position, gameObject.transform.forward, out hit)){
 				float randomScale = Random.Range(0.2f, 0.8f); 
 				Quaternion rotationAngle = Quaternion.FromToRotation(Vector3.up, hit.normal);
-				GameObject decal = Instantiate(decal_prefab, transform.position, rotationAngle) as GameObject;
+				GameObject decal = Instantiate(decal_prefab, transform.position, rotationAngle);
 				decal.transform.localScale = Vector3.one * randomScale;
 			}
 		}
