@@ -8,7 +8,7 @@ namespace SOLDANOR
 	{
 		public void Awake()
 		{
-			base.GetComponent<Renderer>().enabled = false;
+			GetComponent<Renderer>().enabled = false;
 		}
 
 		/// <summary>
@@ -18,10 +18,10 @@ namespace SOLDANOR
 		{
 			if (Flir_script.inFlir)
 			{
-				base.GetComponent<Renderer>().enabled = true;
+				GetComponent<Renderer>().enabled = true;
 				return;
 			}
-			base.GetComponent<Renderer>().enabled = false;
+			GetComponent<Renderer>().enabled = false;
 		}
 
 		/// <summary>
@@ -30,11 +30,10 @@ namespace SOLDANOR
 		/// </summary>
 		public IEnumerator OnCollisionEnter()
 		{
-			UnityEngine.Object.Instantiate<GameObject>(this.explosionImpact, base.transform.position, base.transform.rotation);
+			Instantiate(explosionImpact, transform.position, transform.rotation);
 			yield return new WaitForSeconds(0.1f);
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 			yield return null;
-			yield break;
 		}
 
 		public GameObject explosionImpact;
