@@ -10,65 +10,65 @@ namespace SOLDANOR
 	{
 		public void Start()
 		{
-			base.GetComponent<GUITexture>().enabled = false;
-			incoming_missile.showNote = false;
-			incoming_missile.rocket = false;
+			GetComponent<GUITexture>().enabled = false;
+			showNote = false;
+			rocket = false;
 
 			// The inset is scaled for certain screen widths, e.g. x2 above 2000, x1.69 at exactly
 			// 1920 and x1.17 at exactly 1334. The y position is always set to 40% of the screen
 			// height.
 			if (Screen.width > 2000)
 			{
-				Rect pixelInset = base.GetComponent<GUITexture>().pixelInset;
+				Rect pixelInset = GetComponent<GUITexture>().pixelInset;
 				// Each field is read, changed and written back one at a time because pixelInset
 				// returns a copy of the struct.
-				pixelInset.width = base.GetComponent<GUITexture>().pixelInset.width * 2f;
-				base.GetComponent<GUITexture>().pixelInset = pixelInset;
-				Rect pixelInset2 = base.GetComponent<GUITexture>().pixelInset;
-				pixelInset2.height = base.GetComponent<GUITexture>().pixelInset.height * 2f;
-				base.GetComponent<GUITexture>().pixelInset = pixelInset2;
-				Rect pixelInset3 = base.GetComponent<GUITexture>().pixelInset;
-				pixelInset3.x = base.GetComponent<GUITexture>().pixelInset.x * 2f;
-				base.GetComponent<GUITexture>().pixelInset = pixelInset3;
-				Rect pixelInset4 = base.GetComponent<GUITexture>().pixelInset;
+				pixelInset.width = GetComponent<GUITexture>().pixelInset.width * 2f;
+				GetComponent<GUITexture>().pixelInset = pixelInset;
+				Rect pixelInset2 = GetComponent<GUITexture>().pixelInset;
+				pixelInset2.height = GetComponent<GUITexture>().pixelInset.height * 2f;
+				GetComponent<GUITexture>().pixelInset = pixelInset2;
+				Rect pixelInset3 = GetComponent<GUITexture>().pixelInset;
+				pixelInset3.x = GetComponent<GUITexture>().pixelInset.x * 2f;
+				GetComponent<GUITexture>().pixelInset = pixelInset3;
+				Rect pixelInset4 = GetComponent<GUITexture>().pixelInset;
 				pixelInset4.y = Screen.height * 0.4f;
-				base.GetComponent<GUITexture>().pixelInset = pixelInset4;
+				GetComponent<GUITexture>().pixelInset = pixelInset4;
 			}
 			else if (Screen.width == 1920)
 			{
-				Rect pixelInset5 = base.GetComponent<GUITexture>().pixelInset;
-				pixelInset5.width = base.GetComponent<GUITexture>().pixelInset.width * 1.69f;
-				base.GetComponent<GUITexture>().pixelInset = pixelInset5;
-				Rect pixelInset6 = base.GetComponent<GUITexture>().pixelInset;
-				pixelInset6.height = base.GetComponent<GUITexture>().pixelInset.height * 1.69f;
-				base.GetComponent<GUITexture>().pixelInset = pixelInset6;
-				Rect pixelInset7 = base.GetComponent<GUITexture>().pixelInset;
-				pixelInset7.x = base.GetComponent<GUITexture>().pixelInset.x * 1.69f;
-				base.GetComponent<GUITexture>().pixelInset = pixelInset7;
-				Rect pixelInset8 = base.GetComponent<GUITexture>().pixelInset;
+				Rect pixelInset5 = GetComponent<GUITexture>().pixelInset;
+				pixelInset5.width = GetComponent<GUITexture>().pixelInset.width * 1.69f;
+				GetComponent<GUITexture>().pixelInset = pixelInset5;
+				Rect pixelInset6 = GetComponent<GUITexture>().pixelInset;
+				pixelInset6.height = GetComponent<GUITexture>().pixelInset.height * 1.69f;
+				GetComponent<GUITexture>().pixelInset = pixelInset6;
+				Rect pixelInset7 = GetComponent<GUITexture>().pixelInset;
+				pixelInset7.x = GetComponent<GUITexture>().pixelInset.x * 1.69f;
+				GetComponent<GUITexture>().pixelInset = pixelInset7;
+				Rect pixelInset8 = GetComponent<GUITexture>().pixelInset;
 				pixelInset8.y = Screen.height * 0.4f;
-				base.GetComponent<GUITexture>().pixelInset = pixelInset8;
+				GetComponent<GUITexture>().pixelInset = pixelInset8;
 			}
 			else if (Screen.width == 1334)
 			{
-				Rect pixelInset9 = base.GetComponent<GUITexture>().pixelInset;
-				pixelInset9.width = base.GetComponent<GUITexture>().pixelInset.width * 1.17f;
-				base.GetComponent<GUITexture>().pixelInset = pixelInset9;
-				Rect pixelInset10 = base.GetComponent<GUITexture>().pixelInset;
-				pixelInset10.height = base.GetComponent<GUITexture>().pixelInset.height * 1.17f;
-				base.GetComponent<GUITexture>().pixelInset = pixelInset10;
-				Rect pixelInset11 = base.GetComponent<GUITexture>().pixelInset;
-				pixelInset11.x = base.GetComponent<GUITexture>().pixelInset.x * 1.17f;
-				base.GetComponent<GUITexture>().pixelInset = pixelInset11;
-				Rect pixelInset12 = base.GetComponent<GUITexture>().pixelInset;
+				Rect pixelInset9 = GetComponent<GUITexture>().pixelInset;
+				pixelInset9.width = GetComponent<GUITexture>().pixelInset.width * 1.17f;
+				GetComponent<GUITexture>().pixelInset = pixelInset9;
+				Rect pixelInset10 = GetComponent<GUITexture>().pixelInset;
+				pixelInset10.height = GetComponent<GUITexture>().pixelInset.height * 1.17f;
+				GetComponent<GUITexture>().pixelInset = pixelInset10;
+				Rect pixelInset11 = GetComponent<GUITexture>().pixelInset;
+				pixelInset11.x = GetComponent<GUITexture>().pixelInset.x * 1.17f;
+				GetComponent<GUITexture>().pixelInset = pixelInset11;
+				Rect pixelInset12 = GetComponent<GUITexture>().pixelInset;
 				pixelInset12.y = Screen.height * 0.4f;
-				base.GetComponent<GUITexture>().pixelInset = pixelInset12;
+				GetComponent<GUITexture>().pixelInset = pixelInset12;
 			}
 			else
 			{
-				Rect pixelInset13 = base.GetComponent<GUITexture>().pixelInset;
+				Rect pixelInset13 = GetComponent<GUITexture>().pixelInset;
 				pixelInset13.y = Screen.height * 0.4f;
-				base.GetComponent<GUITexture>().pixelInset = pixelInset13;
+				GetComponent<GUITexture>().pixelInset = pixelInset13;
 			}
 		}
 
@@ -78,18 +78,18 @@ namespace SOLDANOR
 			// shows whatever texture was already assigned.
 			if (raketomet_rotation.fired || raketomet_rotation_short.fired || raketomet_rotation_short_2.fired)
 			{
-				if (incoming_missile.showNote)
+				if (showNote)
 				{
-					base.GetComponent<GUITexture>().enabled = true;
+					GetComponent<GUITexture>().enabled = true;
 				}
 				else
 				{
-					base.GetComponent<GUITexture>().enabled = false;
+					GetComponent<GUITexture>().enabled = false;
 				}
 			}
 			else
 			{
-				base.GetComponent<GUITexture>().enabled = false;
+				GetComponent<GUITexture>().enabled = false;
 			}
 		}
 
@@ -98,25 +98,23 @@ namespace SOLDANOR
 		/// </summary>
 		public IEnumerator Delay()
 		{
-			base.GetComponent<GUITexture>().enabled = true;
-			base.GetComponent<GUITexture>().texture = this.incoming_GUI;
+			GetComponent<GUITexture>().enabled = true;
+			GetComponent<GUITexture>().texture = incoming_GUI;
 			yield return new WaitForSeconds(10f);
-			incoming_missile.showNote = false;
-			base.GetComponent<GUITexture>().enabled = false;
-			yield break;
+			showNote = false;
+			GetComponent<GUITexture>().enabled = false;
 		}
 
 		public IEnumerator SearchForRocket()
 		{
-			if (incoming_missile.rocket)
+			if (rocket)
 			{
 				yield return new WaitForSeconds(1f);
 				// GameObject.Find returns only the first active object with each clone name.
-				this.rocketClone = GameObject.Find("rocket(Clone)");
-				this.rocketCloneBetterAim = GameObject.Find("rocket better aim(Clone)");
-				this.rocketCloneBetterAimShort = GameObject.Find("rocket better aim short(Clone)");
+				rocketClone = GameObject.Find("rocket(Clone)");
+				rocketCloneBetterAim = GameObject.Find("rocket better aim(Clone)");
+				rocketCloneBetterAimShort = GameObject.Find("rocket better aim short(Clone)");
 			}
-			yield break;
 		}
 
 		public Texture2D incoming_GUI;
