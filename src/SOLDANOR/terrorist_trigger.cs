@@ -14,17 +14,17 @@ namespace SOLDANOR
 		{
 			// Both lookups go through parent.parent, so this object must be nested exactly two
 			// deep under the soldier root.
-			this.anim = this.transform.parent.parent.gameObject.GetComponent<Animator>();
-			if (this.transform.parent.parent.gameObject.GetComponent<iMove>() == null)
+			anim = transform.parent.parent.gameObject.GetComponent<Animator>();
+			if (transform.parent.parent.gameObject.GetComponent<iMove>() == null)
 			{
-				this.Does_have_iMove = false;
+				Does_have_iMove = false;
 				return;
 			}
-			this.Does_have_iMove = true;
-			this.iMove_Script = this.transform.parent.parent.gameObject.GetComponent<iMove>();
+			Does_have_iMove = true;
+			iMove_Script = transform.parent.parent.gameObject.GetComponent<iMove>();
 			// Captured once here so Delay and Delay_Run can restore the patrol speed after slowing
 			// or speeding it up.
-			this.default_speed = this.iMove_Script.speed;
+			default_speed = iMove_Script.speed;
 		}
 
 		
@@ -36,34 +36,34 @@ namespace SOLDANOR
 		{
 			if (other.gameObject.name == "machine_gun_bullet(Clone)" || other.gameObject.name == "machine_gun_bullet" || other.gameObject.name == "machine_gun_bullet_UH60(Clone)" || other.gameObject.name == "machine_gun_bullet_UH60" || other.gameObject.name == "missile(Clone)" || other.gameObject.name == "missile" || other.gameObject.name == "hydra(Clone)" || other.gameObject.name == "hydra" || other.gameObject.name == "AS_Bullet(Clone)" || other.gameObject.name == "AS_Bullet" || other.gameObject.name == "missile_artillery(Clone)" || other.gameObject.name == "missile_artillery" || other.gameObject.name == "srapnel" || other.gameObject.name == "srapnel(Clone)")
 			{
-				if (this.anim != null)
+				if (anim != null)
 				{
 					// zalehavaci picks the reaction: true drops the soldier and pauses the walk,
 					// false sets him running and starts Delay_Run.
-					if (this.zalehavaci)
+					if (zalehavaci)
 					{
-						this.anim.SetBool("down", true);
-						if (this.transform.parent.gameObject.GetComponent<Destruct_soldier>().walk)
+						anim.SetBool("down", true);
+						if (transform.parent.gameObject.GetComponent<Destruct_soldier>().walk)
 						{
-							iTween.Pause(this.transform.parent.gameObject);
-							this.anim.SetBool("walk", false);
+							iTween.Pause(transform.parent.gameObject);
+							anim.SetBool("walk", false);
 						}
-						base.StartCoroutine(this.Delay());
+						StartCoroutine(Delay());
 					}
 					else
 					{
-						this.anim.SetBool("run", true);
-						if (this.transform.parent.gameObject.GetComponent<Destruct_soldier>().walk)
+						anim.SetBool("run", true);
+						if (transform.parent.gameObject.GetComponent<Destruct_soldier>().walk)
 						{
-							this.anim.SetBool("walk", false);
+							anim.SetBool("walk", false);
 						}
-						base.StartCoroutine(this.Delay_Run());
+						StartCoroutine(Delay_Run());
 					}
 				}
 			}
 			else
 			{
-				UnityEngine.Object.Destroy(this.transform.parent.parent.gameObject);
+				Destroy(transform.parent.parent.gameObject);
 			}
 		}
 
@@ -74,89 +74,87 @@ namespace SOLDANOR
 		/// </summary>
 		public void Update()
 		{
-			if (this.transform.parent.parent.gameObject.GetComponent<Rigidbody>() != null && this.Does_have_iMove)
+			if (transform.parent.parent.gameObject.GetComponent<Rigidbody>() != null && Does_have_iMove)
 			{
-				this.iMove_Script.Stop();
+				iMove_Script.Stop();
 			}
 		}
 
 		
 		public IEnumerator Delay()
 		{
-			if (this.transform.parent.gameObject.GetComponent<Destruct_soldier>().walk)
+			if (transform.parent.gameObject.GetComponent<Destruct_soldier>().walk)
 			{
 				// Speed is zeroed before the wait so the path does not advance while the soldier
 				// lies down.
-				this.iMove_Script.speed = 0f;
-				yield return new WaitForSeconds((float)this.doba_zalehnuti);
-				this.iMove_Script.speed = this.default_speed;
-				this.anim.SetBool("down", false);
-				this.anim.SetBool("stand", true);
+				iMove_Script.speed = 0f;
+				yield return new WaitForSeconds(doba_zalehnuti);
+				iMove_Script.speed = default_speed;
+				anim.SetBool("down", false);
+				anim.SetBool("stand", true);
 				// The one-frame wait lets the Animator pick up "stand" before it is cleared and
 				// "walk" is set.
 				yield return null;
-				this.anim.SetBool("stand", false);
-				this.anim.SetBool("walk", true);
-				iTween.Resume(this.transform.parent.gameObject);
+				anim.SetBool("stand", false);
+				anim.SetBool("walk", true);
+				iTween.Resume(transform.parent.gameObject);
 			}
 			else
 			{
-				yield return new WaitForSeconds((float)this.doba_zalehnuti);
-				this.anim.SetBool("down", false);
-				this.anim.SetBool("stand", true);
-				this.anim.SetBool("idle", true);
+				yield return new WaitForSeconds(doba_zalehnuti);
+				anim.SetBool("down", false);
+				anim.SetBool("stand", true);
+				anim.SetBool("idle", true);
 				yield return null;
-				this.anim.SetBool("stand", false);
+				anim.SetBool("stand", false);
 			}
-			if (this.Does_have_iMove)
+			if (Does_have_iMove)
 			{
-				this.iMove_Script.StartMove();
+				iMove_Script.StartMove();
 			}
-			yield break;
 		}
 
 		
 		public IEnumerator Delay_Run()
 		{
-			if (this.transform.parent.gameObject.GetComponent<Destruct_soldier>().walk)
+			if (transform.parent.gameObject.GetComponent<Destruct_soldier>().walk)
 			{
 				// Fleeing speed is 2.5 times patrol speed, e.g. a default of 4 becomes 10 for
 				// doba_utikani seconds.
-				this.iMove_Script.speed = this.default_speed * 2.5f;
-				if (this.Does_have_iMove)
+				iMove_Script.speed = default_speed * 2.5f;
+				if (Does_have_iMove)
 				{
-					this.iMove_Script.StartMove();
+					iMove_Script.StartMove();
 				}
-				if (this.iMove_Script.New_pathContainer != null)
+				if (iMove_Script.New_pathContainer != null)
 				{
-					this.iMove_Script.SetPath(this.iMove_Script.New_pathContainer);
+					iMove_Script.SetPath(iMove_Script.New_pathContainer);
 				}
-				yield return new WaitForSeconds((float)this.doba_utikani);
-				this.iMove_Script.speed = this.default_speed;
-				this.anim.SetBool("run", false);
-				this.anim.SetBool("stand", true);
+				yield return new WaitForSeconds(doba_utikani);
+				iMove_Script.speed = default_speed;
+				anim.SetBool("run", false);
+				anim.SetBool("stand", true);
 				yield return null;
-				this.anim.SetBool("stand", false);
-				this.anim.SetBool("walk", true);
-				iTween.Resume(this.transform.parent.parent.gameObject);
+				anim.SetBool("stand", false);
+				anim.SetBool("walk", true);
+				iTween.Resume(transform.parent.parent.gameObject);
 			}
 			else
 			{
 				// A soldier that was not walking takes cover for doba_zalehnuti seconds even on
 				// this branch.
-				yield return new WaitForSeconds((float)this.doba_zalehnuti);
-				this.anim.SetBool("down", false);
-				this.anim.SetBool("run", false);
-				this.anim.SetBool("stand", true);
-				this.anim.SetBool("idle", true);
+				yield return new WaitForSeconds(doba_zalehnuti);
+				anim.SetBool("down", false);
+				anim.SetBool("run", false);
+				anim.SetBool("stand", true);
+				anim.SetBool("idle", true);
 				yield return null;
-				this.anim.SetBool("stand", false);
+				anim.SetBool("stand", false);
 			}
-			if (this.Does_have_iMove)
+			if (Does_have_iMove)
 			{
-				this.iMove_Script.StartMove();
+				iMove_Script.StartMove();
 			}
-			yield break;
 		}
 
 		
