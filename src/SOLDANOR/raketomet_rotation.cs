@@ -46,13 +46,13 @@ namespace SOLDANOR
                     {
                         //first target is closest target 
                         closest_target = mytargets[0];
-                        float closestdistance = Vector3.Distance(this.transform.position, mytargets[0].transform.position);
+                        float closestdistance = Vector3.Distance(transform.position, mytargets[0].transform.position);
                         // Index 0 is compared with itself, which changes nothing. Only a strictly
                         // shorter distance replaces the current pick, so on a tie the earlier
                         // target stays.
                         for (int i = 0; i < mytargets.Length; i++)
                         { //compare with others 
-                            float realdistance = Vector3.Distance(this.transform.position, mytargets[i].transform.position);
+                            float realdistance = Vector3.Distance(transform.position, mytargets[i].transform.position);
                             if (realdistance < closestdistance)
                             {
                                 closest_target = mytargets[i];

@@ -30,7 +30,6 @@ namespace SOLDANOR
 
         void Update()
         {
-            Quaternion q = Quaternion.identity;
             if (rocket_radius_short.inRadius)
             {
                 if (!helicopter_script.crashedHelicopter)
