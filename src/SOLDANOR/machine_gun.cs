@@ -34,7 +34,6 @@ namespace SOLDANOR
 
         void Update()
         {
-            Quaternion q = Quaternion.identity;
             if (machine_gun_radius.inRadius && !helicopter_script.crashedHelicopter)
             {
                 damp = 0.3f;
@@ -65,7 +64,7 @@ namespace SOLDANOR
             yield return new WaitForSeconds(3);
             if (fired)
             {
-                this.GetComponent<AudioSource>().Stop();
+                GetComponent<AudioSource>().Stop();
                 fired = false;
             }
         }
@@ -79,8 +78,7 @@ namespace SOLDANOR
                     GetComponent<AudioSource>().Play();
                     //first rocket
                     nextFire = Time.time + fireRate;
-                    Transform machineInstance;
-                    machineInstance = Instantiate(rocketPrefab, GameObject.Find("GUNspawnPoint").transform.position, transform.rotation);			//first rocket
+                    Transform machineInstance = Instantiate(rocketPrefab, GameObject.Find("GUNspawnPoint").transform.position, transform.rotation);			//first rocket
                     // A force of 4000 along the gun's forward sends the round where LookAt pointed
                     // it.
                     machineInstance.GetComponent<Rigidbody>().AddForce(transform.forward * 4000);

@@ -32,7 +32,6 @@ namespace SOLDANOR
 
         void Update()
         {
-            Quaternion q = Quaternion.identity;
             if (machine_gun_radius_2.inRadius && !helicopter_script.crashedHelicopter)
             {
                 damp = 0.3f;
@@ -63,7 +62,7 @@ namespace SOLDANOR
             yield return new WaitForSeconds(4);
             if (fired)
             {
-                this.GetComponent<AudioSource>().Stop();
+                GetComponent<AudioSource>().Stop();
                 fired = false;
             }
         }
@@ -77,8 +76,7 @@ namespace SOLDANOR
                     GetComponent<AudioSource>().Play();
                     //first rockett
                     nextFire = Time.time + fireRate;
-                    Transform machineInstance;
-                    machineInstance = Instantiate(rocketPrefab, GameObject.Find("GUNspawnPoint_2").transform.position, transform.rotation);			//first rocket
+                    Transform machineInstance = Instantiate(rocketPrefab, GameObject.Find("GUNspawnPoint_2").transform.position, transform.rotation);			//first rocket
                     // A force of 2000 along the gun's forward sends the round where LookAt pointed
                     // it.
                     machineInstance.GetComponent<Rigidbody>().AddForce(transform.forward * 2000);

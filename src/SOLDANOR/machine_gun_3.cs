@@ -41,8 +41,6 @@ namespace SOLDANOR {
 
 		// Update is called once per frame
 		public void Update () {
-			Quaternion targetRotation = Quaternion.identity;
-
 			if(machine_gun_radius_3.inRadius && !helicopter_script.crashedHelicopter){
 				damp = 0.3f;
 
@@ -82,10 +80,9 @@ namespace SOLDANOR {
 				if (Time.time > nextFire) {
 					GetComponent<AudioSource>().Play();
 					nextFire = Time.time + fireRate;
-					Transform rocketInstance;
 					// The shot spawns at the object named "spawnPoint_3", looked up by name on
 					// every shot, so that object must exist in the scene.
-					rocketInstance = Instantiate(rocketPrefab,GameObject.Find("spawnPoint_3").transform.position , transform.rotation) as Transform;
+					Transform rocketInstance = Instantiate(rocketPrefab,GameObject.Find("spawnPoint_3").transform.position , transform.rotation);
 					rocketInstance.GetComponent<Rigidbody>().AddForce(transform.forward * 20000);
 					Instantiate(machine_gun_effect, GameObject.Find("spawnPoint_3").transform.position, GameObject.Find("spawnPoint_3").transform.rotation);
 				}
