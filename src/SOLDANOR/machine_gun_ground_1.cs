@@ -37,8 +37,7 @@ namespace SOLDANOR {
 		/// objects, closest keeps its previous value.
 		/// </summary>
 		public GameObject FindClosestEnemy() {
-			GameObject[] gos=null;
-			gos = GameObject.FindGameObjectsWithTag("Friendly");
+			GameObject[] gos = GameObject.FindGameObjectsWithTag("Friendly");
 
 			float distance = Mathf.Infinity;
 			Vector3 position = transform.position;
@@ -55,8 +54,6 @@ namespace SOLDANOR {
 
 		// Update is called once per frame
 		public void Update () {
-			Quaternion targetRotation = Quaternion.identity;
-
 			// Unlike machine_gun_3, inRadius here belongs to this instance and is set by this
 			// object's own trigger.
 			if(inRadius==true){
@@ -122,12 +119,11 @@ namespace SOLDANOR {
 				if (Time.time > nextFire) {
 					GetComponent<AudioSource>().Play();
 					nextFire = Time.time + fireRate;
-					Transform rocketInstance;
 					
 					// The muzzle is offset 1 up and 3 along world z from the gun, not along the
 					// direction it faces.
 					Vector3 pos=new Vector3(transform.position.x, transform.position.y+1, transform.position.z+3);
-					rocketInstance = Instantiate(rocketPrefab, pos , transform.rotation) as Transform;
+					Transform rocketInstance = Instantiate(rocketPrefab, pos , transform.rotation);
 					rocketInstance.GetComponent<Rigidbody>().AddForce(transform.forward * 4000);
 					Instantiate(machine_gun_effect, pos , transform.rotation);
 				}
