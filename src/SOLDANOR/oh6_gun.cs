@@ -67,8 +67,8 @@ public class oh6_gun : MonoBehaviour {
         if (GUI_gun.shooting && weapon_Fire_Timer >= weapon_Fire_Delay && (bullet_amount > 0))
         {
 
-            bulletL = (Transform)Instantiate(bulletPrefab, rocket_spawnPointL.transform.position, rocket_spawnPointL.transform.rotation);
-            bulletR = (Transform)Instantiate(bulletPrefab, rocket_spawnPointR.transform.position, rocket_spawnPointR.transform.rotation);
+            bulletL = Instantiate(bulletPrefab, rocket_spawnPointL.transform.position, rocket_spawnPointL.transform.rotation);
+            bulletR = Instantiate(bulletPrefab, rocket_spawnPointR.transform.position, rocket_spawnPointR.transform.rotation);
             // Add force to the cloned object in the object's front axis
             bulletL.GetComponent<Rigidbody>().AddForce(transform.forward * 1500);
             // The left bullet is pushed with 1500 and the right with 2000, so the two land apart.
