@@ -32,7 +32,7 @@ namespace SOLDANOR
             // Bullets fired in the targeting-camera view take their rotation from the object named
             // Flir_camera, so that object must exist at Awake.
             minigun = GameObject.Find("Flir_camera");
-            parentTransform = this.gameObject.transform;
+            parentTransform = gameObject.transform;
         }
 
         public void Update()

@@ -23,7 +23,7 @@ namespace SOLDANOR{
 			// Ammo is static and shared by all guns. Each shot costs 2, so 2500 gives 1250 shots.
 			bullet_amount = 2500;
 			minigun = GameObject.Find ("Flir_camera");
-			parentTransform = this.gameObject.transform;
+			parentTransform = gameObject.transform;
 	
 		}
 		
@@ -59,19 +59,19 @@ namespace SOLDANOR{
 			    	// In FLIR the bullet takes the camera object's rotation but is pushed along
 			    	// this object's forward with 1500. Outside FLIR it uses spawnPointOutFlir's
 			    	// forward with 1000. bulletPrefab needs a Rigidbody.
-			    	projectile = Instantiate(bulletPrefab, GameObject.Find("spawnPoint").transform.position, minigun.transform.rotation) as Transform;
+			    	projectile = Instantiate(bulletPrefab, GameObject.Find("spawnPoint").transform.position, minigun.transform.rotation);
 			    	//take the RigidBody component of your gameObject, it should be the bullet.
 			    	Rigidbody clone = projectile.GetComponent<Rigidbody>();
 			    	clone.AddForce(transform.forward*1500);
-			    	Transform effect = Instantiate(machine_gun_effect, GameObject.Find("spawnPoint").transform.position, GameObject.Find("spawnPoint").transform.rotation) as Transform;
+			    	Instantiate(machine_gun_effect, GameObject.Find("spawnPoint").transform.position, GameObject.Find("spawnPoint").transform.rotation);
 				}
 				else
 				{
-					projectile = Instantiate(bulletPrefab, GameObject.Find("spawnPointOutFlir").transform.position, GameObject.Find("spawnPointOutFlir").transform.rotation) as Transform;
+					projectile = Instantiate(bulletPrefab, GameObject.Find("spawnPointOutFlir").transform.position, GameObject.Find("spawnPointOutFlir").transform.rotation);
 			    	//take the RigidBody component of your gameObject, it should be the bullet.
 			    	Rigidbody clone = projectile.GetComponent<Rigidbody>();
 			    	clone.AddForce(GameObject.Find("spawnPointOutFlir").transform.forward*1000);
-			    	Transform effect = Instantiate(machine_gun_effect, GameObject.Find("spawnPointOutFlir").transform.position, GameObject.Find("spawnPointOutFlir").transform.rotation) as Transform;
+			    	Instantiate(machine_gun_effect, GameObject.Find("spawnPointOutFlir").transform.position, GameObject.Find("spawnPointOutFlir").transform.rotation);
 				}
 
 			    weapon_Fire_Timer = 0.0f;
