@@ -187,7 +187,7 @@ namespace SOLDANOR
             if (rotor_Name == "MainRotor")
             {
                 // enemy bullets
-                if (other.gameObject.name == ("enemy_machine_gun_bullet(Clone)") || other.gameObject.name == ("enemy_machine_gun_bullet big(Clone)"))
+                if (other.gameObject.name == "enemy_machine_gun_bullet(Clone)" || other.gameObject.name == "enemy_machine_gun_bullet big(Clone)")
                 {
                     TakeDamage(2);
                 }
@@ -213,7 +213,7 @@ namespace SOLDANOR
             else if (rotor_Name == "DownRotor")
             {
                 // enemy bullets
-                if (other.gameObject.name == ("enemy_machine_gun_bullet(Clone)") || other.gameObject.name == ("enemy_machine_gun_bullet big(Clone)"))
+                if (other.gameObject.name == "enemy_machine_gun_bullet(Clone)" || other.gameObject.name == "enemy_machine_gun_bullet big(Clone)")
                 {
                     TakeDamage(2);
                 }
