@@ -16,7 +16,7 @@ public class City_trigger : MonoBehaviour
 
 	public void OnTriggerEnter(Collider other)
 	{
-		if ((Object)((Component)other).gameObject == (Object)city_trigger)
+		if (other.gameObject == city_trigger)
 		{
 			inTrigger = true;
 		}
