@@ -38,7 +38,7 @@ public class Rescue_target_moveUp : MonoBehaviour {
    vojak.active = false;
 	}
 	
- public System.Collections.IEnumerator Delay (){
+ public IEnumerator Delay (){
   
   yield return new WaitForSeconds(1);
  }
