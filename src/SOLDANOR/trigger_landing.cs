@@ -40,7 +40,7 @@ public class trigger_landing : MonoBehaviour
 
 	public void OnTriggerEnter(Collider other)
 	{
-		if (!(((Object)((Component)other).gameObject).name == "Collider"))
+		if (other.gameObject.name != "Collider")
 		{
 			return;
 		}
@@ -51,13 +51,13 @@ public class trigger_landing : MonoBehaviour
 			// A crashed helicopter never unloads.
 			if (!helicopter_script.crashedHelicopter && trigger_landing_in.splneno)
 			{
-				((MonoBehaviour)this).StartCoroutine(Vyloz());
+				StartCoroutine(Vyloz());
 			}
 		}
 		else if (!helicopter_script.crashedHelicopter)
 		{
 			splneno = true;
-			((MonoBehaviour)this).StartCoroutine(Vyloz());
+			StartCoroutine(Vyloz());
 			target_waypoint.waypoint3_reached = true;
 			target_waypoint.waypoint_nr = 4;
 		}
@@ -66,56 +66,56 @@ public class trigger_landing : MonoBehaviour
 	public IEnumerator Vyloz()
 	{
 		// Unloading takes 2 s, then 1 s per each of six more soldiers, 8 s in total.
-		yield return (object)new WaitForSeconds(2f);
+		yield return new WaitForSeconds(2f);
 		soldier1.active = true;
-		((Component)this).GetComponent<AudioSource>().Play();
-		((MonoBehaviour)this).StartCoroutine(Vyloz2());
+		GetComponent<AudioSource>().Play();
+		StartCoroutine(Vyloz2());
 	}
 
 	public IEnumerator Vyloz2()
 	{
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		soldier2.active = true;
-		((Component)this).GetComponent<AudioSource>().Play();
-		((MonoBehaviour)this).StartCoroutine(Vyloz3());
+		GetComponent<AudioSource>().Play();
+		StartCoroutine(Vyloz3());
 	}
 
 	public IEnumerator Vyloz3()
 	{
-		yield return (object)new WaitForSeconds(1f);
-		((Component)this).GetComponent<AudioSource>().Play();
+		yield return new WaitForSeconds(1f);
+		GetComponent<AudioSource>().Play();
 		soldier3.active = true;
-		((MonoBehaviour)this).StartCoroutine(Vyloz4());
+		StartCoroutine(Vyloz4());
 	}
 
 	public IEnumerator Vyloz4()
 	{
-		yield return (object)new WaitForSeconds(1f);
-		((Component)this).GetComponent<AudioSource>().Play();
+		yield return new WaitForSeconds(1f);
+		GetComponent<AudioSource>().Play();
 		soldier4.active = true;
-		((MonoBehaviour)this).StartCoroutine(Vyloz5());
+		StartCoroutine(Vyloz5());
 	}
 
 	public IEnumerator Vyloz5()
 	{
-		yield return (object)new WaitForSeconds(1f);
-		((Component)this).GetComponent<AudioSource>().Play();
+		yield return new WaitForSeconds(1f);
+		GetComponent<AudioSource>().Play();
 		soldier5.active = true;
-		((MonoBehaviour)this).StartCoroutine(Vyloz6());
+		StartCoroutine(Vyloz6());
 	}
 
 	public IEnumerator Vyloz6()
 	{
-		yield return (object)new WaitForSeconds(1f);
-		((Component)this).GetComponent<AudioSource>().Play();
+		yield return new WaitForSeconds(1f);
+		GetComponent<AudioSource>().Play();
 		soldier6.active = true;
-		((MonoBehaviour)this).StartCoroutine(Vyloz7());
+		StartCoroutine(Vyloz7());
 	}
 
 	public IEnumerator Vyloz7()
 	{
-		yield return (object)new WaitForSeconds(1f);
-		((Component)this).GetComponent<AudioSource>().Play();
+		yield return new WaitForSeconds(1f);
+		GetComponent<AudioSource>().Play();
 		soldier7.active = true;
 		// Mission 15 completes waypoint 2; missions 6 and 21 and all others complete waypoint 3.
 		if (target_waypoint.missionNr == 15)

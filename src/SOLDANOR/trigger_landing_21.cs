@@ -32,7 +32,7 @@ public class trigger_landing_21 : MonoBehaviour
 
 	public void OnTriggerEnter(Collider other)
 	{
-		if (!(((Object)((Component)other).gameObject).name == "Collider"))
+		if (other.gameObject.name != "Collider")
 		{
 			return;
 		}
@@ -42,13 +42,13 @@ public class trigger_landing_21 : MonoBehaviour
 		{
 			if (!helicopter_script.crashedHelicopter && trigger_landing_in_21.splneno)
 			{
-				((MonoBehaviour)this).StartCoroutine(Vyloz());
+				StartCoroutine(Vyloz());
 			}
 		}
 		else if (!helicopter_script.crashedHelicopter)
 		{
 			splneno = true;
-			((MonoBehaviour)this).StartCoroutine(Vyloz());
+			StartCoroutine(Vyloz());
 			target_waypoint.waypoint3_reached = true;
 			target_waypoint.waypoint_nr = 4;
 		}
@@ -57,32 +57,32 @@ public class trigger_landing_21 : MonoBehaviour
 	public IEnumerator Vyloz()
 	{
 		// Unloading takes 2 s, then 1 s per following soldier, 5 s in total.
-		yield return (object)new WaitForSeconds(2f);
+		yield return new WaitForSeconds(2f);
 		soldier1.active = true;
-		((Component)this).GetComponent<AudioSource>().Play();
-		((MonoBehaviour)this).StartCoroutine(Vyloz2());
+		GetComponent<AudioSource>().Play();
+		StartCoroutine(Vyloz2());
 	}
 
 	public IEnumerator Vyloz2()
 	{
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		soldier2.active = true;
-		((Component)this).GetComponent<AudioSource>().Play();
-		((MonoBehaviour)this).StartCoroutine(Vyloz3());
+		GetComponent<AudioSource>().Play();
+		StartCoroutine(Vyloz3());
 	}
 
 	public IEnumerator Vyloz3()
 	{
-		yield return (object)new WaitForSeconds(1f);
-		((Component)this).GetComponent<AudioSource>().Play();
+		yield return new WaitForSeconds(1f);
+		GetComponent<AudioSource>().Play();
 		soldier3.active = true;
-		((MonoBehaviour)this).StartCoroutine(Vyloz4());
+		StartCoroutine(Vyloz4());
 	}
 
 	public IEnumerator Vyloz4()
 	{
-		yield return (object)new WaitForSeconds(1f);
-		((Component)this).GetComponent<AudioSource>().Play();
+		yield return new WaitForSeconds(1f);
+		GetComponent<AudioSource>().Play();
 		soldier4.active = true;
 		// Mission 21 completes waypoint 2 here; other missions complete waypoint 3 again,
 		// repeating what OnTriggerEnter already set.

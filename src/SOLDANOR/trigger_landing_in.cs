@@ -42,10 +42,10 @@ public class trigger_landing_in : MonoBehaviour
 	public void OnTriggerEnter(Collider other)
 	{
 		// Only an object named exactly "Collider" counts as the helicopter entering.
-		if (((Object)((Component)other).gameObject).name == "Collider")
+		if (other.gameObject.name == "Collider")
 		{
 			splneno = true;
-			((MonoBehaviour)this).StartCoroutine(Vyloz());
+			StartCoroutine(Vyloz());
 			// Waypoint 1 completes on entry, before boarding ends.
 			target_waypoint.waypoint1_reached = true;
 			target_waypoint.waypoint_nr = 2;
@@ -55,58 +55,58 @@ public class trigger_landing_in : MonoBehaviour
 	public IEnumerator Vyloz()
 	{
 		// Seven steps: 1 s, then 0.5 s each, 4 s in total.
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		soldier1.active = false;
-		((Component)this).GetComponent<AudioSource>().Play();
-		((MonoBehaviour)this).StartCoroutine(Vyloz2());
+		GetComponent<AudioSource>().Play();
+		StartCoroutine(Vyloz2());
 	}
 
 	public IEnumerator Vyloz2()
 	{
-		yield return (object)new WaitForSeconds(0.5f);
+		yield return new WaitForSeconds(0.5f);
 		soldier2.active = false;
-		((Component)this).GetComponent<AudioSource>().Play();
-		((MonoBehaviour)this).StartCoroutine(Vyloz3());
+		GetComponent<AudioSource>().Play();
+		StartCoroutine(Vyloz3());
 	}
 
 	public IEnumerator Vyloz3()
 	{
-		yield return (object)new WaitForSeconds(0.5f);
-		((Component)this).GetComponent<AudioSource>().Play();
+		yield return new WaitForSeconds(0.5f);
+		GetComponent<AudioSource>().Play();
 		// From the third soldier on, the sound plays before the soldier is hidden; only the first
 		// two hide first.
 		soldier3.active = false;
-		((MonoBehaviour)this).StartCoroutine(Vyloz4());
+		StartCoroutine(Vyloz4());
 	}
 
 	public IEnumerator Vyloz4()
 	{
-		yield return (object)new WaitForSeconds(0.5f);
-		((Component)this).GetComponent<AudioSource>().Play();
+		yield return new WaitForSeconds(0.5f);
+		GetComponent<AudioSource>().Play();
 		soldier4.active = false;
-		((MonoBehaviour)this).StartCoroutine(Vyloz5());
+		StartCoroutine(Vyloz5());
 	}
 
 	public IEnumerator Vyloz5()
 	{
-		yield return (object)new WaitForSeconds(0.5f);
-		((Component)this).GetComponent<AudioSource>().Play();
+		yield return new WaitForSeconds(0.5f);
+		GetComponent<AudioSource>().Play();
 		soldier5.active = false;
-		((MonoBehaviour)this).StartCoroutine(Vyloz6());
+		StartCoroutine(Vyloz6());
 	}
 
 	public IEnumerator Vyloz6()
 	{
-		yield return (object)new WaitForSeconds(0.5f);
-		((Component)this).GetComponent<AudioSource>().Play();
+		yield return new WaitForSeconds(0.5f);
+		GetComponent<AudioSource>().Play();
 		soldier6.active = false;
-		((MonoBehaviour)this).StartCoroutine(Vyloz7());
+		StartCoroutine(Vyloz7());
 	}
 
 	public IEnumerator Vyloz7()
 	{
-		yield return (object)new WaitForSeconds(0.5f);
-		((Component)this).GetComponent<AudioSource>().Play();
+		yield return new WaitForSeconds(0.5f);
+		GetComponent<AudioSource>().Play();
 		soldier7.active = false;
 	}
 }

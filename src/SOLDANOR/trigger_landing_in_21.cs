@@ -34,10 +34,10 @@ public class trigger_landing_in_21 : MonoBehaviour
 	public void OnTriggerEnter(Collider other)
 	{
 		// Only an object named exactly "Collider" counts as the helicopter entering.
-		if (((Object)((Component)other).gameObject).name == "Collider")
+		if (other.gameObject.name == "Collider")
 		{
 			splneno = true;
-			((MonoBehaviour)this).StartCoroutine(Vyloz());
+			StartCoroutine(Vyloz());
 			// Completes waypoint 1 and moves on to waypoint 2 at once, without waiting for
 			// boarding to finish.
 			target_waypoint.waypoint1_reached = true;
@@ -48,32 +48,32 @@ public class trigger_landing_in_21 : MonoBehaviour
 	public IEnumerator Vyloz()
 	{
 		// Boarding runs as a chain: 1 s, then 0.5 s per soldier, 2.5 s in total for four.
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		soldier1.active = false;
-		((Component)this).GetComponent<AudioSource>().Play();
-		((MonoBehaviour)this).StartCoroutine(Vyloz2());
+		GetComponent<AudioSource>().Play();
+		StartCoroutine(Vyloz2());
 	}
 
 	public IEnumerator Vyloz2()
 	{
-		yield return (object)new WaitForSeconds(0.5f);
+		yield return new WaitForSeconds(0.5f);
 		soldier2.active = false;
-		((Component)this).GetComponent<AudioSource>().Play();
-		((MonoBehaviour)this).StartCoroutine(Vyloz3());
+		GetComponent<AudioSource>().Play();
+		StartCoroutine(Vyloz3());
 	}
 
 	public IEnumerator Vyloz3()
 	{
-		yield return (object)new WaitForSeconds(0.5f);
-		((Component)this).GetComponent<AudioSource>().Play();
+		yield return new WaitForSeconds(0.5f);
+		GetComponent<AudioSource>().Play();
 		soldier3.active = false;
-		((MonoBehaviour)this).StartCoroutine(Vyloz4());
+		StartCoroutine(Vyloz4());
 	}
 
 	public IEnumerator Vyloz4()
 	{
-		yield return (object)new WaitForSeconds(0.5f);
-		((Component)this).GetComponent<AudioSource>().Play();
+		yield return new WaitForSeconds(0.5f);
+		GetComponent<AudioSource>().Play();
 		soldier4.active = false;
 	}
 }
