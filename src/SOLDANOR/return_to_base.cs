@@ -495,9 +495,9 @@ namespace SOLDANOR
             // never set to it exactly.
             for (float t = 0.0f; t < 1.0f; t += Time.deltaTime * speed)
             {
-                Color tmp = GetComponent<GUITexture>().color;
-                tmp.a = Mathf.Lerp(startLevel, endLevel, t);
-                GetComponent<GUITexture>().color = tmp;
+                Color color = GetComponent<GUITexture>().color;
+                color.a = Mathf.Lerp(startLevel, endLevel, t);
+                GetComponent<GUITexture>().color = color;
                 yield return null;
             }
         }
