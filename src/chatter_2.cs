@@ -8,7 +8,7 @@ public class chatter_2 : MonoBehaviour
 	public IEnumerator Start()
 	{
 		// Starts this source only after audio1's clip length has elapsed.
-		yield return (object)new WaitForSeconds(audio1.clip.length);
-		((Component)this).GetComponent<AudioSource>().Play();
+		yield return new WaitForSeconds(audio1.clip.length);
+		GetComponent<AudioSource>().Play();
 	}
 }

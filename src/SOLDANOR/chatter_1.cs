@@ -13,12 +13,12 @@ public class chatter_1 : MonoBehaviour
 	{
 			// Waits for clip1 to finish plus 180 seconds before switching to clip2; this runs once
 			// per Start, not in a loop.
-			yield return (object)new WaitForSeconds(clip1.length + 180);
+			yield return new WaitForSeconds(clip1.length + 180);
 			GetComponent<AudioSource>().clip = clip2;
 			GetComponent<AudioSource>().Play();
 			yield return null;
 
-			yield return (object)new WaitForSeconds(clip2.length + 360);
+			yield return new WaitForSeconds(clip2.length + 360);
 			GetComponent<AudioSource>().clip = clip1;
 			GetComponent<AudioSource>().Play();
 			yield return null;
@@ -30,11 +30,11 @@ public class chatter_1 : MonoBehaviour
 		// every frame.
 		if (Flir_script.inThird)
 		{
-			((Component)this).GetComponent<AudioSource>().volume = 0f;
+			GetComponent<AudioSource>().volume = 0f;
 		}
 		else
 		{
-			((Component)this).GetComponent<AudioSource>().volume = 0.252f;
+			GetComponent<AudioSource>().volume = 0.252f;
 		}
 	}
 }
