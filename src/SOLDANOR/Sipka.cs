@@ -27,16 +27,10 @@ namespace SOLDANOR {
 			if(!Flir_script.inFlir){
 				transform.position = new Vector3(Target.transform.position.x, transform.position.y, Target.transform.position.z);
 				
-				Vector3 degree1 = transform.eulerAngles;
-				degree1.x = 0;
-				
-				Vector3 degree2 = transform.eulerAngles;
+				Vector3 angles = transform.eulerAngles;
 				// Only the heading is copied, so the arrow stays flat on the map.
-				degree2.y = Target.transform.eulerAngles.y;
-				transform.eulerAngles = degree2;
-				
-				Vector3 degree3 = transform.eulerAngles;
-				degree3.z = 0;
+				angles.y = Target.transform.eulerAngles.y;
+				transform.eulerAngles = angles;
 			}
 		}
 	}
