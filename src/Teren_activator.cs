@@ -19,14 +19,14 @@ public class Teren_activator : MonoBehaviour {
     
 			// Children 2 to 4 are switched on when this terrain is hit by the downward or angled
 			// ray, or by the forward ray within 1000 units.
-			if (Teren_raycast.hit.collider.gameObject == this.gameObject || Teren_raycast.hit_ground.collider.gameObject == this.gameObject ) {
+			if (Teren_raycast.hit.collider.gameObject == gameObject || Teren_raycast.hit_ground.collider.gameObject == gameObject ) {
 				
 				transform.GetChild(2).gameObject.SetActive(true);
 				transform.GetChild(3).gameObject.SetActive(true);
 				transform.GetChild(4).gameObject.SetActive(true);
 				
 				
-			} else if (Teren_raycast.hit_forward.collider.gameObject == this.gameObject) {
+			} else if (Teren_raycast.hit_forward.collider.gameObject == gameObject) {
 				
 				if (Teren_raycast.hit_forward.distance < 1000) {
 					

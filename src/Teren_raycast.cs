@@ -17,9 +17,9 @@ public class Teren_raycast : MonoBehaviour {
   
         // Each ray starts offset along its own direction, so it begins away from the helicopter
         // body.
-        Physics.Raycast(this.transform.position + forward45, forward45, out hit);
-        Physics.Raycast(this.transform.position + forward, forward, out hit_forward);
-        Physics.Raycast(this.transform.position - Vector3.up, -Vector3.up, out hit_ground);
+        Physics.Raycast(transform.position + forward45, forward45, out hit);
+        Physics.Raycast(transform.position + forward, forward, out hit_forward);
+        Physics.Raycast(transform.position - Vector3.up, -Vector3.up, out hit_ground);
 
         
 	}
