@@ -17,12 +17,12 @@ public class SoundScript : MonoBehaviour
     /// <summary>
     /// Called when the application is paused, and stores current sounds position.   
     /// </summary>
-    /// <param name="tempBool">Is the application running or paused.</param>
-    public void OnApplicationPause(bool tempBool)
+    /// <param name="pauseStatus">Is the application running or paused.</param>
+    public void OnApplicationPause(bool pauseStatus)
     {
         // True means the app is being paused; the playback position is captured before the pause
         // takes effect.
-        if (tempBool)
+        if (pauseStatus)
         {
             currentSoundTime = helicopterSound.time;
         }
