@@ -11,12 +11,12 @@ namespace SOLDANOR {
         /// <summary>
         /// Dive fog values, applied once per dive in ChangeFog.
         /// </summary>
-        [HeaderAttribute("Nastaveni mlhy pod hladinu vody")]
-        [SpaceAttribute(5)]
+        [Header("Nastaveni mlhy pod hladinu vody")]
+        [Space(5)]
         public float fogDensity = 0.1f;
         public Color fogColor; 
 
-        [SpaceAttribute(5)]
+        [Space(5)]
         public PostProcessingProfile underwaterPostProcessProfile;
 
         private float default_fogDensity;
@@ -27,7 +27,7 @@ namespace SOLDANOR {
 
         [HideInInspector]
         public float UnderwaterBlend;
-        private float t2;
+        private float underwaterTime;
 
         private float bubbleSpawnTimer;
         private int bubbleCount;
@@ -63,7 +63,7 @@ namespace SOLDANOR {
             // AQUAS_BubbleBehaviour, or this line throws.
             bubbleBehaviour = gameObjects.bubble.GetComponent<AQUAS_BubbleBehaviour>();
             ponoren = false;
-            t2 = 0f;
+            underwaterTime = 0f;
             bubbleSpawnTimer = 0f;
             maxBubbleCount = UnityEngine.Random.Range(bubbleSpawnCriteria.minBubbleCount, bubbleSpawnCriteria.maxBubbleCount);
         }
@@ -74,9 +74,9 @@ namespace SOLDANOR {
             if (more_collider.underwater)
             {
                 UnderwaterBlend = 0f;
-                // t2 is seconds spent underwater and is the clock bubbleSpawnTimer is compared
+                // underwaterTime is seconds spent underwater and is the clock bubbleSpawnTimer is compared
                 // against.
-                t2 += Time.deltaTime;
+                underwaterTime += Time.deltaTime;
                 ChangeFog();
                 BubbleSpawner();            
             }
@@ -106,7 +106,7 @@ namespace SOLDANOR {
         {
             // Burst phase: while bubbleCount is below maxBubbleCount, bubbles spawn on the short
             // initial-dive timer.
-            if (t2 > bubbleSpawnTimer && maxBubbleCount > bubbleCount)
+            if (underwaterTime > bubbleSpawnTimer && maxBubbleCount > bubbleCount)
             {
                 // Extra scale from 0 to 2 * avgScaleSummand; the default 0.15 adds up to 0.3 to
                 // the prefab scale.
@@ -124,7 +124,7 @@ namespace SOLDANOR {
                 // bubble spawn
                 Instantiate(gameObjects.bubble, new Vector3(transform.position.x + UnityEngine.Random.Range(-bubbleSpawnCriteria.maxSpawnDistance, bubbleSpawnCriteria.maxSpawnDistance), transform.position.y - 0.4f, transform.position.z + UnityEngine.Random.Range(-bubbleSpawnCriteria.maxSpawnDistance, bubbleSpawnCriteria.maxSpawnDistance)), Quaternion.identity);
 
-                // The timer advances by an interval rather than resetting to t2, so after a long
+                // The timer advances by an interval rather than resetting to underwaterTime, so after a long
                 // frame several bubbles can follow on consecutive frames.
                 bubbleSpawnTimer += UnityEngine.Random.Range(bubbleSpawnCriteria.minSpawnTimer, bubbleSpawnCriteria.maxSpawnTimer);
                 bubbleCount = bubbleCount + 1;
@@ -133,7 +133,7 @@ namespace SOLDANOR {
                 gameObjects.bubble.transform.localScale = new Vector3(bubbleSpawnCriteria.baseScale, bubbleSpawnCriteria.baseScale, bubbleSpawnCriteria.baseScale);
             }
 
-            else if (t2 > bubbleSpawnTimer && maxBubbleCount == bubbleCount)
+            else if (underwaterTime > bubbleSpawnTimer && maxBubbleCount == bubbleCount)
             {
                 // Long-dive phase once the count equals maxBubbleCount: same spawn, but
                 // bubbleCount is no longer raised, so this branch keeps firing.
@@ -164,13 +164,13 @@ namespace SOLDANOR {
         [Serializable]
         public class GameObjects
         {                
-            [SpaceAttribute(5)]
+            [Space(5)]
             public GameObject mainCamera;
 
             public GameObject bubble;
 
-            [SpaceAttribute(5)]
-            [HeaderAttribute("Set waterplanes array size = number of waterplanes")]
+            [Space(5)]
+            [Header("Set waterplanes array size = number of waterplanes")]
             public List<GameObject> waterPlanes = new List<GameObject>();
             public bool useSquaredPlanes;
         }
@@ -182,27 +182,27 @@ namespace SOLDANOR {
         public class BubbleSpawnCriteria
         {
 
-            [HeaderAttribute("Spawn Criteria for big bubbles")]
+            [Header("Spawn Criteria for big bubbles")]
             public int minBubbleCount = 20;
             public int maxBubbleCount = 40;
 
 
-            [SpaceAttribute(5)]
+            [Space(5)]
             public float maxSpawnDistance = 1.0f;
             public float averageUpdrift = 3.0f;
 
-            [SpaceAttribute(5)]
+            [Space(5)]
             public float baseScale = 0.06f;
             public float avgScaleSummand = 0.15f;
 
-            [SpaceAttribute(5)]
-            [HeaderAttribute("Spawn Timer for initial dive")]
+            [Space(5)]
+            [Header("Spawn Timer for initial dive")]
             public float minSpawnTimer = 0.005f;
             public float maxSpawnTimer = 0.03f;
 
 
-            [SpaceAttribute(5)]
-            [HeaderAttribute("Spawn Timer for long dive")]
+            [Space(5)]
+            [Header("Spawn Timer for long dive")]
             public float minSpawnTimerL = 0.1f;
             public float maxSpawnTimerL = 0.5f;
         }
