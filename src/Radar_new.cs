@@ -40,9 +40,9 @@ public class Radar_new : MonoBehaviour {
   	mapCenter = new Vector2(Screen.width - RadarSize - RadarSize/2, Screen.height / 5 - RadarSize/2);
   
    foreach(RComp c in RadaObjects){
-    GameObject[] go = GameObject.FindGameObjectsWithTag(c.TagName);
-    foreach(GameObject l in go)
-     drawBlip(l, c.OnRadar);
+    GameObject[] tagged = GameObject.FindGameObjectsWithTag(c.TagName);
+    foreach(GameObject taggedObject in tagged)
+     drawBlip(taggedObject, c.OnRadar);
    }
   }
   }
