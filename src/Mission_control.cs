@@ -1,12 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-public class Fly_control : MonoBehaviour
-{
-    public static bool show;
-    public static int chopper;
-    public static int location;
-}
 /// <summary>
 /// Shared static state; the picker writes mission as 10+index written as digits ("1" then the
 /// index).
