@@ -171,7 +171,7 @@ namespace SOLDANOR
 
 		
 		/// <summary>
-		/// Seconds spent fleeing; it is cast to float for WaitForSeconds.
+		/// Seconds spent fleeing; WaitForSeconds takes it as a float.
 		/// </summary>
 		public int doba_utikani = 8;
 
